@@ -12,7 +12,11 @@ namespace ImageControls
 			Undefined = 0, //unknown
 			Correct = 1, //row 0 at top, col 0 on left
 			Rotate_Right = 6, //row 0 at right, col 0 at top
-			Rotate_Left = 8 //row 0 at left, col 0 at bottom
+			Rotate_Left = 8, //row 0 at left, col 0 at bottom
+			RotatedCCW = Rotate_Right,
+			Rotated90CW = Rotate_Right,
+			RotatedCW = Rotate_Left,
+			Rotated90CCW = Rotate_Left
 		} //Orientation  
 		public enum ProgramMode {
 			UnDefined = 0,

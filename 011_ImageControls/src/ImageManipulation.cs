@@ -347,6 +347,17 @@ namespace ImageControls
     public enum ResizeMode
     {
         KeepImageRatio = 0,
-        FreeResize = 1
+        FreeResize = 1,
+        keepOriginalRatio = KeepImageRatio,
+        FULLFIT_NOSTREACH = KeepImageRatio,
+        Automatic = KeepImageRatio,
+        NORMAL = FreeResize,
+        RESIZE = FreeResize,
+        EntireImage = FreeResize,
+        ResizedWidthHeigth = FreeResize,
+        IncludeAllContent = FreeResize,
+        DoNotMakeLarger = 2,    // fits inside the size, but a smaller image keeps its own size
+        FixedWidth = 3,         // the width is set, the height follows the image's ratio
+        TE_SYMMETRIC_CROP = 4   // covers the size, then the overhang is cut evenly from both sides
     }
 }

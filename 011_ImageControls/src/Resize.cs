@@ -92,7 +92,11 @@ namespace ImageControls
 		public Bitmap ResizeImageMinimumSize(Size NewSize, Bitmap OrgImage, ResizeMode rm, System.Drawing.Drawing2D.InterpolationMode InterPolMode)
 		{
 			Bitmap bResultImage = null;
-			if(rm == ResizeMode.keepOriginalRatio)
+			if(rm == ResizeMode.TE_SYMMETRIC_CROP)
+			{
+				bResultImage = ResizeImageSymmetricCrop(NewSize,OrgImage,InterPolMode);
+			}
+			else if(rm == ResizeMode.keepOriginalRatio)
 			{
 				Size s = OrgImage.Size;
 				// The result fits inside NewSize. For example, 1000x500 against 500x500 gives
@@ -112,7 +116,7 @@ namespace ImageControls
 			}
 			else
 			{
-				bResultImage = ResizeImage(NewSize,OrgImage,InterPolMode);			
+				bResultImage = ResizeImage(FitSize(NewSize,OrgImage.Size,rm),OrgImage,InterPolMode);			
 			}
 			return bResultImage;
 		}
@@ -120,7 +124,11 @@ namespace ImageControls
 		public Bitmap ResizeImageMaximumSize(Size NewSize, Bitmap OrgImage, ResizeMode rm, System.Drawing.Drawing2D.InterpolationMode InterPolMode)
 		{
 			Bitmap bResultImage = null;
-			if(rm == ResizeMode.keepOriginalRatio)
+			if(rm == ResizeMode.TE_SYMMETRIC_CROP)
+			{
+				bResultImage = ResizeImageSymmetricCrop(NewSize,OrgImage,InterPolMode);
+			}
+			else if(rm == ResizeMode.keepOriginalRatio)
 			{
 				Size s = OrgImage.Size;
 				// The result covers NewSize, with one side matching. For example, 1000x500 against
@@ -139,9 +147,34 @@ namespace ImageControls
 			}
 			else
 			{
-				bResultImage = ResizeImage(NewSize,OrgImage,InterPolMode);			
+				bResultImage = ResizeImage(FitSize(NewSize,OrgImage.Size,rm),OrgImage,InterPolMode);			
 			}
 			return bResultImage;            
+		}
+
+		// The size the fit in ResizeImage works to: DoNotMakeLarger keeps a smaller image at its own
+		// size, FixedWidth leaves the height free so that only the width limits the fit.
+		private Size FitSize(Size NewSize, Size ImageSize, ResizeMode rm)
+		{
+			if(rm == ResizeMode.DoNotMakeLarger && ImageSize.Width <= NewSize.Width && ImageSize.Height <= NewSize.Height)
+				return ImageSize;
+			if(rm == ResizeMode.FixedWidth)
+				NewSize.Height = Int32.MaxValue;
+			return NewSize;
+		}
+
+		// Covers NewSize with the ratio kept and cuts the overhang evenly from both sides, so the
+		// result is exactly NewSize.
+		private Bitmap ResizeImageSymmetricCrop(Size NewSize, Bitmap OrgImage, System.Drawing.Drawing2D.InterpolationMode InterPolMode)
+		{
+			double scale = Math.Max((double)NewSize.Width/OrgImage.Width,(double)NewSize.Height/OrgImage.Height);
+			int w = (int)(NewSize.Width/scale);
+			int h = (int)(NewSize.Height/scale);
+			Bitmap ResizedImage = new Bitmap(NewSize.Width,NewSize.Height);
+			Graphics g=Graphics.FromImage(ResizedImage);
+			g.InterpolationMode=System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+			g.DrawImage(OrgImage,new Rectangle(0,0,NewSize.Width,NewSize.Height),(OrgImage.Width-w)/2,(OrgImage.Height-h)/2,w,h,GraphicsUnit.Pixel);
+			return ResizedImage;
 		}
 
 		/// <summary>

@@ -1,0 +1,32 @@
+using System.Globalization;
+using NUnit.Framework;
+using ValidationControls;
+
+namespace Tests
+{
+    [TestFixture]
+    public class ValidationMethodsTests
+    {
+        ValidationMethods vm = new ValidationMethods();
+
+        [Test]
+        public void StylesAreAppliedExactly()
+        {
+            Assert.IsTrue(vm.isNumeric("12.50", NumberStyles.Number));
+            Assert.IsFalse(vm.isNumeric("12.50", NumberStyles.Integer));
+            Assert.IsTrue(vm.isNumeric("0.25", NumberStyles.AllowDecimalPoint));
+            Assert.IsFalse(vm.isNumeric("-0.25", NumberStyles.AllowDecimalPoint));
+            Assert.IsFalse(vm.isNumeric(" 0.25", NumberStyles.AllowDecimalPoint));
+            Assert.IsTrue(vm.isNumeric(" -12 ", NumberStyles.Integer));
+        }
+
+        [Test]
+        public void EmptyAndTextAreFalseAndLargeValuesPass()
+        {
+            Assert.IsFalse(vm.isNumeric("", NumberStyles.Integer));
+            Assert.IsFalse(vm.isNumeric(null, NumberStyles.Number));
+            Assert.IsFalse(vm.isNumeric("System.Data.DataRow", NumberStyles.Integer));
+            Assert.IsTrue(vm.isNumeric("634000000000000000", NumberStyles.Integer));
+        }
+    }
+}
