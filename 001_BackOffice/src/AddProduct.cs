@@ -73,14 +73,14 @@ namespace BackOffice
             cb_SizeOption.DisplayMember = "SizeDescription";
             cb_Username.DataSource = c_DbClient.TeamMembers;
             cb_Username.DisplayMember = "TMUserName";
-            if (BackOffice.Properties.Settings.Default.LastSelectedUsernameIndex < cb_Username.Items.Count)
+            if (global::BackOffice.Properties.Settings.Default.LastSelectedUsernameIndex < cb_Username.Items.Count)
             {
-                cb_Username.SelectedIndex = BackOffice.Properties.Settings.Default.LastSelectedUsernameIndex;
+                cb_Username.SelectedIndex = global::BackOffice.Properties.Settings.Default.LastSelectedUsernameIndex;
             }
-            tb_Password.Enabled = BackOffice.Properties.Settings.Default.RequirePasswordOnUpdates;
-            tb_Password.Visible = BackOffice.Properties.Settings.Default.RequirePasswordOnUpdates;
-            lbl_Password.Visible = BackOffice.Properties.Settings.Default.RequirePasswordOnUpdates;
-            btn_Add.Enabled = !BackOffice.Properties.Settings.Default.RequirePasswordOnUpdates;
+            tb_Password.Enabled = global::BackOffice.Properties.Settings.Default.RequirePasswordOnUpdates;
+            tb_Password.Visible = global::BackOffice.Properties.Settings.Default.RequirePasswordOnUpdates;
+            lbl_Password.Visible = global::BackOffice.Properties.Settings.Default.RequirePasswordOnUpdates;
+            btn_Add.Enabled = !global::BackOffice.Properties.Settings.Default.RequirePasswordOnUpdates;
 
 
         }
@@ -136,11 +136,11 @@ namespace BackOffice
             if (SelectedUser != null)
             {
                 string tempPsw = SelectedUser["TMPassword"].ToString();
-                if ((tempPsw == tb_Password.Text) || (!BackOffice.Properties.Settings.Default.RequirePasswordOnUpdates))
+                if ((tempPsw == tb_Password.Text) || (!global::BackOffice.Properties.Settings.Default.RequirePasswordOnUpdates))
                 {
                     btn_Add.Enabled = true;
-                    BackOffice.Properties.Settings.Default.LastSelectedUsernameIndex = cb_Username.SelectedIndex;
-                    BackOffice.Properties.Settings.Default.Save();
+                    global::BackOffice.Properties.Settings.Default.LastSelectedUsernameIndex = cb_Username.SelectedIndex;
+                    global::BackOffice.Properties.Settings.Default.Save();
                 }
                 else
                 {

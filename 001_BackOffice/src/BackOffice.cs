@@ -17,6 +17,7 @@ using DebugAndLog;
 using PaymentCalculations;
 using PrintReceipt;
 using Microsoft.PointOfService;
+using TMessageBox = SoldaRa.TMessageBox;
 
 namespace BackOffice
 {
