@@ -123,9 +123,10 @@ namespace PaymentCalculations
 
             for (int i = 0; i < distinctOrderedProducts.Length; i++)
             {
-                // One price is added per distinct product, taken from the order row at the same
-                // position.
-                int productIndex = (int)adr_AllProducts[i]["ProductOptionID"];
+                // One price is added per distinct product, taken from the first order row of that
+                // product, so a multi-photo product is charged once.
+                DataRow dr_Product = Array.Find(adr_AllProducts, r => (int)r["MultiProductID"] == distinctOrderedProducts[i]);
+                int productIndex = (int)dr_Product["ProductOptionID"];
                
                     productSumInner += Convert.ToDecimal(c_DbClient.GetProductOptionPrice(productIndex));
 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data;
 using System.Drawing.Imaging;
-using PictureBoxExtra;
+using static SoldaRa.PictureBoxExtra;
 using ImageControls;
 using DebugAndLog;
 using ProductBulkLoadXMLDataFields = SoldaRa.BulkLoadXmlDataFields;

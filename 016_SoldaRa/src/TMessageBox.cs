@@ -15,7 +15,15 @@ namespace SoldaRa
             EXCLAMATION,
             QUESTION,
             FORBIDDEN,
-            CHECK
+            CHECK,
+            // Other names the callers use for the icons above
+            Question = QUESTION,
+            Exclamation = EXCLAMATION,
+            Warning = EXCLAMATION,
+            CAUTION = EXCLAMATION,
+            Error = FORBIDDEN,
+            Stop = FORBIDDEN,
+            Information = CHECK
         }
 
         /// <summary>

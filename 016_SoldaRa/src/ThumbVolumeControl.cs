@@ -3,7 +3,7 @@ using DataBaseServerLibrary;
 using System.Xml.Serialization;
 using System.Data.Sql;
 using System.Data.SqlClient;
-using DebugLogSystem;
+using DebugAndLog;
 using ValidationControls;
 
 namespace SoldaRa

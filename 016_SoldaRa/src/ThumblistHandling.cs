@@ -10,8 +10,8 @@ using ImageControls;
 
 using DataBaseServerLibrary;
 using DataBaseClient;
-using PictureBoxExtra;
-using ImageRotateControl;
+using static SoldaRa.PictureBoxExtra;
+using static SoldaRa.ImageRotateControl;
 using ValidationControls;
 
 namespace SoldaRa {

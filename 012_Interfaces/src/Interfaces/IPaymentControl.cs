@@ -11,7 +11,8 @@ namespace Interfaces
         CASH,
         COD,
         INVOICE,
-        CREDITCARD
+        CREDITCARD,
+        PAYINHOUSE = 5
     }
     public interface IPaymentControl: IPlugin
     {

@@ -34,7 +34,15 @@ namespace Interfaces
         /// <summary>
         /// Type not known
         /// </summary>
-        Unknown
+        Unknown,
+        // Other names the callers use for the kinds above
+        unknown = Unknown,
+        Export = ExportData,
+        SsScreenSaver = ScreenSaver,
+        Payment = PaymentControl,
+        Print = CustomerReceipt,
+        CategorySorter = ImageInterface,
+        Image = ImageInterface
     }
 
     /// <summary>
