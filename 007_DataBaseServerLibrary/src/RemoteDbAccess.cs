@@ -19,7 +19,11 @@ namespace DataBaseServerLibrary
 {
 	public class RemoteDbAccess : MarshalByRefObject
 	{
-        public enum FILELOCATION {BASE_DIR, ORIGINAL_SIZE_DIR, PREVIEW_SIZE_DIR, THUMB_SIZE_DIR, PRINT_PREP_DIR, EXPORT_DIR, RESOURCE_DIR}
+        public enum FILELOCATION {BASE_DIR, ORIGINAL_SIZE_DIR, PREVIEW_SIZE_DIR, THUMB_SIZE_DIR, PRINT_PREP_DIR, EXPORT_DIR, RESOURCE_DIR,
+            IMAGE = ORIGINAL_SIZE_DIR, DATABASE_INPUT = ORIGINAL_SIZE_DIR, Images = ORIGINAL_SIZE_DIR, ORIGINAL = ORIGINAL_SIZE_DIR, RoverOriginalImages = ORIGINAL_SIZE_DIR, IMAGESTORE = ORIGINAL_SIZE_DIR,
+            PREVIEW = PREVIEW_SIZE_DIR, PREVIEWS = PREVIEW_SIZE_DIR, Previews = PREVIEW_SIZE_DIR,
+            THUMB = THUMB_SIZE_DIR, THUMB_COLLECTIVE = THUMB_SIZE_DIR, TRANSFER_AREA = THUMB_SIZE_DIR,
+            RoverPrintQueue = PRINT_PREP_DIR, RoverResources = RESOURCE_DIR, PICSPECIAL = RESOURCE_DIR}
 
         private ImageDataBaseControl db_Image = null;
         private DataBaseControl db_Control = null;
@@ -586,6 +590,7 @@ namespace DataBaseServerLibrary
         {
             lock (this)
             {
+                db_Image.RefreshImages();
             }
         }
 

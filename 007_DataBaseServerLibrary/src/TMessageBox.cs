@@ -16,7 +16,11 @@ namespace DataBaseServerLibrary
             EXCLAMATION,
             QUESTION,
             FORBIDDEN,
-            CHECK
+            CHECK,
+            Question = QUESTION,
+            Exclamation = EXCLAMATION, Warning = EXCLAMATION, CAUTION = EXCLAMATION,
+            Error = FORBIDDEN, Stop = FORBIDDEN,
+            Information = CHECK
         }
 
         private System.ComponentModel.IContainer components = null;
@@ -211,22 +215,22 @@ namespace DataBaseServerLibrary
             switch (MIcon)
             {
                 case MessageIcon.NONE:
-                    IconFile = Application.StartupPath + @"\Resources\None.png"; 
+                    IconFile = System.IO.Path.Combine(Application.StartupPath, "Resources", "None.png"); 
                     break;
                 case MessageIcon.EXCLAMATION:
-                    IconFile = Application.StartupPath + @"\Resources\Exclamation.png";
+                    IconFile = System.IO.Path.Combine(Application.StartupPath, "Resources", "Exclamation.png");
                     break;
                 case MessageIcon.QUESTION:
-                    IconFile = Application.StartupPath + @"\Resources\Question.png";
+                    IconFile = System.IO.Path.Combine(Application.StartupPath, "Resources", "Question.png");
                     break;
                 case MessageIcon.CHECK:
-                    IconFile = Application.StartupPath + @"\Resources\Check.png";
+                    IconFile = System.IO.Path.Combine(Application.StartupPath, "Resources", "Check.png");
                     break;
                 case MessageIcon.FORBIDDEN:
-                    IconFile = Application.StartupPath + @"\Resources\Forbidden.png";
+                    IconFile = System.IO.Path.Combine(Application.StartupPath, "Resources", "Forbidden.png");
                     break;
                 default:
-                    IconFile = Application.StartupPath + @"\Resources\None.png"; 
+                    IconFile = System.IO.Path.Combine(Application.StartupPath, "Resources", "None.png"); 
                     break;
             }
 

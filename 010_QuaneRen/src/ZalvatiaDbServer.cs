@@ -26,12 +26,12 @@ namespace QuaneRen
         public ZalvatiaDbServer()
         {
             InitializeComponent();
+            lbl_CurrentProject.Text = "";            
 
             RunDbServer();
 
             lbl_ServerIP.Text = CurrentIP();
             tb_ServerPort.Text = Properties.Settings.Default.ServerPort.ToString();
-            lbl_CurrentProject.Text = "";            
         }
         #endregion        
 
