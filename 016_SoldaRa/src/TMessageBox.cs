@@ -96,42 +96,42 @@ namespace SoldaRa
             {
                 case MessageIcon.NONE:
                     {
-                        IconFile = Application.StartupPath + "\\Resources\\None.png";
+                        IconFile = System.IO.Path.Combine(Application.StartupPath, "Resources", "None.png");
 
                         break;
                     }
 
                 case MessageIcon.EXCLAMATION:
                     {
-                        IconFile = Application.StartupPath + "\\Resources\\Exclamation.png";
+                        IconFile = System.IO.Path.Combine(Application.StartupPath, "Resources", "Exclamation.png");
 
                         break;
                     }
 
                 case MessageIcon.QUESTION:
                     {
-                        IconFile = Application.StartupPath + "\\Resources\\Question.png";
+                        IconFile = System.IO.Path.Combine(Application.StartupPath, "Resources", "Question.png");
 
                         break;
                     }
 
                 case MessageIcon.CHECK:
                     {
-                        IconFile = Application.StartupPath + "\\Resources\\Check.png";
+                        IconFile = System.IO.Path.Combine(Application.StartupPath, "Resources", "Check.png");
 
                         break;
                     }
 
                 case MessageIcon.FORBIDDEN:
                     {
-                        IconFile = Application.StartupPath + "\\Resources\\Forbidden.png";
+                        IconFile = System.IO.Path.Combine(Application.StartupPath, "Resources", "Forbidden.png");
 
                         break;
                     }
 
                 default:
                     {
-                        IconFile = Application.StartupPath + "\\Resources\\None.png";
+                        IconFile = System.IO.Path.Combine(Application.StartupPath, "Resources", "None.png");
 
                         break;
                     }
