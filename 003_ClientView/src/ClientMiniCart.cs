@@ -313,7 +313,7 @@ namespace ClientView
                         try
                         {
                             if (MaxPhotos > 1)
-                                img = c_MultiProductHelper.MultiProductImage(MaxPhotos, MinPhotos, rows.Length, Application.StartupPath + @"\Resources\MultiProduct.jpg", si_ThumbSize);
+                                img = c_MultiProductHelper.MultiProductImage(MaxPhotos, MinPhotos, rows.Length, System.IO.Path.Combine(Application.StartupPath, "Resources", "MultiProduct.jpg"), si_ThumbSize);
                             else
                             {
                                 img = c_DbClient.RemoteBitmap(

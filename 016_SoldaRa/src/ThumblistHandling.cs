@@ -388,9 +388,10 @@ namespace SoldaRa {
          */
         public void ClearThumbnails() {
             // After this, pb_File is null, so selection, centering and AddThumbnails need another
-            // load first.
+            // load first. The selection is reset, as its indexes point into the old boxes.
             flp_Thumbs.Controls.Clear();
             pb_File = null;
+            ai_SelectedThumbs = new Int32[1];
         }
 
 
