@@ -239,7 +239,7 @@ namespace ClientView
             Customer["Phone"] = tb_Phone.Text.Trim();
             Customer["MobilePhone"] = tb_Mobile.Text.Trim();
             Customer["EmailList"] = chk_EmailList.Checked;
-            Customer["SaleDate"] = DateTime.Now;
+            Customer["SaleDate"] = DateTime.Now.Ticks;
             int CustomerID = c_DbClient.AddCustomer(Customer);
             if (CustomerID < 0)
                 return;
