@@ -35,7 +35,10 @@ namespace Tests
                 l.Start();
                 s_Port = ((IPEndPoint)l.LocalEndpoint).Port;
                 l.Stop();
-                s_Channel = new TcpChannel(s_Port);
+                System.Collections.IDictionary props = new System.Collections.Hashtable();
+                props["port"] = s_Port;
+                s_Channel = new TcpChannel(props, new BinaryClientFormatterSinkProvider(),
+                    new BinaryServerFormatterSinkProvider { TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full });
                 ChannelServices.RegisterChannel(s_Channel, false);
             }
             TestServer ts = new TestServer();
