@@ -291,7 +291,7 @@ namespace BackOffice
             dgv_Customers.Columns["BillingFirstName"].DataPropertyName = "BillingFirstName";
             dgv_Customers.Columns["BillingLastName"].DataPropertyName = "BillingLastName";
             dgv_Customers.Columns["BillingStreetAddress"].DataPropertyName = "BillingStreetAddress";
-            dgv_Customers.Columns["BillingPostcode"].DataPropertyName = "BillingPostcode";
+            dgv_Customers.Columns["BillingPostCode"].DataPropertyName = "BillingPostcode";
             dgv_Customers.Columns["BillingCity"].DataPropertyName = "BillingCity";
             dgv_Customers.Columns["BillingRegion"].DataPropertyName = "BillingRegion";
             dgv_Customers.Columns["BillingEmail"].DataPropertyName = "BillingEmail";
@@ -322,6 +322,9 @@ namespace BackOffice
             dgv_OrderDetails.Columns["CollectionDate"].DataPropertyName = "CollectionDate";
             dgv_OrderDetails.Columns["SalesDate"].DataPropertyName = "SalesDate";
             dgv_OrderDetails.Columns["MultiProductID"].DataPropertyName = "MultiProductID";
+            // Rebinding after the mapping lets the grids read the mapped columns (Mono binds them
+            // only when the data source is set).
+            BindOrderDetailsData();
             UpdateOrderAndPaymentDetails();
 
             // The menu text is set from the stored setting, which overrides the designer's default
@@ -385,7 +388,7 @@ namespace BackOffice
                                     String s_ImageCount = OrderRows.Length.ToString() + " / " + maxPhotos.ToString();
 
                                     img_Thumbnail = c_MultiProductHelper.MultiProductImage(s_ImageCount,
-                                                        Application.StartupPath + "\\Resources\\MultiProduct.jpg", s_ThumbSize);
+                                                        Path.Combine(Application.StartupPath, "Resources", "MultiProduct.jpg"), s_ThumbSize);
                                 }
                                 else
                                 {
