@@ -1332,7 +1332,7 @@ namespace DataBaseServerLibrary
             }
             else
             {
-                OF.FileName = Environment.SpecialFolder.Personal.ToString();
+                OF.FileName = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             }
 
             DialogResult r = OF.ShowDialog();
@@ -2070,25 +2070,25 @@ namespace DataBaseServerLibrary
                 switch (Location)
                 {
                     case FILELOCATION.BASE_DIR:
-                        b = new Bitmap(c_Settings.BaseDirectory + "\\" + Filename);
+                        b = new Bitmap(Path.Combine(c_Settings.BaseDirectory, Filename));
                         break;
                     case FILELOCATION.ORIGINAL_SIZE_DIR:
-                        b = new Bitmap(c_Settings.OriginalSizeImageDirectory + "\\" + Filename);
+                        b = new Bitmap(Path.Combine(c_Settings.OriginalSizeImageDirectory, Filename));
                         break;
                     case FILELOCATION.PREVIEW_SIZE_DIR:
-                        b = new Bitmap(c_Settings.PreviewDirectory + "\\" + Filename);
+                        b = new Bitmap(Path.Combine(c_Settings.PreviewDirectory, Filename));
                         break;
                     case FILELOCATION.THUMB_SIZE_DIR:
-                        b = new Bitmap(c_Settings.ThumbnailDirectory + "\\" + Filename);
+                        b = new Bitmap(Path.Combine(c_Settings.ThumbnailDirectory, Filename));
                         break;
                     case FILELOCATION.PRINT_PREP_DIR:
-                        b = new Bitmap(c_Settings.PrintPrepareDirectory + "\\" + Filename);
+                        b = new Bitmap(Path.Combine(c_Settings.PrintPrepareDirectory, Filename));
                         break;
                     case FILELOCATION.EXPORT_DIR:
-                        b = new Bitmap(c_Settings.ExportDirectory + "\\" + Filename);
+                        b = new Bitmap(Path.Combine(c_Settings.ExportDirectory, Filename));
                         break;
                     case FILELOCATION.RESOURCE_DIR:
-                        b = new Bitmap(c_Settings.ResourceDirectory + "\\" + Filename);
+                        b = new Bitmap(Path.Combine(c_Settings.ResourceDirectory, Filename));
                         break;
                     default:
                         b = null;
@@ -2121,25 +2121,25 @@ namespace DataBaseServerLibrary
                 switch (Location)
                 {
                     case FILELOCATION.BASE_DIR:
-                        CompleteFileName = c_Settings.BaseDirectory + "\\" + SubFolder + "\\" + Filename;
+                        CompleteFileName = Path.Combine(c_Settings.BaseDirectory, SubFolder, Filename);
                         break;
                     case FILELOCATION.ORIGINAL_SIZE_DIR:
-                        CompleteFileName = c_Settings.OriginalSizeImageDirectory + "\\" + SubFolder + "\\" + Filename;
+                        CompleteFileName = Path.Combine(c_Settings.OriginalSizeImageDirectory, SubFolder, Filename);
                         break;
                     case FILELOCATION.PREVIEW_SIZE_DIR:
-                        CompleteFileName = c_Settings.PreviewDirectory + "\\" + SubFolder + "\\" + Filename;
+                        CompleteFileName = Path.Combine(c_Settings.PreviewDirectory, SubFolder, Filename);
                         break;
                     case FILELOCATION.THUMB_SIZE_DIR:
-                        CompleteFileName = c_Settings.ThumbnailDirectory + "\\" + SubFolder + "\\" + Filename;
+                        CompleteFileName = Path.Combine(c_Settings.ThumbnailDirectory, SubFolder, Filename);
                         break;
                     case FILELOCATION.PRINT_PREP_DIR:
-                        CompleteFileName = c_Settings.PrintPrepareDirectory + "\\" + SubFolder + "\\" + Filename;
+                        CompleteFileName = Path.Combine(c_Settings.PrintPrepareDirectory, SubFolder, Filename);
                         break;
                     case FILELOCATION.EXPORT_DIR:
-                        CompleteFileName = c_Settings.ExportDirectory + "\\" + SubFolder + "\\" + Filename;
+                        CompleteFileName = Path.Combine(c_Settings.ExportDirectory, SubFolder, Filename);
                         break;
                     case FILELOCATION.RESOURCE_DIR:
-                        CompleteFileName = c_Settings.ResourceDirectory + "\\" + SubFolder + "\\" + Filename;
+                        CompleteFileName = Path.Combine(c_Settings.ResourceDirectory, SubFolder, Filename);
                         break;
                     default:
                         CompleteFileName = null;
@@ -2221,22 +2221,22 @@ namespace DataBaseServerLibrary
 			switch(Location)
 			{
 				case FILELOCATION.BASE_DIR:
-					Path = c_Settings.BaseDirectory + "\\";
+					Path = c_Settings.BaseDirectory;
 					break;
 				case FILELOCATION.ORIGINAL_SIZE_DIR:
-					Path = c_Settings.OriginalSizeImageDirectory + "\\";
+					Path = c_Settings.OriginalSizeImageDirectory;
 					break;
 				case FILELOCATION.PREVIEW_SIZE_DIR:
-					Path = c_Settings.PreviewDirectory + "\\";
+					Path = c_Settings.PreviewDirectory;
 					break;
 				case FILELOCATION.THUMB_SIZE_DIR:
-					Path = c_Settings.ThumbnailDirectory + "\\";
+					Path = c_Settings.ThumbnailDirectory;
 					break;
                 case FILELOCATION.PRINT_PREP_DIR:
-                    Path = c_Settings.PrintPrepareDirectory + "\\";
+                    Path = c_Settings.PrintPrepareDirectory;
                     break;
                 case FILELOCATION.EXPORT_DIR:
-                    Path = c_Settings.ExportDirectory + "\\";
+                    Path = c_Settings.ExportDirectory;
                     break;
 				default:
 					Path = null;
@@ -2248,7 +2248,7 @@ namespace DataBaseServerLibrary
             try
             {
 				if (!Directory.Exists(Path)) Directory.CreateDirectory(Path);
-				im.SaveJpeg(Path + Filename, pic, JpgQuality);
+				im.SaveJpeg(System.IO.Path.Combine(Path, Filename), pic, JpgQuality);
 			}
 			catch (Exception ex)
 			{
@@ -2273,22 +2273,22 @@ namespace DataBaseServerLibrary
             switch (Location)
             {
                 case FILELOCATION.BASE_DIR:
-                    Path = c_Settings.BaseDirectory + "\\" + SubFolder;
+                    Path = System.IO.Path.Combine(c_Settings.BaseDirectory, SubFolder);
                     break;
                 case FILELOCATION.ORIGINAL_SIZE_DIR:
-                    Path = c_Settings.OriginalSizeImageDirectory + "\\" + SubFolder;
+                    Path = System.IO.Path.Combine(c_Settings.OriginalSizeImageDirectory, SubFolder);
                     break;
                 case FILELOCATION.PREVIEW_SIZE_DIR:
-                    Path = c_Settings.PreviewDirectory + "\\" + SubFolder;
+                    Path = System.IO.Path.Combine(c_Settings.PreviewDirectory, SubFolder);
                     break;
                 case FILELOCATION.THUMB_SIZE_DIR:
-                    Path = c_Settings.ThumbnailDirectory + "\\" + SubFolder;
+                    Path = System.IO.Path.Combine(c_Settings.ThumbnailDirectory, SubFolder);
                     break;
                 case FILELOCATION.PRINT_PREP_DIR:
-                    Path = c_Settings.PrintPrepareDirectory + "\\" + SubFolder;
+                    Path = System.IO.Path.Combine(c_Settings.PrintPrepareDirectory, SubFolder);
                     break;
                 case FILELOCATION.EXPORT_DIR:
-                    Path = c_Settings.ExportDirectory + "\\" + SubFolder;
+                    Path = System.IO.Path.Combine(c_Settings.ExportDirectory, SubFolder);
                     break;
                 default:
                     Path = null;
@@ -2301,7 +2301,7 @@ namespace DataBaseServerLibrary
             try
             {
                 if (!Directory.Exists(Path)) Directory.CreateDirectory(Path);
-                im.SaveJpeg(Path + "\\" + Filename, pic, JpgQuality);
+                im.SaveJpeg(System.IO.Path.Combine(Path, Filename), pic, JpgQuality);
             }
             catch (Exception ex)
             {
@@ -2657,8 +2657,8 @@ namespace DataBaseServerLibrary
                 CheckInsideDirectory(c_Settings.PreviewDirectory, Subfolder);
                 CheckInsideDirectory(c_Settings.PreviewDirectory, Subfolder + "\\" + Filename);
 
-                SourceFile = c_Settings.OriginalSizeImageDirectory + "\\" + Subfolder + "\\" + Filename;
-                DestinationFile = c_Settings.PreviewDirectory + "\\" + Subfolder + "\\" + Filename;
+                SourceFile = Path.Combine(c_Settings.OriginalSizeImageDirectory, Subfolder, Filename);
+                DestinationFile = Path.Combine(c_Settings.PreviewDirectory, Subfolder, Filename);
 
                 im.MakePreviewFile(SourceFile, DestinationFile, c_Settings.PictureMaxWidth, c_Settings.PictureMaxHeight, (int)c_Settings.JpegQuality);
             }
@@ -2676,7 +2676,7 @@ namespace DataBaseServerLibrary
                 // if thumbnail file exist use that
                 if (RemoteFileExist(FILELOCATION.THUMB_SIZE_DIR, ImageCategoryFolder, Filename))
                 {
-                    b = new Bitmap(c_Settings.ThumbnailDirectory + "\\" + ImageCategoryFolder + "\\" + Filename);
+                    b = new Bitmap(Path.Combine(c_Settings.ThumbnailDirectory, ImageCategoryFolder, Filename));
                 }
                 else
                 {
@@ -2705,7 +2705,7 @@ namespace DataBaseServerLibrary
                                 }
                         }
 
-                        im.SaveJpeg(c_Settings.ThumbnailDirectory + "\\" + ImageCategoryFolder + "\\" + Filename, b, (int)c_Settings.JpegQuality);
+                        im.SaveJpeg(Path.Combine(c_Settings.ThumbnailDirectory, ImageCategoryFolder, Filename), b, (int)c_Settings.JpegQuality);
                         ex.MyDispose();
                     }
                     catch
@@ -2716,19 +2716,19 @@ namespace DataBaseServerLibrary
 
                 if (b == null)
                 {
-                    if (!im.MakeThumbnailFromOriginalFile(c_Settings.OriginalSizeImageDirectory + "\\" + ImageCategoryFolder + "\\" + Filename, c_Settings.ThumbnailDirectory + "\\" + ImageCategoryFolder + "\\" + Filename, new Size(160, 160), (int)c_Settings.JpegQuality))
+                    if (!im.MakeThumbnailFromOriginalFile(Path.Combine(c_Settings.OriginalSizeImageDirectory, ImageCategoryFolder, Filename), Path.Combine(c_Settings.ThumbnailDirectory, ImageCategoryFolder, Filename), new Size(160, 160), (int)c_Settings.JpegQuality))
                     {
                         Resize r = new Resize();
                         try
                         {
-                            Bitmap tempBmap = new Bitmap(c_Settings.OriginalSizeImageDirectory + "\\" + ImageCategoryFolder + "\\" + Filename);
+                            Bitmap tempBmap = new Bitmap(Path.Combine(c_Settings.OriginalSizeImageDirectory, ImageCategoryFolder, Filename));
                             b = r.ResizeImageMinimumSize(new Size(160, 160), tempBmap, ResizeMode.Automatic, InterpolationMode.High);
                         }
                         catch { b = new Bitmap(1, 1); } // return default Bitmap
                     }
                     else
                     {
-                        try { b = new Bitmap(c_Settings.ThumbnailDirectory + "\\" + ImageCategoryFolder + "\\" + Filename); }
+                        try { b = new Bitmap(Path.Combine(c_Settings.ThumbnailDirectory, ImageCategoryFolder, Filename)); }
                         catch { b = new Bitmap(1, 1); } // return default Bitmap
                     }
                 }
