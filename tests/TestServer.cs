@@ -13,11 +13,12 @@ namespace Tests
     /// <summary>
     /// A project made by CommonSettings' own code in a temporary folder, opened by RemoteDbAccess as
     /// QuaneRen does, served over .NET Remoting on a free loopback port as "DbServer", with a
-    /// DataBaseClient connected to it.
+    /// DataBaseClient connected to it. As in QuaneRen only a server channel is registered; the client
+    /// takes the tcp client channel from machine.config, as the programs do.
     /// </summary>
     public class TestServer : IDisposable
     {
-        private static TcpChannel s_Channel;
+        private static TcpServerChannel s_Channel;
         private static int s_Port;
         private static RemoteDbAccess s_Served;
 
@@ -35,7 +36,11 @@ namespace Tests
                 l.Start();
                 s_Port = ((IPEndPoint)l.LocalEndpoint).Port;
                 l.Stop();
-                s_Channel = new TcpChannel(s_Port);
+                // NUnit carries its test context, a MarshalByRefObject, in the logical call context of
+                // every call from a test thread, so the server must accept object references.
+                BinaryServerFormatterSinkProvider c_Provider = new BinaryServerFormatterSinkProvider();
+                c_Provider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
+                s_Channel = new TcpServerChannel("tcp server", s_Port, c_Provider);
                 ChannelServices.RegisterChannel(s_Channel, false);
             }
             TestServer ts = new TestServer();
