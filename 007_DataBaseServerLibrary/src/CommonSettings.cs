@@ -287,7 +287,7 @@ namespace DataBaseServerLibrary
         private void FillControls()
         {
             c_CustomText = new CustomText();
-            lbl_Message.Text = "";
+            lbl_Message.Text = tb_AddPhotographer.Text = tb_FileTypeAdd.Text = "";
             lb_Photographers.Items.Clear();
             lb_FileTypes.Items.Clear();
             if (b_ProjectLoaded)

@@ -20,6 +20,8 @@ namespace CrystalDecisions.Windows.Forms
             tb_Report.Font = new Font(FontFamily.GenericMonospace, 9f);
             tb_Report.Dock = DockStyle.Fill;
             tb_Report.Name = "tb_Report";
+            // Opens unselected, with the caret at the start.
+            tb_Report.Enter += delegate { BeginInvoke((MethodInvoker)delegate { tb_Report.Select(0, 0); }); };
             Controls.Add(tb_Report);
         }
 
