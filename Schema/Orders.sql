@@ -1,7 +1,8 @@
 -- Orders database (Orders.mdb): customers, orders, payments and the sales settings. The build
 -- makes the SQLite template bin/Resources/Orders.mdb from this file (stubs/OleDb opens it in place
 -- of Jet). Yes/No columns take No for a missing value, as in Jet. Dates are DateTime ticks in
--- DECIMAL columns. An ID the code never sets is numbered on insert (AutoNumber).
+-- DECIMAL columns; the memo column is LONGTEXT (Jet's synonym), which SQLite keeps as text. An ID
+-- the code never sets is numbered on insert (AutoNumber).
 
 CREATE TABLE CompanyInfo (
     CompanySettingsID INT PRIMARY KEY,
@@ -34,7 +35,7 @@ CREATE TABLE Customer (
     Email TEXT,
     Phone TEXT,
     MobilePhone TEXT,
-    CustomerComment MEMO,
+    CustomerComment LONGTEXT,
     BillingCustomerID INT,
     BillingFirstName TEXT,
     BillingLastName TEXT,
