@@ -101,12 +101,12 @@ namespace BackOffice
 
             //Default filter
             dt_FilteredProducts = GetProductsInCategory((DataRowView)cb_Category.SelectedItem);
-            // and then the view
-            dgv_Products.DataSource = dt_LocalImagesDataTable;
             //Datagridview mapping for image
             dgv_Products.Columns["Thumb"].DataPropertyName = "ImageID";
             dgv_Products.Columns["ImageName"].DataPropertyName = "ImageName";
             dgv_Products.Columns["ImageID"].DataPropertyName = "ImageID";
+            // and then the view
+            dgv_Products.DataSource = dt_LocalImagesDataTable;
 
             //Productoptions (size options)
             cb_SizeOption.DataSource = c_DbClient.ProductOption;

@@ -1,0 +1,242 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using NUnit.Framework;
+using SoldaRa;
+
+namespace Tests
+{
+    /// <summary>
+    /// The BackOffice as the launcher opens it, on a project where a customer checked out a print and
+    /// a two-photo collage as ClientView's checkout stores them. Its buttons are pressed; the dialogs
+    /// they open modally are worked while they are shown.
+    /// </summary>
+    [TestFixture]
+    public class BackOfficeTests
+    {
+        private TestServer ts;
+        private DataBaseClient.DataBaseClient db;
+        private LicensKey lk;
+        private BackOffice.BackOffice bo;
+        private int i_Customer;
+
+        [SetUp]
+        public void SetUp()
+        {
+            ts = TestServer.Start();
+            db = ts.Client;
+            // US style tax: 8 % on products, 25 % on shipping, shipping 5, receipts numbered from 1000
+            db.UpdateSalesSettings(new string[13], new bool[] { false, false, false, false, false, false, false, false, false, true, false, false },
+                new string[] { "8", "25", "5", "0", "$", "1000", "False", "", "0.01", "DefaultReceipt.rpt", "DefaultReceipt.rpt" });
+            DataRow tm = db.TeamMembers.NewRow();
+            tm["TMTeamMemberID"] = 1; tm["TMUserName"] = "anna"; tm["TMPassword"] = "pw";
+            db.AddTeamMember(tm);
+            int print = AddProduct("10x15", 10m, 1);
+            int collage = AddProduct("Collage 3", 30m, 3);
+            DataRow cat = db.Categories.NewRow();
+            cat["Description"] = "Race 1"; cat["RangeStart"] = 1; cat["RangeStop"] = 99; cat["SortOrder"] = 1;
+            db.AddCategory(cat);
+            for (int i = 1; i <= 3; i++)
+            {
+                DataRow im = db.Images.NewRow();
+                im["ImageName"] = "IMG_000" + i + ".jpg"; im["KeyWords"] = "1"; im["RelativeLocation"] = "";
+                db.AddImage(im);
+            }
+
+            DataRow c = db.Customer.NewRow();
+            c["FirstName"] = "Mia"; c["LastName"] = "Berg"; c["City"] = "Lakeside"; c["EmailList"] = false;
+            c["SaleDate"] = DateTime.Now.Ticks; c["CcPurchaseID"] = -1;
+            i_Customer = db.AddCustomer(c);
+            AddOrders(print, 1);
+            AddOrders(collage, 2, 3);
+
+            lk = new LicensKey("3857".ToCharArray(), 7);
+            lk.Show();
+            ((Button)lk.Controls.Find("btn_Demo", true)[0]).PerformClick();
+            bo = new BackOffice.BackOffice(lk, db);
+            bo.Show();
+            Application.DoEvents();
+        }
+
+        [TearDown]
+        public void TearDown()
+        {
+            bo.Close();
+            lk.Close();
+            ts.Dispose();
+        }
+
+        private int AddProduct(string Size, decimal Price, int MaxPhotos)
+        {
+            DataRow r = db.ProductOption.NewRow();
+            r["Description"] = Size; r["SizeDescription"] = Size; r["Price"] = Price; r["LayoutTemplateFile"] = "1";
+            r["Cost"] = 0m; r["MaxPhotos"] = MaxPhotos; r["MinPhotos"] = 1; r["ForceNote"] = false;
+            db.AddProductOption(r);
+            return (int)db.ProductOption.Select("SizeDescription = '" + Size + "'")[0]["ProductOptionID"];
+        }
+
+        /// <summary>One product of the customer: a row per photo, sharing a new MultiProductID.</summary>
+        private void AddOrders(int ProductOptionID, params int[] ImageIDs)
+        {
+            int i_MultiProduct = db.CreateUniqueIDOrders(db.Orders, "MultiProductID");
+            foreach (int i_Image in ImageIDs)
+            {
+                DataRow o = db.Orders.NewRow();
+                o["CustomerID"] = i_Customer; o["ImageID"] = i_Image; o["ProductOptionID"] = ProductOptionID; o["Quantity"] = 1;
+                o["SalesDate"] = DateTime.Now.Ticks; o["MultiProductID"] = i_MultiProduct; o["SoldBy"] = "anna"; o["Collected"] = false;
+                db.AddOrder(o);
+            }
+        }
+
+        private T Find<T>(Form f, string Name) where T : Control
+        {
+            return (T)f.Controls.Find(Name, true)[0];
+        }
+
+        /// <summary>Clicks the BackOffice button; when the dialog of type T shows, Work is done on it once.</summary>
+        private void ClickWithDialog<T>(string Button, Action<T> Work) where T : Form
+        {
+            bool b_Done = false;
+            int i_Seen = 0;
+            Timer t = new Timer();
+            t.Interval = 50;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    // Worked on the tick after it shows, once its modal loop runs
+                    if (f is T && f.Visible && !b_Done && i_Seen++ > 0)
+                    {
+                        b_Done = true;
+                        Work((T)f);
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            try { Find<Button>(bo, Button).PerformClick(); }
+            finally { t.Dispose(); }
+            Assert.IsTrue(b_Done, "the dialog was shown");
+        }
+
+        private DataRow[] OrdersOf(string Size)
+        {
+            int i_Option = (int)db.ProductOption.Select("SizeDescription = '" + Size + "'")[0]["ProductOptionID"];
+            return db.Orders.Select("CustomerID = " + i_Customer + " AND ProductOptionID = " + i_Option);
+        }
+
+        [Test]
+        public void Payment_IsStoredAndLeavesTheBalance()
+        {
+            // 40 less 10 % = 36, 8 % tax 2.88, shipping 5 with 1.25 tax: 45.13; 30 received
+            ClickWithDialog<BackOffice.PayProducts>("btn_PaidInFull", delegate(BackOffice.PayProducts f)
+            {
+                Find<TextBox>(f, "tb_Discount").Text = "10";
+                Find<TextBox>(f, "tb_Received").Text = "30";
+                Find<Button>(f, "btn_Pay").PerformClick();
+            });
+            Assert.AreEqual(15.13m.ToString("N2"), Find<Label>(bo, "lbl_Balance").Text);
+            DataRow[] adr_Payment = db.Payments.Select("CustomerID = " + i_Customer);
+            Assert.AreEqual(1, adr_Payment.Length);
+            Assert.AreEqual(10m, Convert.ToDecimal(adr_Payment[0]["Discount"]));
+            Assert.AreEqual(45.13m, Convert.ToDecimal(adr_Payment[0]["GrandTotal"]));
+            Assert.AreEqual("anna", adr_Payment[0]["PaymentReceiver"]);
+            DataRow[] adr_Log = db.PaymentLog.Select("CustomerID = " + i_Customer);
+            Assert.AreEqual(1, adr_Log.Length);
+            Assert.AreEqual(30m, Convert.ToDecimal(adr_Log[0]["ReceivedPayment"]));
+            Assert.AreEqual("anna", adr_Log[0]["ReceivedUsername"]);
+
+            // The second payment takes the rest (the balance offered): the payment row is updated, not added
+            ClickWithDialog<BackOffice.PayProducts>("btn_PaidInFull", delegate(BackOffice.PayProducts f)
+            {
+                Assert.AreEqual(15.13m.ToString("N2"), Find<TextBox>(f, "tb_Received").Text);
+                Find<Button>(f, "btn_Pay").PerformClick();
+            });
+            Assert.AreEqual(0m.ToString("N2"), Find<Label>(bo, "lbl_Balance").Text);
+            Assert.AreEqual(45.13m.ToString("N2"), Find<Label>(bo, "lbl_AmountPaid").Text);
+            Assert.AreEqual(1, db.Payments.Select("CustomerID = " + i_Customer).Length);
+            Assert.AreEqual(2, db.PaymentLog.Select("CustomerID = " + i_Customer).Length);
+        }
+
+        [Test]
+        public void CollectedProducts_CarryWhoAndWhen()
+        {
+            DataGridView dgv = Find<DataGridView>(bo, "dgv_OrderDetails");
+            Assert.AreEqual(2, dgv.Rows.Count, "one row per product");
+            long l_Before = DateTime.Now.Ticks;
+            foreach (DataGridViewRow r in dgv.Rows)
+            {
+                r.Selected = Convert.ToInt32(r.Cells["MultiProductID"].Value) == (int)OrdersOf("Collage 3")[0]["MultiProductID"];
+            }
+            ClickWithDialog<BackOffice.CollectingProducts>("btn_MarkAsCollected", f => Find<Button>(f, "btn_OK").PerformClick());
+
+            // Both photos of the collage, not the print
+            foreach (DataRow r in OrdersOf("Collage 3"))
+            {
+                Assert.IsTrue((bool)r["Collected"]);
+                Assert.AreEqual("anna", r["MarkedCollectedBy"]);
+                long l_When = Convert.ToInt64(r["CollectionDate"]);
+                Assert.That(l_When, Is.InRange(l_Before, DateTime.Now.Ticks));
+            }
+            Assert.IsFalse((bool)OrdersOf("10x15")[0]["Collected"]);
+
+            // "All Collected" marks every product, and does not toggle the collected one back
+            ClickWithDialog<BackOffice.CollectingProducts>("btn_MarkAllAsCollected", f => Find<Button>(f, "btn_OK").PerformClick());
+            foreach (DataRow r in db.Orders.Select("CustomerID = " + i_Customer))
+            {
+                Assert.IsTrue((bool)r["Collected"]);
+                Assert.AreEqual("anna", r["MarkedCollectedBy"]);
+            }
+        }
+
+        [Test]
+        public void RemovedProduct_IsGoneFromTheOrder()
+        {
+            int i_Print = (int)OrdersOf("10x15")[0]["OrderID"];
+            ClickWithDialog<BackOffice.EditOrder>("btn_RemoveProduct", delegate(BackOffice.EditOrder f)
+            {
+                TreeView tv = Find<TreeView>(f, "tv_Products");
+                // The collage is a parent node tagged with its MultiProductID: both photos go
+                foreach (TreeNode n in tv.Nodes)
+                {
+                    if (n.Text == "Collage 3") tv.SelectedNode = n;
+                }
+                Find<Button>(f, "btn_Remove").PerformClick();
+                f.Close();
+            });
+            Assert.AreEqual(0, OrdersOf("Collage 3").Length);
+            Assert.AreEqual(1, db.Orders.Select("OrderID = " + i_Print).Length, "the print stays");
+            Assert.AreEqual(1, Find<DataGridView>(bo, "dgv_OrderDetails").Rows.Count);
+            Assert.AreEqual(10m.ToString("N2"), Find<Label>(bo, "lbl_Sum").Text);
+
+            ClickWithDialog<BackOffice.EditOrder>("btn_RemoveProduct", delegate(BackOffice.EditOrder f)
+            {
+                TreeView tv = Find<TreeView>(f, "tv_Products");
+                tv.SelectedNode = tv.Nodes[0];
+                Find<Button>(f, "btn_Remove").PerformClick();
+                f.Close();
+            });
+            Assert.AreEqual(0, db.Orders.Select("CustomerID = " + i_Customer).Length);
+        }
+
+        [Test]
+        public void Receipt_HoldsTheCustomersLinesAndTotals()
+        {
+            string str_Receipt = null;
+            ClickWithDialog<PrintReceipt.CrystalReceiptForm>("btn_PrintReceipt", delegate(PrintReceipt.CrystalReceiptForm f)
+            {
+                str_Receipt = Find<TextBox>(f, "tb_Report").Text;
+                f.Close();
+            });
+            // Receipt number: the customer's ID with receipts numbered from 1000
+            StringAssert.Contains("InvoiceNumber: " + (i_Customer + 999) + "\r\n", str_Receipt);
+            StringAssert.Contains("Firstname: Mia\r\n", str_Receipt);
+            StringAssert.Contains("Lastname: Berg\r\n", str_Receipt);
+            StringAssert.Contains("ProductTotal: 40\r\n", str_Receipt);
+            StringAssert.Contains("Total: 49.45\r\n", str_Receipt);
+            StringAssert.Contains("Balance: 49.45\r\n", str_Receipt);
+            Assert.AreEqual(2, str_Receipt.Split(new string[] { "Collage 3\t" }, StringSplitOptions.None).Length - 1, "a line per photo of the collage");
+            Assert.AreEqual(1, str_Receipt.Split(new string[] { "10x15\t" }, StringSplitOptions.None).Length - 1);
+        }
+    }
+}
