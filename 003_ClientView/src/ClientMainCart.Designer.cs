@@ -99,7 +99,6 @@ namespace ClientView
             this.dgv_Items.AllowUserToAddRows = false;
             this.dgv_Items.AllowUserToDeleteRows = false;
             this.dgv_Items.AllowUserToResizeRows = false;
-            this.dgv_Items.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
             this.dgv_Items.BackgroundColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
             this.dgv_Items.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.dgv_Items.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
@@ -117,15 +116,17 @@ namespace ClientView
             this.dgv_Items.Name = "dgv_Items";
             this.dgv_Items.ReadOnly = true;
             this.dgv_Items.RowHeadersVisible = false;
+            this.dgv_Items.RowTemplate.Height = 54;
             this.dgv_Items.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgv_Items.TabIndex = 0;
             // 
             // ThumbCol
             // 
-            this.ThumbCol.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.AllCells;
+            this.ThumbCol.ImageLayout = System.Windows.Forms.DataGridViewImageCellLayout.Zoom;
             this.ThumbCol.HeaderText = "";
             this.ThumbCol.Name = "ThumbCol";
             this.ThumbCol.ReadOnly = true;
+            this.ThumbCol.Width = 60;
             // 
             // DescriptionCol
             // 

@@ -64,12 +64,13 @@ namespace ClientView
             cmc_Cart.ImageClicked += new ClientMiniCart.ImageClickedDelegate(cmc_Cart_ImageClicked);
             cmc_Cart.InitMiniCart();
 
-            // The server's sort order does not travel with the table, so it is sorted here.
+            // The server's sort order does not travel with the table, so it is sorted here. The
+            // groups are listed as items, not bound, so that the list can be left without a choice.
             DataTable Categories = c_DbClient.Categories;
             Categories.DefaultView.Sort = "SortOrder";
             lb_Categories.DisplayMember = "Description";
-            lb_Categories.DataSource = Categories.DefaultView;
-            lb_Categories.ClearSelected();
+            foreach (DataRowView Category in Categories.DefaultView)
+                lb_Categories.Items.Add(Category);
             lb_Categories.SelectedIndexChanged += new EventHandler(lb_Categories_SelectedIndexChanged);
             SetCategoryFont();
 

@@ -1,0 +1,252 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using NUnit.Framework;
+
+namespace Tests
+{
+    /// <summary>
+    /// The customer screen and its cart as the launcher opens them: frm_ClientView on a project
+    /// served in-process, with photos added through the server's own calls as CopyCopy adds them.
+    /// </summary>
+    [TestFixture, Apartment(System.Threading.ApartmentState.STA)]
+    public class ClientViewTests
+    {
+        /// <summary>
+        /// Adds a category and one photo in it: the file is copied into the category folder and
+        /// registered with the category's range start as keyword.
+        /// </summary>
+        static void AddPhoto(DataBaseClient.DataBaseClient db, string Category, long RangeStart, string ImageName)
+        {
+            if (db.Categories.Select("RangeStart = " + RangeStart).Length == 0)
+            {
+                DataRow c = db.Categories.NewRow();
+                c["RangeStart"] = RangeStart;
+                c["RangeStop"] = RangeStart + 100;
+                c["Description"] = Category;
+                db.AddCategory(c);
+            }
+            int CategoryID = (int)db.Categories.Select("RangeStart = " + RangeStart)[0]["CategoryID"];
+            string Folder = db.CategoryFolderName(CategoryID);
+
+            string File = Path.Combine(Path.GetTempPath(), ImageName);
+            using (Bitmap b = new Bitmap(300, 200))
+            {
+                using (Graphics g = Graphics.FromImage(b)) g.Clear(Color.SteelBlue);
+                b.Save(File, ImageFormat.Jpeg);
+            }
+            db.RemoteCopyTo(new FileInfo(File), ImageName, DataBaseServerLibrary.RemoteDbAccess.FILELOCATION.ORIGINAL_SIZE_DIR, Folder);
+
+            DataRow dr = db.Images.NewRow();
+            dr["ImageName"] = ImageName;
+            dr["KeyWords"] = RangeStart.ToString();
+            dr["Deleted"] = false;
+            dr["ImgCropPosX"] = 0;
+            dr["ImgCropPosY"] = 0;
+            dr["ImgCropWidth"] = 1;
+            dr["ImgCropHeight"] = 1;
+            dr["ImgRotate"] = "NONE";
+            dr["RelativeLocation"] = Folder;
+            db.AddImage(dr);
+        }
+
+        /// <summary>
+        /// A product option as the product editor adds it.
+        /// </summary>
+        static void AddProductOption(DataBaseClient.DataBaseClient db, string Description, decimal Price, int MaxPhotos, int MinPhotos)
+        {
+            DataRow r = db.ProductOption.NewRow();
+            r["Description"] = Description;
+            r["SizeDescription"] = Description;
+            r["Price"] = Price;
+            r["MaxPhotos"] = MaxPhotos;
+            r["MinPhotos"] = MinPhotos;
+            db.AddProductOption(r);
+        }
+
+        /// <summary>
+        /// Makes the first name a required field, as the sales settings dialog stores it.
+        /// </summary>
+        static void RequireFirstName(DataBaseClient.DataBaseClient db)
+        {
+            DataRow s = db.SalesSettings.Rows[0];
+            DataRow c = db.CompanyInfo.Rows[0];
+            string[] Company = new[] { "CompanyName", "CompanyStreetAddress", "CompanyCity", "CompanyZipCode", "CompanyRegion", "CompanyPhone",
+                "CompanyFax", "CompanyEmail", "CompanyWebSite", "CompanyTaxNumber", "CompanyFreeText1", "CompanyFreeText2", "CompanyFreeText3" }
+                .Select(n => c[n].ToString()).ToArray();
+            bool[] Flags = new bool[12];
+            Flags[11] = true;
+            string[] Values = new[] { "ProductTaxRate", "ShippingTaxRate", "ShippingCost", "PrintShipOptionID", "CurrencyDenomination", "InvoiceStartNo",
+                "AutoPrintInvoice", "EmailRegularExpr", "SmallestChange", "AutoReceiptTemplate", "ManualReceiptTemplate" }
+                .Select(n => s[n].ToString()).ToArray();
+            db.UpdateSalesSettings(Company, Flags, Values);
+        }
+
+        /// <summary>
+        /// Closes the customer screen and the carts a test left open.
+        /// </summary>
+        [TearDown]
+        public void CloseForms()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Assembly == typeof(ClientView.frm_ClientView).Assembly).ToArray())
+                f.Close();
+        }
+
+        static T Find<T>(Control Parent, string Name) where T : Control
+        {
+            return (T)Parent.Controls.Find(Name, true)[0];
+        }
+
+        /// <summary>
+        /// Runs a step while a timer answers its modal dialogs: a cart name dialog gets the name
+        /// and its button, every other dialog (message boxes) is closed.
+        /// </summary>
+        static void AnswerDialogs(Action Step, string CartName)
+        {
+            HashSet<Form> Answered = new HashSet<Form>();
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !Answered.Contains(f)).ToArray())
+                    {
+                        Answered.Add(f);
+                        Control[] Name = f.Controls.Find("tb_ShoppingCartName", true);
+                        if (Name.Length > 0)
+                        {
+                            Name[0].Text = CartName;
+                            Button Ok = Find<Button>(f, f is ClientView.SaveShoppingCart ? "btn_Save" : "btn_Retreive");
+                            f.BeginInvoke((Action)(() => Ok.PerformClick()));
+                        }
+                        else
+                            f.BeginInvoke((Action)(() => f.Close()));
+                    }
+                };
+                t.Start();
+                Step();
+            }
+        }
+
+        /// <summary>
+        /// Opens the customer screen on the project, chooses the first group (its first photo is
+        /// shown), adds that photo to the cart and opens the cart from the mini cart.
+        /// </summary>
+        static ClientView.ClientMainCart OpenCartWithPhoto(DataBaseClient.DataBaseClient db, out ClientView.frm_ClientView cv)
+        {
+            AddPhoto(db, "Race 1", 1000, "0001.jpg");
+            AddProductOption(db, "Print", 5m, 1, 1);
+            RequireFirstName(db);
+            cv = new ClientView.frm_ClientView(null, db);
+            cv.Show();
+            Find<ListBox>(cv, "lb_Categories").SelectedIndex = 0;
+            Find<Button>(cv, "btn_AddToCart").PerformClick();
+            Find<Button>(cv, "btn_ViewCart").PerformClick();
+            return Application.OpenForms.OfType<ClientView.ClientMainCart>().Single();
+        }
+
+        static void FillCustomer(Form Cart, string FirstName)
+        {
+            foreach (string Field in new[] { "LastName", "StreetAddress", "Zip", "City", "State", "Phone", "Mobile" })
+                Find<TextBox>(Cart, "tb_" + Field).Text = Field;
+            Find<TextBox>(Cart, "tb_FirstName").Text = FirstName;
+            Find<TextBox>(Cart, "tb_Email").Text = "anna@example.com";
+        }
+
+        [Test]
+        public void CheckoutStoresCustomerWithOrdersAndEmptiesCart()
+        {
+            using (TestServer ts = TestServer.Start())
+            {
+                DataBaseClient.DataBaseClient db = ts.Client;
+                AddPhoto(db, "Race 1", 1000, "0001.jpg");
+                AddPhoto(db, "Race 1", 1000, "0002.jpg");
+                AddProductOption(db, "Print", 5m, 1, 1);
+                AddProductOption(db, "Pair", 25m, 2, 2);
+                ClientView.frm_ClientView cv = new ClientView.frm_ClientView(null, db);
+                cv.Show();
+                ComboBox Option = Find<ComboBox>(cv, "cb_ProductOption");
+                Button Add = Find<Button>(cv, "btn_AddToCart");
+
+                // Both photos go into one pair, the second photo also as a print.
+                Find<ListBox>(cv, "lb_Categories").SelectedIndex = 0;
+                Option.SelectedIndex = 1;
+                Add.PerformClick();
+                Find<Button>(cv, "btn_Next").PerformClick();
+                Add.PerformClick();
+                Option.SelectedIndex = 0;
+                Add.PerformClick();
+                Assert.AreEqual(3, db.Cart.Rows.Count);
+
+                Find<Button>(cv, "btn_ViewCart").PerformClick();
+                ClientView.ClientMainCart Cart = Application.OpenForms.OfType<ClientView.ClientMainCart>().Single();
+                Assert.AreEqual(2, Find<DataGridView>(Cart, "dgv_Items").Rows.Count);
+                StringAssert.EndsWith("30.00", Find<Label>(Cart, "lbl_Total").Text);
+
+                FillCustomer(Cart, "Anna");
+                AnswerDialogs(() => Find<Button>(Cart, "btn_Checkout").PerformClick(), null);
+
+                DataRow[] Customer = db.Customer.Select("FirstName = 'Anna'");
+                Assert.AreEqual(1, Customer.Length);
+                DataRow[] Orders = db.Orders.Select("CustomerID = " + Customer[0]["CustomerID"], "OrderID");
+                Assert.AreEqual(3, Orders.Length);
+                Assert.AreEqual(new[] { "0001.jpg", "0002.jpg", "0002.jpg" },
+                    Orders.Select(o => db.Images.Select("ImageID = " + o["ImageID"])[0]["ImageName"].ToString()).ToArray());
+                Assert.AreEqual(Orders[0]["MultiProductID"], Orders[1]["MultiProductID"]);
+                Assert.AreNotEqual(Orders[0]["MultiProductID"], Orders[2]["MultiProductID"]);
+                Assert.AreEqual(0, db.Cart.Rows.Count);
+            }
+        }
+
+        [Test]
+        public void CheckoutWithRequiredFieldEmptyStoresNothing()
+        {
+            using (TestServer ts = TestServer.Start())
+            {
+                DataBaseClient.DataBaseClient db = ts.Client;
+                ClientView.frm_ClientView cv;
+                ClientView.ClientMainCart Cart = OpenCartWithPhoto(db, out cv);
+
+                FillCustomer(Cart, "");
+                AnswerDialogs(() => Find<Button>(Cart, "btn_Checkout").PerformClick(), null);
+
+                Assert.AreEqual(0, db.Customer.Rows.Count);
+                Assert.AreEqual(0, db.Orders.Rows.Count);
+                Assert.AreEqual(1, db.Cart.Rows.Count);
+            }
+        }
+
+        [Test]
+        public void SavedCartIsRestoredWithItemsAndCustomer()
+        {
+            using (TestServer ts = TestServer.Start())
+            {
+                DataBaseClient.DataBaseClient db = ts.Client;
+                ClientView.frm_ClientView cv;
+                ClientView.ClientMainCart Cart = OpenCartWithPhoto(db, out cv);
+                DataRow Item = db.Cart.Rows[0];
+                int ImageID = (int)Item["ImageID"], OptionID = (int)Item["ProductOptionID"];
+
+                FillCustomer(Cart, "Anna");
+                AnswerDialogs(() => Find<Button>(Cart, "btn_SaveCart").PerformClick(), "anna cart");
+                Find<Button>(Cart, "btn_EmptyCart").PerformClick();
+                Cart.Close();
+                Assert.AreEqual(0, db.Cart.Rows.Count);
+
+                Find<Button>(cv, "btn_ViewCart").PerformClick();
+                Cart = Application.OpenForms.OfType<ClientView.ClientMainCart>().Single();
+                AnswerDialogs(() => Find<Button>(Cart, "btn_RestoreCart").PerformClick(), "anna cart");
+
+                Assert.AreEqual(1, db.Cart.Rows.Count);
+                Assert.AreEqual(ImageID, (int)db.Cart.Rows[0]["ImageID"]);
+                Assert.AreEqual(OptionID, (int)db.Cart.Rows[0]["ProductOptionID"]);
+                Assert.AreEqual("Anna", Find<TextBox>(Cart, "tb_FirstName").Text);
+                Assert.AreEqual("anna@example.com", Find<TextBox>(Cart, "tb_Email").Text);
+            }
+        }
+    }
+}
