@@ -192,6 +192,7 @@ namespace Tests
 
                 DataRow[] Customer = db.Customer.Select("FirstName = 'Anna'");
                 Assert.AreEqual(1, Customer.Length);
+                Assert.AreEqual(0, Convert.ToInt32(Customer[0]["CcPurchaseID"]));
                 DataRow[] Orders = db.Orders.Select("CustomerID = " + Customer[0]["CustomerID"], "OrderID");
                 Assert.AreEqual(3, Orders.Length);
                 Assert.AreEqual(new[] { "0001.jpg", "0002.jpg", "0002.jpg" },

@@ -240,6 +240,8 @@ namespace ClientView
             Customer["MobilePhone"] = tb_Mobile.Text.Trim();
             Customer["EmailList"] = chk_EmailList.Checked;
             Customer["SaleDate"] = DateTime.Now.Ticks;
+            // No card details are taken here; payment is made at the counter.
+            Customer["CcPurchaseID"] = 0;
             int CustomerID = c_DbClient.AddCustomer(Customer);
             if (CustomerID < 0)
                 return;
