@@ -140,6 +140,7 @@ namespace Tests
         {
             AddPhoto(db, "Race 1", 1000, "0001.jpg");
             AddProductOption(db, "Print", 5m, 1, 1);
+            AddProductOption(db, "Pair", 25m, 2, 2);
             RequireFirstName(db);
             cv = new ClientView.frm_ClientView(null, db);
             cv.Show();
@@ -204,7 +205,7 @@ namespace Tests
         }
 
         [Test]
-        public void CheckoutWithRequiredFieldEmptyStoresNothing()
+        public void CheckoutWithRequiredFieldEmptyOrShortPairStoresNothing()
         {
             using (TestServer ts = TestServer.Start())
             {
@@ -214,10 +215,21 @@ namespace Tests
 
                 FillCustomer(Cart, "");
                 AnswerDialogs(() => Find<Button>(Cart, "btn_Checkout").PerformClick(), null);
-
                 Assert.AreEqual(0, db.Customer.Rows.Count);
                 Assert.AreEqual(0, db.Orders.Rows.Count);
                 Assert.AreEqual(1, db.Cart.Rows.Count);
+
+                // A pair with one photo of the two it needs is refused too.
+                Cart.Close();
+                Find<ComboBox>(cv, "cb_ProductOption").SelectedIndex = 1;
+                Find<Button>(cv, "btn_AddToCart").PerformClick();
+                Find<Button>(cv, "btn_ViewCart").PerformClick();
+                Cart = Application.OpenForms.OfType<ClientView.ClientMainCart>().Single();
+                FillCustomer(Cart, "Anna");
+                AnswerDialogs(() => Find<Button>(Cart, "btn_Checkout").PerformClick(), null);
+                Assert.AreEqual(0, db.Customer.Rows.Count);
+                Assert.AreEqual(0, db.Orders.Rows.Count);
+                Assert.AreEqual(2, db.Cart.Rows.Count);
             }
         }
 
