@@ -320,6 +320,7 @@ namespace ClientView
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "ClientView";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frm_ClientView_FormClosed);
             this.pnl_Left.ResumeLayout(false);
             this.gb_Categories.ResumeLayout(false);
             this.gb_Search.ResumeLayout(false);

@@ -380,6 +380,16 @@ namespace ClientView
             this.Close();
         }
 
+        private void frm_ClientView_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // The cart the mini cart opened is a form of its own; it goes with this screen.
+            foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+            {
+                if (f is ClientMainCart)
+                    f.Close();
+            }
+        }
+
         #endregion --- SETTINGS ---
     }
 }
