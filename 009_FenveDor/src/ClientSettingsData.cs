@@ -550,6 +550,7 @@ namespace FenveDor
             ClientSettings.Tables["ClientSettingDataTable"].Rows.Add(HoldingRow);
             // The schema is written with the data so that reading it back restores typed columns;
             // the load path casts ThumbSizeX and ThumbSizeY straight to decimal.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\ZALVATIA");
             ClientSettings.Tables["ClientSettingDataTable"].WriteXml(SettingPath, XmlWriteMode.WriteSchema);
             c_DbClient.UpdateSalesSettings(tb_Copyright.Text, cb_CopyrightFont.Text, co_CopyrightTextColor.ToArgb(), nud_CopyrightAlpha.Value, nud_CopyrightCoverage.Value);
             this.Close();

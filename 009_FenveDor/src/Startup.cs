@@ -21,6 +21,7 @@ using BackOffice;
 using Microsoft.Win32;
 using Interfaces;
 using System.Security.Permissions;
+using TMessageBox = SoldaRa.TMessageBox;
 
 namespace FenveDor
 {
@@ -673,10 +674,10 @@ namespace FenveDor
             btn_SalesSettings.Enabled = Enable;
             btn_ApplicationLog.Enabled = Enable;
 
-            // Levels numbered at or above Basic, plus Basic_Plugin, also control BackOffice,
+            // Levels numbered at or above STANDARD, plus DEMO, also control BackOffice,
             // product editing, roster and plugin buttons. Below that these keep their current
             // state. The Client Settings button is never changed here.
-            if (((int)lk_Key.LicenseLevel >= (int)LicensKey.LICENSE_LEVEL.Basic) || (lk_Key.LicenseLevel == LicensKey.LICENSE_LEVEL.Basic_Plugin))
+            if (((int)lk_Key.LicenseLevel >= (int)LicensKey.LICENSE_LEVEL.STANDARD) || (lk_Key.LicenseLevel == LicensKey.LICENSE_LEVEL.DEMO))
             {
                 btn_StartBackOffice.Enabled = Enable;
                 btn_EditProducts.Enabled = Enable;
