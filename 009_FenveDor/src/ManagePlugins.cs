@@ -69,7 +69,16 @@ namespace FenveDor
                 return;
             }
             // LoadPlugins shows only names ending in a lower-case .dll.
-            if (!s_FullName.EndsWith(".dll") || new Plugin(s_FullName).Type == PluginType.Unknown)
+            PluginType pt_Type = PluginType.Unknown;
+            try
+            {
+                if (s_FullName.EndsWith(".dll"))
+                    pt_Type = new Plugin(s_FullName).Type;
+            }
+            catch (BadImageFormatException)
+            {
+            }
+            if (pt_Type == PluginType.Unknown)
             {
                 tmb_Main.Show("This file is not a ZALVATIA plugin: " + s_FullName, "Add plugin", MessageBoxButtons.OK, TMessageBox.MessageIcon.EXCLAMATION);
                 return;
