@@ -458,9 +458,9 @@ namespace Categorizer
             this.pb_LargeImagePreviewExtra.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.pb_LargeImagePreviewExtra.CropFactor = 0.8;
             this.pb_LargeImagePreviewExtra.CropImage = true;
-            this.pb_LargeImagePreviewExtra.CropPosition = PictureBoxExtra.ZoomCropPosition.CheckNone;
+            this.pb_LargeImagePreviewExtra.CropPosition = PictureBoxExtra.ZoomCropPosition.UNDEFINED;
             this.pb_LargeImagePreviewExtra.Image = (Image)resources.GetObject("pb_LargeImagePreviewExtra.Image");
-            this.pb_LargeImagePreviewExtra.ImageRotation = ImageRotateControl.RotationDirection.CW0;
+            this.pb_LargeImagePreviewExtra.ImageRotation = ImageRotateControl.RotationDirection.NONE;
             this.pb_LargeImagePreviewExtra.LabelFont = new Font("Microsoft Sans Serif", 8f, FontStyle.Bold);
             this.pb_LargeImagePreviewExtra.Location = new System.Drawing.Point(12, 27);
             this.pb_LargeImagePreviewExtra.Name = "pb_LargeImagePreviewExtra";
@@ -471,7 +471,7 @@ namespace Categorizer
             this.pb_LargeImagePreviewExtra.TabStop = false;
             this.pb_LargeImagePreviewExtra.TextColor = System.Drawing.SystemColors.ControlText;
             this.pb_LargeImagePreviewExtra.TextFont = new Font("Microsoft Sans Serif", 8f, FontStyle.Bold);
-            this.pb_LargeImagePreviewExtra.ViewMode = PictureBoxExtra.ViewingMode.AlignFit;
+            this.pb_LargeImagePreviewExtra.ViewMode = PictureBoxExtra.ViewingMode.MAINPHOTO;
             this.pb_LargeImagePreviewExtra.ImageClicked += new PictureBoxExtra.ImageClickedDelegate(this.pb_LargePreview_Clicked);
             base.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
             this.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
@@ -660,7 +660,7 @@ namespace Categorizer
                     break;
                 case "NONE":
                 default:
-                    imageRotation = ImageRotateControl.RotationDirection.CW0;
+                    imageRotation = ImageRotateControl.RotationDirection.NONE;
                     break;
             }
             // The stored rotation goes through the rotate control, so the rotate dialog and the
@@ -1177,8 +1177,8 @@ namespace Categorizer
         private void Categorizer_Load(object sender, System.EventArgs e)
         {
             // Relies on LICENSE_LEVEL values being ordered, so that higher levels compare greater.
-            // LIMITED_VERSION is also let through on its own.
-            if (this.lk_Key.LicenseLevel >= LicensKey.LICENSE_LEVEL.INTERMEDIATE || this.lk_Key.LicenseLevel == LicensKey.LICENSE_LEVEL.LIMITED_VERSION)
+            // DEMO (the limited version) is also let through on its own.
+            if (this.lk_Key.LicenseLevel >= LicensKey.LICENSE_LEVEL.PROFESSIONAL || this.lk_Key.LicenseLevel == LicensKey.LICENSE_LEVEL.DEMO)
             {
                 this.LoadPlugins();
                 this.gb_Tools.Enabled = true;

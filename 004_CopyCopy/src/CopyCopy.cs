@@ -13,6 +13,7 @@ using DataBaseServerLibrary;
 
 using ImageControls;
 using SoldaRa;
+using TMessageBox = SoldaRa.TMessageBox;
 using ValidationControls;
 using DebugAndLog;
 
