@@ -1006,7 +1006,7 @@ namespace CopyCopy
 			// rely on this to pass over files that were already handled.
 			if(c_DbClient.RemoteImageFileExists(RemoteDbAccess.FILELOCATION.IMAGE, ImageCategoryFolder, fi_FileToCopy.Name, fi_FileToCopy.CreationTime.Ticks) == false)
 				{	UniqueName					= CreateUniqueFileName(fi_FileToCopy, ImageCategoryFolder);
-					FileDataFields fdf_FileData	= new FileDataFields();
+					FileDataFields fdf_FileData	= Initiate_fdf_FileData(new FileDataFields());
 				
 					
 					// The steps run in a fixed order: server copy, optional backup, thumbnail,
@@ -1054,6 +1054,17 @@ namespace CopyCopy
 						// table's columns. It is handed to AddImage and not added to
 						// dt_LocalImagesDataTable.
 						c_DbClient.AddImage(dr_ImageData);
+
+						////////////////////  Record copied file (FilesCopied)  ////////////////////
+						fdf_FileData.OriginalFileName		= fi_FileToCopy.Name;
+						fdf_FileData.OriginalFilePath		= fi_FileToCopy.DirectoryName;
+						fdf_FileData.OriginalFileTime		= fi_FileToCopy.CreationTime.Ticks;
+						fdf_FileData.CopiedFileName			= UniqueName;
+						fdf_FileData.CopiedFilePath			= ImageCategoryFolder;
+						fdf_FileData.CopiedFileSize			= fi_FileToCopy.Length;
+						fdf_FileData.Photographer			= str_SelectedPhotographer;
+						fdf_FileData.TimeWhenCopyCompleted	= DateTime.Now;
+						new FileDataXml(c_DbClient).AddXMLRecord(fdf_FileData);
 					
 						////////////////////  Delete original image  ////////////////////
 						if(sp_Dialog.DeleteAfterCopy == true)

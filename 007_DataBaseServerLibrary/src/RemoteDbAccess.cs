@@ -2366,6 +2366,8 @@ namespace DataBaseServerLibrary
                     {
                         FileInfo fi = new FileInfo(CompleteFileName);
                         fi.CreationTime = new DateTime(CreationTimeTicks);
+                        // Mono reads a file's creation time from its modification time and cannot set it.
+                        fi.LastWriteTime = new DateTime(CreationTimeTicks);
                     }
                     catch (Exception ex)
                     {
@@ -2555,6 +2557,8 @@ namespace DataBaseServerLibrary
                     {
                         FileInfo fi = new FileInfo(CompleteFileName);
                         fi.CreationTime = new DateTime(CreationTimeTicks);
+                        // Mono reads a file's creation time from its modification time and cannot set it.
+                        fi.LastWriteTime = new DateTime(CreationTimeTicks);
                     }
                     catch (Exception ex)
                     {
