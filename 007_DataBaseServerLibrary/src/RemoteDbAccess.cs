@@ -2693,7 +2693,7 @@ namespace DataBaseServerLibrary
                     {
                         b = im.GetThumbnail(c_Settings.OriginalSizeImageDirectory + "\\" + ImageCategoryFolder + "\\" + Filename);
 
-                        ExifReader ex = new ExifReader(c_Settings.OriginalSizeImageDirectory + "\\" + ImageCategoryFolder + "\\" + Filename);
+                        ExifReader ex = new ExifReader(Path.Combine(c_Settings.OriginalSizeImageDirectory, ImageCategoryFolder, Filename));
                         ExifReader.Orientation o = ex.GetOrientation();
                         switch (o)
                         {

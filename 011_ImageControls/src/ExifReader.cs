@@ -78,12 +78,11 @@ namespace ImageControls
 			if (System.IO.File.Exists(file)){
 				try {
 					fs = System.IO.File.OpenRead(file);
-					// The stream stays open for the life of the image, because GDI+ reads from it
-					// lazily; it is closed only in MyDispose, after which no getter can be used.
-					// The two false arguments skip embedded colour management and image data
-					// validation, so a damaged file may still load here and fail later inside a
-					// getter.
-					image = System.Drawing.Image.FromStream(fs, false, false);
+					// The stream stays open for the life of the reader; it is closed only in
+					// MyDispose, after which no getter can be used.
+					// The image is loaded from the file's path: loaded from a stream, Mono's GDI+
+					// (libgdiplus) reads no EXIF properties.
+					image = System.Drawing.Image.FromFile(file);
 					ascii = new System.Text.ASCIIEncoding();
 				} catch (System.Exception ex){
 					DebugAndLog.Debugging d = new DebugAndLog.Debugging();
