@@ -1,0 +1,206 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DataBaseServerLibrary;
+using NUnit.Framework;
+using SoldaRa;
+
+namespace Tests
+{
+    /// <summary>
+    /// The Categorizer as the launcher opens it (licence in Demo Mode, the server's DataBaseClient) on a
+    /// project with the category "Runners 1-499" and two photos as CopyCopy leaves them. The input box
+    /// is typed into; the dialogs it opens are answered with a key while they are shown.
+    /// </summary>
+    [TestFixture]
+    public class CategorizerTests
+    {
+        static Control Find(Control Parent, string Name)
+        {
+            return Parent.Controls.Find(Name, true)[0];
+        }
+
+        static void AddPhoto(DataBaseClient.DataBaseClient Db, string Folder, string Name)
+        {
+            string path = TestPhotos.Make(Folder, Name, new DateTime(2026, 6, 21, 10, 0, 0));
+            Db.RemoteCopyTo(new FileInfo(path), Name, RemoteDbAccess.FILELOCATION.ORIGINAL_SIZE_DIR, "");
+            DataRow r = Db.Images.NewRow();
+            r["ImageName"] = Name;
+            r["KeyWords"] = "";
+            r["Deleted"] = false;
+            r["Photographer"] = "anna";
+            r["ImgCropPosX"] = 0;
+            r["ImgCropPosY"] = 0;
+            r["ImgCropWidth"] = 1;
+            r["ImgCropHeight"] = 1;
+            r["ImgRotate"] = "NONE";
+            r["RelativeLocation"] = "";
+            Db.AddImage(r);
+        }
+
+        static TestServer StartProject(string Folder)
+        {
+            TestServer ts = TestServer.Start();
+            DataRow c = ts.Client.Categories.NewRow();
+            c["Description"] = "Runners 1-499";
+            c["RangeStart"] = 1;
+            c["RangeStop"] = 499;
+            ts.Client.AddCategory(c);
+            AddPhoto(ts.Client, Folder, "P1.jpg");
+            AddPhoto(ts.Client, Folder, "P2.jpg");
+            return ts;
+        }
+
+        /// <summary>Runs Action; while a form of type T is shown, the key is pressed in it.</summary>
+        static void AnswerWithKey<T>(char Key, Action Action) where T : Form
+        {
+            Timer t = new Timer();
+            t.Interval = 50;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T && f.Visible)
+                    {
+                        t.Stop();
+                        typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(f, new object[] { new KeyPressEventArgs(Key) });
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            try { Action(); }
+            finally { t.Dispose(); }
+        }
+
+        /// <summary>Opens the Categorizer; its category ranges dialog is closed with Done.</summary>
+        static Categorizer.Categorizer Open(TestServer ts)
+        {
+            LicensKey lk = new LicensKey("3857".ToCharArray(), 7);
+            lk.Show();
+            ((Button)Find(lk, "btn_Demo")).PerformClick();
+            Timer t = new Timer();
+            t.Interval = 50;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is CategoryRanges && f.Visible)
+                    {
+                        t.Stop();
+                        ((Button)Find(f, "btn_Done")).PerformClick();
+                        return;
+                    }
+            };
+            t.Start();
+            Categorizer.Categorizer cz = new Categorizer.Categorizer(lk, ts.Client);
+            t.Dispose();
+            cz.Show();
+            return cz;
+        }
+
+        /// <summary>Types each character at the end of the box, as at the keyboard.</summary>
+        static void Type(Control Box, string Keys)
+        {
+            TextBox tb = (TextBox)Box;
+            foreach (char ch in Keys)
+            {
+                tb.SelectionStart = tb.Text.Length;
+                tb.SelectedText = ch.ToString();
+            }
+        }
+
+        static DataRow Row(TestServer ts, string Name)
+        {
+            return ts.Client.Images.Select("ImageName = '" + Name + "'")[0];
+        }
+
+        [Test]
+        public void StartNumberIsStoredAndANumberOutsideEveryRangeIsRefused()
+        {
+            string src = TestPhotos.NewFolder();
+            using (MessageBoxCloser boxes = new MessageBoxCloser())
+            using (TestServer ts = StartProject(src))
+            {
+                Categorizer.Categorizer cz = Open(ts);
+                try
+                {
+                    Control input = Find(cz, "tb_InputNumber");
+                    Type(input, "12*");
+                    Assert.AreEqual("12", Row(ts, "P1.jpg")["KeyWords"].ToString());
+                    Assert.AreEqual("Runners 1-499", Row(ts, "P1.jpg")["RelativeLocation"].ToString());
+                    Assert.IsTrue(ts.Client.RemoteFileExist(RemoteDbAccess.FILELOCATION.ORIGINAL_SIZE_DIR, "Runners 1-499", "P1.jpg"));
+                    Assert.AreEqual("P2.jpg", Find(cz, "lbl_ImageName").Text, "'*' steps to the next photo");
+                    CollectionAssert.IsEmpty(boxes.Texts);
+
+                    input.Text = "";
+                    Type(input, "777*");
+                    CollectionAssert.Contains(boxes.Texts, "No category range for input");
+                    Assert.AreEqual("", Row(ts, "P2.jpg")["KeyWords"].ToString());
+                    Assert.AreEqual("", Row(ts, "P2.jpg")["RelativeLocation"].ToString());
+                }
+                finally
+                {
+                    cz.Close();
+                    Directory.Delete(src, true);
+                }
+            }
+        }
+
+        [Test]
+        public void DeleteCropAndRotateAreStoredAndReadBack()
+        {
+            string src = TestPhotos.NewFolder();
+            using (MessageBoxCloser boxes = new MessageBoxCloser())
+            using (TestServer ts = StartProject(src))
+            {
+                Categorizer.Categorizer cz = Open(ts);
+                try
+                {
+                    Control input = Find(cz, "tb_InputNumber");
+                    Type(input, "15-");
+                    Assert.IsTrue(((CheckBox)Find(cz, "chk_ImageDeleted")).Checked, "'-' ticks Delete");
+                    AnswerWithKey<ZoomCropControl>('1', () => Type(input, "z"));
+                    AnswerWithKey<ImageRotateControl>('6', () => Type(input, "r"));
+                    Assert.AreEqual("15", input.Text);
+                    Type(input, "*");
+                    CollectionAssert.IsEmpty(boxes.Texts);
+
+                    DataRow r = Row(ts, "P1.jpg");
+                    Assert.AreEqual("15", r["KeyWords"].ToString());
+                    Assert.IsTrue(Convert.ToBoolean(r["Deleted"]));
+                    Assert.AreEqual(0.0, Convert.ToDouble(r["ImgCropPosX"]), 1e-6);
+                    Assert.AreEqual(0.0, Convert.ToDouble(r["ImgCropPosY"]), 1e-6);
+                    Assert.AreEqual(0.8, Convert.ToDouble(r["ImgCropWidth"]), 1e-6);
+                    Assert.AreEqual(0.8, Convert.ToDouble(r["ImgCropHeight"]), 1e-6);
+                    Assert.AreEqual("CW90", r["ImgRotate"].ToString());
+                }
+                finally
+                {
+                    cz.Close();
+                }
+
+                // Opened again, the photo comes back with its numbers, delete flag, crop and rotation.
+                cz = Open(ts);
+                try
+                {
+                    Assert.AreEqual("P1.jpg", Find(cz, "lbl_ImageName").Text);
+                    Assert.AreEqual("15", Find(cz, "tb_InputNumber").Text);
+                    Assert.IsTrue(((CheckBox)Find(cz, "chk_ImageDeleted")).Checked);
+                    PictureBoxExtra preview = (PictureBoxExtra)Find(cz, "pb_LargeImagePreviewExtra");
+                    Assert.AreEqual(ImageRotateControl.RotationDirection.CW90, preview.ImageRotation);
+                    Assert.AreEqual(0.8f, preview.CropDimension.CS_Percent.Width, 1e-6);
+                    Assert.AreEqual(0f, preview.CropDimension.CP_Percent.X, 1e-6);
+                    CollectionAssert.IsEmpty(boxes.Texts);
+                }
+                finally
+                {
+                    cz.Close();
+                    Directory.Delete(src, true);
+                }
+            }
+        }
+    }
+}
