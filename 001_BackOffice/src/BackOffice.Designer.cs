@@ -539,7 +539,7 @@ namespace BackOffice
             // 
             this.lbl_ShippingTax.Location = new System.Drawing.Point(121, 90);
             this.lbl_ShippingTax.Name = "lbl_ShippingTax";
-            this.lbl_ShippingTax.Size = new System.Drawing.Size(62, 12);
+            this.lbl_ShippingTax.Size = new System.Drawing.Size(62, 13);
             this.lbl_ShippingTax.TabIndex = 24;
             this.lbl_ShippingTax.Text = "0.00";
             this.lbl_ShippingTax.TextAlign = System.Drawing.ContentAlignment.TopRight;
@@ -548,7 +548,7 @@ namespace BackOffice
             // 
             this.lbl_ProductTax.Location = new System.Drawing.Point(121, 65);
             this.lbl_ProductTax.Name = "lbl_ProductTax";
-            this.lbl_ProductTax.Size = new System.Drawing.Size(62, 11);
+            this.lbl_ProductTax.Size = new System.Drawing.Size(62, 13);
             this.lbl_ProductTax.TabIndex = 23;
             this.lbl_ProductTax.Text = "0.00";
             this.lbl_ProductTax.TextAlign = System.Drawing.ContentAlignment.TopRight;
