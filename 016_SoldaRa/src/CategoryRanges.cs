@@ -53,7 +53,7 @@ namespace SoldaRa
             return b_Ret;
         }
 
-        private bool ValidateRangeStart()
+        private bool ValidateRangeStart(DataGridViewRow EditedRow = null)
         {
             bool b_Ret = true;
             if (tb_RangeStart.Text == string.Empty)
@@ -89,12 +89,12 @@ namespace SoldaRa
             {
                 // The new start may not fall inside any existing row's range, ends included.
                 // Example: with a row of 10–20, a start of 20 is rejected and 21 is accepted. Rows
-                // whose cells are not integers are skipped.
+                // whose cells are not integers are skipped, and so is the row being edited.
                 for (int row = 0; row < dg_CategoryRanges.Rows.Count; row++)
                 {
                     // The placeholder new row has null cell values, and .Value.ToString() on them
                     // would throw.
-                    if (!dg_CategoryRanges.Rows[row].IsNewRow)
+                    if (!dg_CategoryRanges.Rows[row].IsNewRow && dg_CategoryRanges.Rows[row] != EditedRow)
                     {
                         if (c_ValidationMethods.isNumeric(dg_CategoryRanges.Rows[row].Cells["RangeStart"].Value.ToString(), NumberStyles.Integer) &&
                             c_ValidationMethods.isNumeric(dg_CategoryRanges.Rows[row].Cells["RangeStop"].Value.ToString(), NumberStyles.Integer))
@@ -120,7 +120,7 @@ namespace SoldaRa
             return b_Ret;
         }
 
-        private bool ValidateRangeStop()
+        private bool ValidateRangeStop(DataGridViewRow EditedRow = null)
         {
             bool b_Ret = true;
             if (tb_RangeStop.Text == null)
@@ -154,7 +154,7 @@ namespace SoldaRa
             {
                 for (int row = 0; row < dg_CategoryRanges.Rows.Count; row++)
                 {
-                    if (!dg_CategoryRanges.Rows[row].IsNewRow)
+                    if (!dg_CategoryRanges.Rows[row].IsNewRow && dg_CategoryRanges.Rows[row] != EditedRow)
                     {
                         if (c_ValidationMethods.isNumeric(tb_RangeStart.Text, NumberStyles.Integer) &&
                             c_ValidationMethods.isNumeric(tb_RangeStop.Text, NumberStyles.Integer))
@@ -500,8 +500,9 @@ namespace SoldaRa
 
         private void btn_Update_Click(object sender, EventArgs e)
         {
-            bool validateRet = ValidateRangeStart();
-            validateRet &= ValidateRangeStop();
+            // The edited row's own range is not an overlap
+            bool validateRet = ValidateRangeStart(dg_CategoryRanges.SelectedRows[0]);
+            validateRet &= ValidateRangeStop(dg_CategoryRanges.SelectedRows[0]);
             validateRet &= ValidateCategoryID();
             validateRet &= ValidateDescription();
 

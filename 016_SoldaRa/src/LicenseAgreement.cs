@@ -48,6 +48,7 @@ namespace SoldaRa
             this.tb_Agreement.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.tb_Agreement.Size = new System.Drawing.Size(420, 220);
             this.tb_Agreement.TabIndex = 0;
+            this.tb_Agreement.TabStop = false;
             this.tb_Agreement.Text = str_Agreement;
             // 
             // chk_Agree

@@ -32,9 +32,10 @@ namespace NUnit.Extensions.Forms
         {
             get
             {
-                foreach (Form f in Application.OpenForms)
+                // The form opened last (the dialog in front) is searched first
+                for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
                 {
-                    Control[] found = f.Controls.Find(str_Name, true);
+                    Control[] found = Application.OpenForms[i].Controls.Find(str_Name, true);
                     if (found.Length > 0)
                     {
                         return found[0];
