@@ -202,5 +202,75 @@ namespace Tests
                 }
             }
         }
+
+        /// <summary>File, Settings: the thumbnails per page are set in the dialog and OK pressed.</summary>
+        static void SetThumbs2Load(Categorizer.Categorizer cz, int Thumbs)
+        {
+            Timer t = new Timer();
+            t.Interval = 50;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is Categorizer.CatSettings && f.Visible)
+                    {
+                        t.Stop();
+                        ((NumericUpDown)Find(f, "nud_Thumbs2Load")).Value = Thumbs;
+                        ((Button)Find(f, "btn_OK")).PerformClick();
+                        return;
+                    }
+            };
+            t.Start();
+            try
+            {
+                MenuStrip menu = (MenuStrip)Find(cz, "mnu_Categorizer");
+                ((ToolStripMenuItem)((ToolStripMenuItem)menu.Items[0]).DropDownItems[0]).PerformClick();
+            }
+            finally { t.Dispose(); }
+        }
+
+        /// <summary>The thumbnails on the page that the filter lets show.</summary>
+        static Control[] Shown(Control Thumbs)
+        {
+            System.Collections.Generic.List<Control> l = new System.Collections.Generic.List<Control>();
+            foreach (Control c in Thumbs.Controls)
+                if (c.Visible) l.Add(c);
+            return l.ToArray();
+        }
+
+        [Test]
+        public void FilterShowsOnlyDeletedPhotosAndPagesHoldTheThumbnailsToLoad()
+        {
+            string src = TestPhotos.NewFolder();
+            using (MessageBoxCloser boxes = new MessageBoxCloser())
+            using (TestServer ts = StartProject(src))
+            {
+                Categorizer.Categorizer cz = Open(ts);
+                try
+                {
+                    Control thumbs = Find(cz, "flp_Thumbs");
+                    Assert.AreEqual(2, Shown(thumbs).Length);
+                    Type(Find(cz, "tb_InputNumber"), "-*");
+
+                    ((RadioButton)Find(cz, "rb_Deleted")).Checked = true;
+                    Control[] shown = Shown(thumbs);
+                    Assert.AreEqual(1, shown.Length, "only the deleted photo");
+                    Assert.AreEqual("P1.jpg", ((DataRow)shown[0].Tag)["ImageName"].ToString());
+
+                    SetThumbs2Load(cz, 1);
+                    ((RadioButton)Find(cz, "rb_ShowAll")).Checked = true;
+                    ComboBox pages = (ComboBox)Find(cz, "cb_ImageRange2Show");
+                    Assert.AreEqual("1 - 1", pages.GetItemText(pages.Items[0]));
+                    Assert.AreEqual("2 - 2", pages.GetItemText(pages.Items[1]));
+                    Assert.AreEqual(1, Shown(thumbs).Length, "one thumbnail on a page");
+                    CollectionAssert.IsEmpty(boxes.Texts);
+                }
+                finally
+                {
+                    SetThumbs2Load(cz, 100);
+                    cz.Close();
+                    Directory.Delete(src, true);
+                }
+            }
+        }
     }
 }
