@@ -441,11 +441,10 @@ namespace Tests
                     DateTime end = DateTime.Now.AddSeconds(30);
                     while (!ts.Client.RemoteFileExist(RemoteDbAccess.FILELOCATION.PREVIEW_SIZE_DIR, "", "photo1.jpg") && DateTime.Now < end)
                         ModalDriver.Pump(250);
-                    var files = ts.Client.RemoteGetFiles(RemoteDbAccess.FILELOCATION.ORIGINAL_SIZE_DIR, "*.jpg", SearchOption.AllDirectories);
-                    Console.WriteLine("files " + files.GetLength(0) + " " + string.Join("|", md.Messages));
-                    foreach (string f in Directory.GetFiles(ts.ProjectFolder, "*", SearchOption.AllDirectories)) Console.WriteLine(f);
-                    foreach (DataRow r in new DebugAndLog.Debugging().Controls.Find("dgv_Exceptions", true).OfType<DataGridView>().Select(g => (DataTable)g.DataSource).First().Rows) Console.WriteLine(r["CMethod"] + " " + r["Message"] + " " + r["Comment"]);
                     Assert.IsTrue(ts.Client.RemoteFileExist(RemoteDbAccess.FILELOCATION.PREVIEW_SIZE_DIR, "", "photo1.jpg"));
+                    // A preview of the photo, not the placeholder left after failed tries.
+                    using (Bitmap b = ts.Client.RemoteBitmap(RemoteDbAccess.FILELOCATION.PREVIEW_SIZE_DIR, "photo1.jpg", "", false))
+                        Assert.AreEqual(new Size(400, 300), b.Size);
                     item.PerformClick();
                     Assert.AreEqual("Background preview creation - OFF", item.Text);
                     Assert.IsFalse((bool)Get(s, "b_DoMakePreview"));
@@ -561,7 +560,7 @@ namespace Tests
         }
 
         [Test]
-        public void StartButtons_OpenBackOfficeAndCategorizer()
+        public void StartButtons_OpenClientViewAndBackOffice()
         {
             using (var ts = TestServer.Start())
             using (new Installation(false))
@@ -570,12 +569,12 @@ namespace Tests
                 Startup s = StartLauncher(ts, md);
                 try
                 {
-                    foreach (var b in new[] { new[] { "btn_StartBackOffice", "BackOffice" }, new[] { "btn_StartCategorizer", "Categorizer" } })
+                    foreach (var b in new[] { new[] { "btn_StartClientView", "frm_ClientView" }, new[] { "btn_StartBackOffice", "BackOffice" } })
                     {
                         Click(s, b[0]);
                         ModalDriver.Pump(300);
-                        Form opened = Application.OpenForms.Cast<Form>().First(f => f.GetType().Name == b[1]);
-                        Console.WriteLine(string.Join("|", md.Messages) + " disposed:" + s.IsDisposed);
+                        Form opened = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == b[1]);
+                        Assert.IsNotNull(opened, b[1] + " did not open: " + string.Join(" | ", md.Messages));
                         Assert.IsFalse(ModalDriver.Find<Button>(s, b[0]).Enabled);
                         opened.Dispose();
                         Assert.IsTrue(ModalDriver.Find<Button>(s, b[0]).Enabled);
