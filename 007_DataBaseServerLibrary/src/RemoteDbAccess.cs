@@ -2366,6 +2366,8 @@ namespace DataBaseServerLibrary
                     {
                         FileInfo fi = new FileInfo(CompleteFileName);
                         fi.CreationTime = new DateTime(CreationTimeTicks);
+                        // Mono reads a file's creation time from its modification time and cannot set it.
+                        fi.LastWriteTime = new DateTime(CreationTimeTicks);
                     }
                     catch (Exception ex)
                     {
@@ -2555,6 +2557,8 @@ namespace DataBaseServerLibrary
                     {
                         FileInfo fi = new FileInfo(CompleteFileName);
                         fi.CreationTime = new DateTime(CreationTimeTicks);
+                        // Mono reads a file's creation time from its modification time and cannot set it.
+                        fi.LastWriteTime = new DateTime(CreationTimeTicks);
                     }
                     catch (Exception ex)
                     {
@@ -2689,7 +2693,7 @@ namespace DataBaseServerLibrary
                     {
                         b = im.GetThumbnail(c_Settings.OriginalSizeImageDirectory + "\\" + ImageCategoryFolder + "\\" + Filename);
 
-                        ExifReader ex = new ExifReader(c_Settings.OriginalSizeImageDirectory + "\\" + ImageCategoryFolder + "\\" + Filename);
+                        ExifReader ex = new ExifReader(Path.Combine(c_Settings.OriginalSizeImageDirectory, ImageCategoryFolder, Filename));
                         ExifReader.Orientation o = ex.GetOrientation();
                         switch (o)
                         {
