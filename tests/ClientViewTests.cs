@@ -88,13 +88,14 @@ namespace Tests
         }
 
         /// <summary>
-        /// Closes the customer screen and the carts a test left open.
+        /// Disposes the customer screen and the carts a test left open; closing them would reach
+        /// the server, which is gone by now.
         /// </summary>
         [TearDown]
-        public void CloseForms()
+        public void DisposeForms()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Assembly == typeof(ClientView.frm_ClientView).Assembly).ToArray())
-                f.Close();
+                f.Dispose();
         }
 
         static T Find<T>(Control Parent, string Name) where T : Control
