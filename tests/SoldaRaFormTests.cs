@@ -55,6 +55,25 @@ namespace Tests
             finally { Form.Close(); }
         }
 
+        /// <summary>
+        /// Opens Form with ShowDialog from a running application, as the launcher opens it from a
+        /// button, and returns what Read finds on it once it is shown.
+        /// </summary>
+        static string InRunningApplication(Form Form, Func<string> Read)
+        {
+            string found = null;
+            Form main = new Form();
+            Timer open = new Timer(), read = new Timer();
+            open.Interval = read.Interval = 10;
+            read.Tick += delegate { read.Stop(); try { found = Read(); } finally { Form.Close(); } };
+            open.Tick += delegate { open.Stop(); read.Start(); Form.ShowDialog(); main.Close(); };
+            main.Shown += delegate { open.Start(); };
+            Application.Run(main);
+            open.Dispose();
+            read.Dispose();
+            return found;
+        }
+
         [Test]
         public void CategoryRangesAddEditDeleteSaveAndLoad()
         {
@@ -168,6 +187,11 @@ namespace Tests
                         Assert.AreEqual(30m, Convert.ToDecimal(collage["Price"]));
                         Assert.AreEqual(3, collage["MaxPhotos"]);
                     });
+
+                    // Opened from the launcher's running application the grid shows the options too
+                    Assert.AreEqual("10x15;Collage", InRunningApplication(new ProductOptions(db), () => string.Join(";",
+                        Grid("dgv_ProductOptions").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
+                            .Select(r => Convert.ToString(r.Cells["SizeDescription"].Value)).OrderBy(v => v))));
 
                     // The defaults were stored in the LocalOrder database beside the programs
                     using (var c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + localOrder))

@@ -43,8 +43,6 @@ namespace SoldaRa
 
         private void ProductOptions_Load(object sender, EventArgs e)
         {
-            dgv_ProductOptions.DataSource = c_DbClient.ProductOption;
-            
             dgv_ProductOptions.Columns["ProductOptionID"].DataPropertyName = "ProductOptionID";
             dgv_ProductOptions.Columns["Description"].DataPropertyName = "Description";
             dgv_ProductOptions.Columns["SizeDescription"].DataPropertyName = "SizeDescription";
@@ -55,6 +53,9 @@ namespace SoldaRa
             dgv_ProductOptions.Columns["MaxPhotos"].DataPropertyName = "MaxPhotos";
             dgv_ProductOptions.Columns["MinPhotos"].DataPropertyName = "MinPhotos";
             dgv_ProductOptions.Columns["ForceNote"].DataPropertyName = "ForceNote";
+            // Bound after the columns name their table columns: a grid bound first (Mono binds at
+            // once when the form is opened from a running application) leaves its cells empty.
+            dgv_ProductOptions.DataSource = c_DbClient.ProductOption;
 
             // Rows are shown in SortOrder, not table order. Each reload re-sorts, so a grid index
             // matches a row's place in that order.
