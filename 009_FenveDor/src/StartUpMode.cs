@@ -172,7 +172,7 @@ namespace FenveDor
                 Process p_Process = new Process();
                 // The server executable is expected in the application's own folder. The dialog
                 // does not wait for it to start.
-                p_Process.StartInfo.FileName = Application.StartupPath + "\\QuaneRen.exe";
+                p_Process.StartInfo.FileName = System.IO.Path.Combine(Application.StartupPath, "QuaneRen.exe");
                 p_Process.Start();
             }
             else
