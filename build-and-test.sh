@@ -3,7 +3,7 @@
 set -eu
 cd "$(dirname "$0")"
 missing=""
-for p in mono-devel libgdiplus xvfb xauth sqlite3 libmono-sqlite4.0-cil; do
+for p in mono-devel libgdiplus xvfb xauth sqlite3 libmono-sqlite4.0-cil gcc; do
   dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"
 done
 if [ -n "$missing" ]; then

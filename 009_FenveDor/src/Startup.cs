@@ -651,7 +651,7 @@ namespace FenveDor
                     }
                 }
             }
-            // The window title gets the licence level, e.g. "ZALVATIA Startup panel - Basic
+            // The window title gets the licence level, e.g. "ZALVATIA Startup panel - DEMO
             // License".
             this.Text = this.Text + " - " + lk_Key.LicenseLevel.ToString() + " License";
         }
