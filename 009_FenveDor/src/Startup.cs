@@ -974,7 +974,7 @@ namespace FenveDor
         private void btn_StartCopyCopy_Click(object sender, EventArgs e)
         {
             Process p_Proc = new Process();
-            p_Proc.StartInfo.FileName = Application.StartupPath + "\\CopyCopy.exe";
+            p_Proc.StartInfo.FileName = Path.Combine(Application.StartupPath, "CopyCopy.exe");
             // Arguments are the server address in double quotes, a space, then the port number.
             p_Proc.StartInfo.Arguments = "\"" + c_StartUpMode.IP + "\" " + c_StartUpMode.Port.ToString();
             p_Proc.Start();
