@@ -66,6 +66,7 @@ namespace ClientView
             this.pnl_Left.Controls.Add(this.gb_Search);
             this.pnl_Left.Controls.Add(this.btn_Settings);
             this.pnl_Left.Controls.Add(this.btn_Exit);
+            this.pnl_Left.Controls.Add(this.lbl_Instruction);
             this.pnl_Left.Dock = System.Windows.Forms.DockStyle.Left;
             this.pnl_Left.Location = new System.Drawing.Point(0, 0);
             this.pnl_Left.Name = "pnl_Left";
@@ -187,7 +188,6 @@ namespace ClientView
             // 
             this.pnl_Center.Controls.Add(this.pb_Preview);
             this.pnl_Center.Controls.Add(this.pnl_Product);
-            this.pnl_Center.Controls.Add(this.lbl_Instruction);
             this.pnl_Center.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnl_Center.Name = "pnl_Center";
             this.pnl_Center.TabIndex = 1;
@@ -299,11 +299,11 @@ namespace ClientView
             // lbl_Instruction
             // 
             this.lbl_Instruction.Dock = System.Windows.Forms.DockStyle.Top;
-            this.lbl_Instruction.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_Instruction.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lbl_Instruction.Name = "lbl_Instruction";
-            this.lbl_Instruction.Size = new System.Drawing.Size(624, 40);
-            this.lbl_Instruction.TabIndex = 0;
-            this.lbl_Instruction.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lbl_Instruction.Padding = new System.Windows.Forms.Padding(3);
+            this.lbl_Instruction.Size = new System.Drawing.Size(194, 170);
+            this.lbl_Instruction.TabIndex = 4;
             // 
             // frm_ClientView
             // 
