@@ -5,7 +5,7 @@ namespace SoldaRa
 {
     /// <summary>
     /// Dialog that saves the categories to an XML file with their schema, so that LoadCategories can read
-    /// them back with their column types.
+    /// them back with their column types. SaveProducts does the same for the products.
     /// </summary>
     public class SaveCategories : System.Windows.Forms.Form
     {
@@ -14,14 +14,23 @@ namespace SoldaRa
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button btn_Browse;
         private System.Windows.Forms.TextBox tb_SaveFile;
-        private System.Windows.Forms.SaveFileDialog sfd_Categories;
+        private System.Windows.Forms.SaveFileDialog sfd_Table;
 
-        private DataTable dt_Categories;
+        private DataTable dt_Table;
 
-        public SaveCategories(DataTable Categories)
+        private string str_TableName;
+
+        public SaveCategories(DataTable Categories) : this(Categories, "Categories")
         {
-            dt_Categories = Categories;
+        }
+
+        protected SaveCategories(DataTable Table, string TableName)
+        {
+            dt_Table = Table;
+            str_TableName = TableName;
             InitializeComponent();
+            this.Name = "Save" + TableName;
+            this.Text = "Save " + TableName;
         }
 
         private void InitializeComponent()
@@ -31,7 +40,7 @@ namespace SoldaRa
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.btn_Browse = new System.Windows.Forms.Button();
             this.tb_SaveFile = new System.Windows.Forms.TextBox();
-            this.sfd_Categories = new System.Windows.Forms.SaveFileDialog();
+            this.sfd_Table = new System.Windows.Forms.SaveFileDialog();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -84,10 +93,10 @@ namespace SoldaRa
             this.tb_SaveFile.Size = new System.Drawing.Size(238, 20);
             this.tb_SaveFile.TabIndex = 1;
             // 
-            // sfd_Categories
+            // sfd_Table
             // 
-            this.sfd_Categories.DefaultExt = "xml";
-            this.sfd_Categories.Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*";
+            this.sfd_Table.DefaultExt = "xml";
+            this.sfd_Table.Filter = "XML files (*.xml)|*.xml|All files (*.*)|*.*";
             // 
             // SaveCategories
             // 
@@ -101,8 +110,6 @@ namespace SoldaRa
             this.Controls.Add(this.groupBox1);
             this.ForeColor = System.Drawing.Color.Silver;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-            this.Name = "SaveCategories";
-            this.Text = "Save Categories";
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.ResumeLayout(false);
@@ -115,9 +122,9 @@ namespace SoldaRa
 
         private void btn_Browse_Click(object sender, System.EventArgs e)
         {
-            if (sfd_Categories.ShowDialog() == DialogResult.OK)
+            if (sfd_Table.ShowDialog() == DialogResult.OK)
             {
-                tb_SaveFile.Text = sfd_Categories.FileName;
+                tb_SaveFile.Text = sfd_Table.FileName;
             }
         }
 
@@ -129,12 +136,12 @@ namespace SoldaRa
         {
             try
             {
-                dt_Categories.WriteXml(tb_SaveFile.Text, XmlWriteMode.WriteSchema);
+                dt_Table.WriteXml(tb_SaveFile.Text, XmlWriteMode.WriteSchema);
             }
             catch
             {
                 TMessageBox TmNew = new TMessageBox();
-                TmNew.Show("Error writing xml file", "Error saving categories", System.Windows.Forms.MessageBoxButtons.OK, TMessageBox.MessageIcon.EXCLAMATION);
+                TmNew.Show("Error writing xml file", "Error saving " + str_TableName.ToLower(), System.Windows.Forms.MessageBoxButtons.OK, TMessageBox.MessageIcon.EXCLAMATION);
                 return;
             }
             this.Close();
