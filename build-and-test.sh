@@ -26,4 +26,6 @@ cat > "$HOME/.mono/registry/CurrentUser/software/soldara/values.xml" <<EOF
 <value name="ShowReleaseNotes" type="string">FALSE</value>
 </values>
 EOF
-xvfb-run -a mono bin/nunit3-console.exe bin/Tests.dll --inprocess --work=bin
+# From the programs' folder, as the programs start: the server opens folders with explorer.exe there.
+cd bin
+xvfb-run -a mono nunit3-console.exe Tests.dll --inprocess

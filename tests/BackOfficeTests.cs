@@ -220,6 +220,20 @@ namespace Tests
         }
 
         [Test]
+        public void PreparePrint_PutsTheOrdersPhotosIntoThePrintQueue()
+        {
+            Find<Button>(bo, "btn_PreparePrint").PerformClick();
+            ((System.Threading.Thread)typeof(BackOffice.BackOffice).GetField("th_PreparePrint",
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(bo)).Join(30000);
+            // The print in the queue itself, the collage's photos in a folder of its size and number
+            string str_Queue = ts.Server.PrintPrepareDirectory;
+            Assert.IsTrue(System.IO.File.Exists(System.IO.Path.Combine(str_Queue, "IMG_0001.jpg")));
+            string str_Collage = System.IO.Path.Combine(str_Queue, "Collage 3_" + OrdersOf("Collage 3")[0]["MultiProductID"]);
+            CollectionAssert.AreEquivalent(new[] { "IMG_0002.jpg", "IMG_0003.jpg" },
+                System.Array.ConvertAll(System.IO.Directory.GetFiles(str_Collage), System.IO.Path.GetFileName));
+        }
+
+        [Test]
         public void Receipt_HoldsTheCustomersLinesAndTotals()
         {
             string str_Receipt = null;
