@@ -41,7 +41,7 @@ namespace BackOffice
                     }
                 }
             }
-            LoadUserData();
+            UserCheck.LoadUserData(c_DbClient, cb_Username, tb_Password, lbl_Password, btn_Save);
         }
 
         /// <summary>
@@ -63,49 +63,14 @@ namespace BackOffice
             return lc_Fields.ToArray();
         }
 
-        private void LoadUserData()
-        {
-            cb_Username.DataSource = c_DbClient.TeamMembers;
-            cb_Username.DisplayMember = "TMUserName";
-
-            if (Properties.Settings.Default.LastSelectedUsernameIndex < cb_Username.Items.Count)
-            {
-                cb_Username.SelectedIndex = Properties.Settings.Default.LastSelectedUsernameIndex;
-            }
-            tb_Password.Enabled = Properties.Settings.Default.RequirePasswordOnUpdates;
-            tb_Password.Visible = Properties.Settings.Default.RequirePasswordOnUpdates;
-            lbl_Password.Visible = Properties.Settings.Default.RequirePasswordOnUpdates;
-            btn_Save.Enabled = !Properties.Settings.Default.RequirePasswordOnUpdates;
-        }
-
-        private void CheckAndEnableOkButton()
-        {
-            //Check password if UI selected
-            DataRowView drv_Username = (DataRowView)cb_Username.SelectedItem;
-            if (drv_Username != null)
-            {
-                string s_Password = drv_Username["TMPassword"].ToString();
-                if (s_Password == tb_Password.Text || !Properties.Settings.Default.RequirePasswordOnUpdates)
-                {
-                    btn_Save.Enabled = true;
-                    Properties.Settings.Default.LastSelectedUsernameIndex = cb_Username.SelectedIndex;
-                    Properties.Settings.Default.Save();
-                }
-                else
-                {
-                    btn_Save.Enabled = false;
-                }
-            }
-        }
-
         private void cb_Username_SelectedIndexChanged(object sender, EventArgs e)
         {
-            CheckAndEnableOkButton();
+            UserCheck.CheckAndEnableOkButton(cb_Username, tb_Password, btn_Save);
         }
 
         private void tb_Password_TextChanged(object sender, EventArgs e)
         {
-            CheckAndEnableOkButton();
+            UserCheck.CheckAndEnableOkButton(cb_Username, tb_Password, btn_Save);
         }
 
         /// <summary>

@@ -67,52 +67,17 @@ namespace BackOffice
             {
                 cb_PaymentType.SelectedIndex = 0;
             }
-            LoadUserData();
-        }
-
-        private void LoadUserData()
-        {
-            cb_Username.DataSource = c_DbClient.TeamMembers;
-            cb_Username.DisplayMember = "TMUserName";
-
-            if (Properties.Settings.Default.LastSelectedUsernameIndex < cb_Username.Items.Count)
-            {
-                cb_Username.SelectedIndex = Properties.Settings.Default.LastSelectedUsernameIndex;
-            }
-            tb_Password.Enabled = Properties.Settings.Default.RequirePasswordOnUpdates;
-            tb_Password.Visible = Properties.Settings.Default.RequirePasswordOnUpdates;
-            lbl_Password.Visible = Properties.Settings.Default.RequirePasswordOnUpdates;
-            btn_Pay.Enabled = !Properties.Settings.Default.RequirePasswordOnUpdates;
-        }
-
-        private void CheckAndEnableOkButton()
-        {
-            //Check password if UI selected
-            DataRowView drv_Username = (DataRowView)cb_Username.SelectedItem;
-            if (drv_Username != null)
-            {
-                string s_Password = drv_Username["TMPassword"].ToString();
-                if (s_Password == tb_Password.Text || !Properties.Settings.Default.RequirePasswordOnUpdates)
-                {
-                    btn_Pay.Enabled = true;
-                    Properties.Settings.Default.LastSelectedUsernameIndex = cb_Username.SelectedIndex;
-                    Properties.Settings.Default.Save();
-                }
-                else
-                {
-                    btn_Pay.Enabled = false;
-                }
-            }
+            UserCheck.LoadUserData(c_DbClient, cb_Username, tb_Password, lbl_Password, btn_Pay);
         }
 
         private void cb_Username_SelectedIndexChanged(object sender, EventArgs e)
         {
-            CheckAndEnableOkButton();
+            UserCheck.CheckAndEnableOkButton(cb_Username, tb_Password, btn_Pay);
         }
 
         private void tb_Password_TextChanged(object sender, EventArgs e)
         {
-            CheckAndEnableOkButton();
+            UserCheck.CheckAndEnableOkButton(cb_Username, tb_Password, btn_Pay);
         }
 
         /// <summary>
