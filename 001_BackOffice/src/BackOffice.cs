@@ -369,7 +369,7 @@ namespace BackOffice
                         int maxPhotos = (int)productOptionRow[0]["MaxPhotos"];
 
                         Size s_ThumbSize = new System.Drawing.Size(50, 50);
-                        String ImageFilnamn = @"\Magnifier.jpg";
+                        String ImageFilnamn = "Magnifier.jpg";
 
                         // The magnifier image is the fallback left in place when building the
                         // thumbnail throws.
