@@ -641,6 +641,7 @@ namespace DataBaseServerLibrary
                                 if (n >= n_GlobalMinRange && (n <= n_GlobalMaxRange) && (sourceRow["Deleted"].ToString() != "true"))
                                 {
                                     TempArray[n_TempCounter] = n_DataRowIndex; n_TempCounter++;
+                                    break; // one entry per image: TempArray has one place per row
                                 }
                             }
                             catch (Exception ex)
