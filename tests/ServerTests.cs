@@ -191,6 +191,27 @@ namespace Tests
         }
 
         [Test]
+        public void ImagesWithinCategoryRange_ListsAPhotoWithTwoNumbersInTheRangeOnce()
+        {
+            using (TestServer ts = TestServer.Start())
+            using (MessageBoxCloser mbc = new MessageBoxCloser())
+            {
+                foreach (string str_KeyWords in new[] { "57;12", "300" })
+                {
+                    DataRow r = ts.Server.Images.NewRow();
+                    r["ImageName"] = "IMG_" + str_KeyWords.Replace(";", "_") + ".jpg";
+                    r["KeyWords"] = str_KeyWords;
+                    r["Deleted"] = false;
+                    ts.Server.AddImage(r.ItemArray);
+                }
+                DataTable dt = ts.Server.ImagesWithinCategoryRange(1m, 100m);
+                CollectionAssert.IsEmpty(mbc.Texts);
+                Assert.AreEqual(1, dt.Rows.Count);
+                Assert.AreEqual("IMG_57_12.jpg", dt.Rows[0]["ImageName"]);
+            }
+        }
+
+        [Test]
         public void RefreshImages_ShowsImagesAddedThroughAnotherServer()
         {
             using (TestServer ts = TestServer.Start())
