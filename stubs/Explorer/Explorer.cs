@@ -8,14 +8,18 @@ class Explorer
 {
     static int Main(string[] args)
     {
-        if (args.Length == 0 || !Directory.Exists(args[0]))
+        // A folder that is missing, or goes while it is listed, is not shown, as the shell shows none.
+        try
+        {
+            foreach (string s_Entry in Directory.GetFileSystemEntries(args[0], "*", SearchOption.AllDirectories))
+            {
+                Console.WriteLine(s_Entry);
+            }
+            return 0;
+        }
+        catch (Exception)
         {
             return 1;
         }
-        foreach (string s_Entry in Directory.GetFileSystemEntries(args[0], "*", SearchOption.AllDirectories))
-        {
-            Console.WriteLine(s_Entry);
-        }
-        return 0;
     }
 }
