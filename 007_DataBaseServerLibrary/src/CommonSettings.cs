@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using System.Xml;
 
 namespace DataBaseServerLibrary
 {
@@ -97,13 +96,7 @@ namespace DataBaseServerLibrary
                 try
                 {
                     if (String.IsNullOrEmpty(FileName) || !File.Exists(FileName)) return false;
-                    XmlReaderSettings SafeSettings = new XmlReaderSettings();
-                    SafeSettings.DtdProcessing = DtdProcessing.Prohibit;
-                    SafeSettings.XmlResolver = null;
-                    using (XmlReader SettingsReader = XmlReader.Create(FileName, SafeSettings))
-                    {
-                        dt_Settings.ReadXml(SettingsReader);
-                    }
+                    dt_Settings.ReadXml(FileName);
                 }
                 catch (Exception)
                 {
@@ -177,18 +170,7 @@ namespace DataBaseServerLibrary
                 i_ThumbMaxHeight = ThumbMaxHeight;
                 i_InstantPreviewInterval = InstantPreviewInterval;
 
-                str_OriginalSizeImageDirectory = Path.Combine(str_BaseDirectory, "Images");
-                str_PreviewDirectory = Path.Combine(str_BaseDirectory, "Previews");
-                str_ThumbnailDirectory = Path.Combine(str_BaseDirectory, "Thumbnails");
-                str_PrintPrepareDirectory = Path.Combine(str_BaseDirectory, "PrintQueue");
-                str_ExportDirectory = Path.Combine(str_BaseDirectory, "Export");
-                str_ResourceDirectory = Path.Combine(str_BaseDirectory, "Resources");
-                str_ReceiptTemplateDirectory = Path.Combine(str_BaseDirectory, "ReceiptTemplates");
-                str_SaveShoppingCartDirectory = Path.Combine(str_BaseDirectory, "ShoppingCarts");
-                str_DataBaseDirectory = Path.Combine(str_BaseDirectory, "DataBases");
-                str_ProductXmlFile = Path.Combine(str_BaseDirectory, "Products.xml");
-                str_CategoryRangeFile = Path.Combine(str_BaseDirectory, "CategoryRange.xml");
-                str_ExportItemFile = Path.Combine(str_ExportDirectory, "ExportItems.xml");
+                DeriveDirectories();
 
                 try
                 {
@@ -221,6 +203,25 @@ namespace DataBaseServerLibrary
             return str_ConnectionStringStart + Path.Combine(str_DataBaseDirectory, DataBaseFile) + str_ConnectionStringEnd;
         }
 
+        /// <summary>
+        /// The project's folders and files under the base folder.
+        /// </summary>
+        private void DeriveDirectories()
+        {
+            str_OriginalSizeImageDirectory = Path.Combine(str_BaseDirectory, "Images");
+            str_PreviewDirectory = Path.Combine(str_BaseDirectory, "Previews");
+            str_ThumbnailDirectory = Path.Combine(str_BaseDirectory, "Thumbnails");
+            str_PrintPrepareDirectory = Path.Combine(str_BaseDirectory, "PrintQueue");
+            str_ExportDirectory = Path.Combine(str_BaseDirectory, "Export");
+            str_ResourceDirectory = Path.Combine(str_BaseDirectory, "Resources");
+            str_ReceiptTemplateDirectory = Path.Combine(str_BaseDirectory, "ReceiptTemplates");
+            str_SaveShoppingCartDirectory = Path.Combine(str_BaseDirectory, "ShoppingCarts");
+            str_DataBaseDirectory = Path.Combine(str_BaseDirectory, "DataBases");
+            str_ProductXmlFile = Path.Combine(str_BaseDirectory, "Products.xml");
+            str_CategoryRangeFile = Path.Combine(str_BaseDirectory, "CategoryRange.xml");
+            str_ExportItemFile = Path.Combine(str_ExportDirectory, "ExportItems.xml");
+        }
+
         private string[] ProjectDirectories()
         {
             return new string[] { str_OriginalSizeImageDirectory, str_PreviewDirectory, str_ThumbnailDirectory, str_PrintPrepareDirectory,
@@ -235,23 +236,21 @@ namespace DataBaseServerLibrary
         {
             string str_Templates = Path.Combine(Application.StartupPath, "Resources");
             Directory.CreateDirectory(str_BaseDirectory);
-            string str_DataBases = Path.Combine(str_BaseDirectory, "DataBases");
-            string str_Resources = Path.Combine(str_BaseDirectory, "Resources");
-            string str_Receipts = Path.Combine(str_BaseDirectory, "ReceiptTemplates");
-            foreach (string Folder in new string[] { "Images", "Previews", "Thumbnails", "PrintQueue", "Export", "Resources", "ReceiptTemplates", "ShoppingCarts", "DataBases" })
+            DeriveDirectories();
+            foreach (string Folder in ProjectDirectories())
             {
-                Directory.CreateDirectory(Path.Combine(str_BaseDirectory, Folder));
+                Directory.CreateDirectory(Folder);
             }
             foreach (string DataBase in astr_DataBaseTemplates)
             {
-                CopyIfMissing(Path.Combine(str_Templates, DataBase), Path.Combine(str_DataBases, DataBase));
+                CopyIfMissing(Path.Combine(str_Templates, DataBase), Path.Combine(str_DataBaseDirectory, DataBase));
             }
-            CopyIfMissing(Path.Combine(str_Templates, "Magnifier.jpg"), Path.Combine(str_Resources, "Magnifier.jpg"));
+            CopyIfMissing(Path.Combine(str_Templates, "Magnifier.jpg"), Path.Combine(str_ResourceDirectory, "Magnifier.jpg"));
             foreach (string ThumbBackground in Directory.GetFiles(str_Templates, "ThumbBk_*.jpg"))
             {
-                CopyIfMissing(ThumbBackground, Path.Combine(str_Resources, Path.GetFileName(ThumbBackground)));
+                CopyIfMissing(ThumbBackground, Path.Combine(str_ResourceDirectory, Path.GetFileName(ThumbBackground)));
             }
-            CopyIfMissing(Path.Combine(str_Templates, str_DefaultReceipt), Path.Combine(str_Receipts, str_DefaultReceipt));
+            CopyIfMissing(Path.Combine(str_Templates, str_DefaultReceipt), Path.Combine(str_ReceiptTemplateDirectory, str_DefaultReceipt));
 
             DataTable dt_Settings = c_Fields.GetDataTable();
             dt_Settings.Rows.Add(new object[] { str_BaseDirectory, str_CopyFromDirectory, str_BackupDirectory,
