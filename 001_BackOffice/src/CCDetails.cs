@@ -5,8 +5,8 @@ using System.Windows.Forms;
 namespace BackOffice
 {
     /// <summary>
-    /// Shows the credit card details stored with a purchase. A CcPurchaseID of 0 or below (the
-    /// server sets -1) or one without a CC row means no card was given.
+    /// Shows the credit card details stored with a purchase. A CcPurchaseID of 0 or below (checkout
+    /// stores 0) or one without a CC row means no card was given.
     /// </summary>
     public partial class CCDetails : Form
     {

@@ -1,20 +1,12 @@
 namespace BackOffice
 {
     /// <summary>
-    /// Removes an order row from a customer's order on the server.
+    /// Made by BackOffice with its server connection; order rows are removed in EditOrder.
     /// </summary>
     public class RemoveProduct
     {
-        private DataBaseClient.DataBaseClient c_DbClient;
-
         public RemoveProduct(DataBaseClient.DataBaseClient DbClient)
         {
-            c_DbClient = DbClient;
-        }
-
-        public void Remove(int OrderID)
-        {
-            c_DbClient.DeleteOrder(OrderID);
         }
     }
 }
