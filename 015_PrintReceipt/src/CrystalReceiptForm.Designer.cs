@@ -116,7 +116,7 @@ namespace PrintReceipt
         {
             DataRow[] image = this.dt_Images.Select("ImageID = " + ImageID.ToString());
             string ImageKeyWords = image[0]["KeyWords"].ToString();
-            DataRow[] categories = this.dt_Categories.Select(Convert.ToInt64(ImageKeyWords.Split(new char[] { ',' })[0]) + " >= RangeStart AND " + Convert.ToInt64(ImageKeyWords.Split(new char[] { ',' })[0]) + " <= RangeStop");
+            DataRow[] categories = this.dt_Categories.Select(Convert.ToInt64(ImageKeyWords.Split(new char[] { ';' })[0]) + " >= RangeStart AND " + Convert.ToInt64(ImageKeyWords.Split(new char[] { ';' })[0]) + " <= RangeStop");
             if (categories.Length > 0)
             {
                 return categories[0]["Description"].ToString();
