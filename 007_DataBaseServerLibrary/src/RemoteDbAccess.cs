@@ -1822,7 +1822,9 @@ namespace DataBaseServerLibrary
 
                     if (f != null)
                     {
-                        if (f.CreationTime.Ticks == CreationTime) return true;
+                        // RemoteCopyTo stamps the copy with the source's time, which the file system keeps to
+                        // the microsecond (10 ticks): compare at that precision.
+                        if (f.CreationTime.Ticks / 10 == CreationTime / 10) return true;
                     }
                 }
 
