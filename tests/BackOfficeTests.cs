@@ -18,12 +18,14 @@ namespace Tests
         private DataBaseClient.DataBaseClient db;
         private LicensKey lk;
         private BackOffice.BackOffice bo;
+        private ModalDriver md;
         private int i_Customer;
 
         [SetUp]
         public void SetUp()
         {
             ts = TestServer.Start();
+            md = new ModalDriver();
             db = ts.Client;
             // US style tax: 8 % on products, 25 % on shipping, shipping 5, receipts numbered from 1000
             db.UpdateSalesSettings(new string[13], new bool[] { false, false, false, false, false, false, false, false, false, true, false, false },
@@ -39,7 +41,8 @@ namespace Tests
             for (int i = 1; i <= 3; i++)
             {
                 DataRow im = db.Images.NewRow();
-                im["ImageName"] = "IMG_000" + i + ".jpg"; im["KeyWords"] = "1"; im["RelativeLocation"] = "";
+                // The second photo carries two numbers, as the Categorizer stores them
+                im["ImageName"] = "IMG_000" + i + ".jpg"; im["KeyWords"] = i == 2 ? "12;57" : "1"; im["RelativeLocation"] = "";
                 db.AddImage(im);
             }
 
@@ -63,7 +66,9 @@ namespace Tests
         {
             bo.Close();
             lk.Close();
+            md.Dispose();
             ts.Dispose();
+            CollectionAssert.IsEmpty(md.Messages, "message boxes shown");
         }
 
         private int AddProduct(string Size, decimal Price, int MaxPhotos)
@@ -93,29 +98,12 @@ namespace Tests
             return (T)f.Controls.Find(Name, true)[0];
         }
 
-        /// <summary>Clicks the BackOffice button; when the dialog of type T shows, Work is done on it once.</summary>
+        /// <summary>Clicks the BackOffice button; the dialog of type T it opens is worked by Work.</summary>
         private void ClickWithDialog<T>(string Button, Action<T> Work) where T : Form
         {
             bool b_Done = false;
-            int i_Seen = 0;
-            Timer t = new Timer();
-            t.Interval = 50;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    // Worked on the tick after it shows, once its modal loop runs
-                    if (f is T && f.Visible && !b_Done && i_Seen++ > 0)
-                    {
-                        b_Done = true;
-                        Work((T)f);
-                        return;
-                    }
-                }
-            };
-            t.Start();
-            try { Find<Button>(bo, Button).PerformClick(); }
-            finally { t.Dispose(); }
+            md.On[typeof(T).Name] = f => { b_Done = true; Work((T)f); };
+            Find<Button>(bo, Button).PerformClick();
             Assert.IsTrue(b_Done, "the dialog was shown");
         }
 
@@ -147,11 +135,13 @@ namespace Tests
             Assert.AreEqual("anna", adr_Log[0]["ReceivedUsername"]);
 
             // The second payment takes the rest (the balance offered): the payment row is updated, not added
+            string str_Offered = null;
             ClickWithDialog<BackOffice.PayProducts>("btn_PaidInFull", delegate(BackOffice.PayProducts f)
             {
-                Assert.AreEqual(15.13m.ToString("N2"), Find<TextBox>(f, "tb_Received").Text);
+                str_Offered = Find<TextBox>(f, "tb_Received").Text;
                 Find<Button>(f, "btn_Pay").PerformClick();
             });
+            Assert.AreEqual(15.13m.ToString("N2"), str_Offered);
             Assert.AreEqual(0m.ToString("N2"), Find<Label>(bo, "lbl_Balance").Text);
             Assert.AreEqual(45.13m.ToString("N2"), Find<Label>(bo, "lbl_AmountPaid").Text);
             Assert.AreEqual(1, db.Payments.Select("CustomerID = " + i_Customer).Length);
@@ -251,6 +241,9 @@ namespace Tests
             StringAssert.Contains("Balance: 49.45\r\n", str_Receipt);
             Assert.AreEqual(2, str_Receipt.Split(new string[] { "Collage 3\t" }, StringSplitOptions.None).Length - 1, "a line per photo of the collage");
             Assert.AreEqual(1, str_Receipt.Split(new string[] { "10x15\t" }, StringSplitOptions.None).Length - 1);
+            // Each photo's line names its category, for the photo with two numbers that of the first
+            foreach (string str_Image in new[] { "IMG_0001.jpg", "IMG_0002.jpg", "IMG_0003.jpg" })
+                StringAssert.Contains("\tRace 1\t" + str_Image + "\t", str_Receipt);
         }
     }
 }

@@ -53,50 +53,21 @@ namespace Tests
             return ts;
         }
 
-        /// <summary>Runs Action; while a form of type T is shown, the key is pressed in it.</summary>
-        static void AnswerWithKey<T>(char Key, Action Action) where T : Form
+        /// <summary>The key pressed in the dialog, as at the keyboard.</summary>
+        static void PressKey(Form Dialog, char Key)
         {
-            Timer t = new Timer();
-            t.Interval = 50;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f is T && f.Visible)
-                    {
-                        t.Stop();
-                        typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(f, new object[] { new KeyPressEventArgs(Key) });
-                        return;
-                    }
-                }
-            };
-            t.Start();
-            try { Action(); }
-            finally { t.Dispose(); }
+            typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Dialog, new object[] { new KeyPressEventArgs(Key) });
         }
 
         /// <summary>Opens the Categorizer; its category ranges dialog is closed with Done.</summary>
-        static Categorizer.Categorizer Open(TestServer ts)
+        static Categorizer.Categorizer Open(TestServer ts, ModalDriver md)
         {
             LicensKey lk = new LicensKey("3857".ToCharArray(), 7);
             lk.Show();
             ((Button)Find(lk, "btn_Demo")).PerformClick();
-            Timer t = new Timer();
-            t.Interval = 50;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f is CategoryRanges && f.Visible)
-                    {
-                        t.Stop();
-                        ((Button)Find(f, "btn_Done")).PerformClick();
-                        return;
-                    }
-            };
-            t.Start();
+            md.On["CategoryRanges"] = f => ((Button)Find(f, "btn_Done")).PerformClick();
             Categorizer.Categorizer cz = new Categorizer.Categorizer(lk, ts.Client);
-            t.Dispose();
             cz.Show();
             return cz;
         }
@@ -121,10 +92,10 @@ namespace Tests
         public void StartNumberIsStoredAndANumberOutsideEveryRangeIsRefused()
         {
             string src = TestPhotos.NewFolder();
-            using (MessageBoxCloser boxes = new MessageBoxCloser())
             using (TestServer ts = StartProject(src))
+            using (ModalDriver md = new ModalDriver())
             {
-                Categorizer.Categorizer cz = Open(ts);
+                Categorizer.Categorizer cz = Open(ts, md);
                 try
                 {
                     Control input = Find(cz, "tb_InputNumber");
@@ -133,11 +104,12 @@ namespace Tests
                     Assert.AreEqual("Runners 1-499", Row(ts, "P1.jpg")["RelativeLocation"].ToString());
                     Assert.IsTrue(ts.Client.RemoteFileExist(RemoteDbAccess.FILELOCATION.ORIGINAL_SIZE_DIR, "Runners 1-499", "P1.jpg"));
                     Assert.AreEqual("P2.jpg", Find(cz, "lbl_ImageName").Text, "'*' steps to the next photo");
-                    CollectionAssert.IsEmpty(boxes.Texts);
+                    CollectionAssert.IsEmpty(md.Messages);
 
                     input.Text = "";
                     Type(input, "777*");
-                    CollectionAssert.Contains(boxes.Texts, "No category range for input");
+                    // The number is refused; '*' still steps on, past the last photo
+                    CollectionAssert.AreEqual(new[] { "MessageBoxForm: No category range for input", "MessageBoxForm: Error showing next picture" }, md.Messages);
                     Assert.AreEqual("", Row(ts, "P2.jpg")["KeyWords"].ToString());
                     Assert.AreEqual("", Row(ts, "P2.jpg")["RelativeLocation"].ToString());
                 }
@@ -153,20 +125,22 @@ namespace Tests
         public void DeleteCropAndRotateAreStoredAndReadBack()
         {
             string src = TestPhotos.NewFolder();
-            using (MessageBoxCloser boxes = new MessageBoxCloser())
             using (TestServer ts = StartProject(src))
+            using (ModalDriver md = new ModalDriver())
             {
-                Categorizer.Categorizer cz = Open(ts);
+                Categorizer.Categorizer cz = Open(ts, md);
                 try
                 {
                     Control input = Find(cz, "tb_InputNumber");
                     Type(input, "15-");
                     Assert.IsTrue(((CheckBox)Find(cz, "chk_ImageDeleted")).Checked, "'-' ticks Delete");
-                    AnswerWithKey<ZoomCropControl>('1', () => Type(input, "z"));
-                    AnswerWithKey<ImageRotateControl>('6', () => Type(input, "r"));
+                    md.On["ZoomCropControl"] = f => PressKey(f, '1');
+                    md.On["ImageRotateControl"] = f => PressKey(f, '6');
+                    Type(input, "z");
+                    Type(input, "r");
                     Assert.AreEqual("15", input.Text);
                     Type(input, "*");
-                    CollectionAssert.IsEmpty(boxes.Texts);
+                    CollectionAssert.IsEmpty(md.Messages);
 
                     DataRow r = Row(ts, "P1.jpg");
                     Assert.AreEqual("15", r["KeyWords"].ToString());
@@ -183,7 +157,7 @@ namespace Tests
                 }
 
                 // Opened again, the photo comes back with its numbers, delete flag, crop and rotation.
-                cz = Open(ts);
+                cz = Open(ts, md);
                 try
                 {
                     Assert.AreEqual("P1.jpg", Find(cz, "lbl_ImageName").Text);
@@ -193,7 +167,7 @@ namespace Tests
                     Assert.AreEqual(ImageRotateControl.RotationDirection.CW90, preview.ImageRotation);
                     Assert.AreEqual(0.8f, preview.CropDimension.CS_Percent.Width, 1e-6);
                     Assert.AreEqual(0f, preview.CropDimension.CP_Percent.X, 1e-6);
-                    CollectionAssert.IsEmpty(boxes.Texts);
+                    CollectionAssert.IsEmpty(md.Messages);
                 }
                 finally
                 {
@@ -204,28 +178,15 @@ namespace Tests
         }
 
         /// <summary>File, Settings: the thumbnails per page are set in the dialog and OK pressed.</summary>
-        static void SetThumbs2Load(Categorizer.Categorizer cz, int Thumbs)
+        static void SetThumbs2Load(Categorizer.Categorizer cz, ModalDriver md, int Thumbs)
         {
-            Timer t = new Timer();
-            t.Interval = 50;
-            t.Tick += delegate
+            md.On["CatSettings"] = f =>
             {
-                foreach (Form f in Application.OpenForms)
-                    if (f is Categorizer.CatSettings && f.Visible)
-                    {
-                        t.Stop();
-                        ((NumericUpDown)Find(f, "nud_Thumbs2Load")).Value = Thumbs;
-                        ((Button)Find(f, "btn_OK")).PerformClick();
-                        return;
-                    }
+                ((NumericUpDown)Find(f, "nud_Thumbs2Load")).Value = Thumbs;
+                ((Button)Find(f, "btn_OK")).PerformClick();
             };
-            t.Start();
-            try
-            {
-                MenuStrip menu = (MenuStrip)Find(cz, "mnu_Categorizer");
-                ((ToolStripMenuItem)((ToolStripMenuItem)menu.Items[0]).DropDownItems[0]).PerformClick();
-            }
-            finally { t.Dispose(); }
+            MenuStrip menu = (MenuStrip)Find(cz, "mnu_Categorizer");
+            ((ToolStripMenuItem)((ToolStripMenuItem)menu.Items[0]).DropDownItems[0]).PerformClick();
         }
 
         /// <summary>The thumbnails on the page that the filter lets show.</summary>
@@ -241,10 +202,10 @@ namespace Tests
         public void FilterShowsOnlyDeletedPhotosAndPagesHoldTheThumbnailsToLoad()
         {
             string src = TestPhotos.NewFolder();
-            using (MessageBoxCloser boxes = new MessageBoxCloser())
             using (TestServer ts = StartProject(src))
+            using (ModalDriver md = new ModalDriver())
             {
-                Categorizer.Categorizer cz = Open(ts);
+                Categorizer.Categorizer cz = Open(ts, md);
                 try
                 {
                     Control thumbs = Find(cz, "flp_Thumbs");
@@ -256,17 +217,17 @@ namespace Tests
                     Assert.AreEqual(1, shown.Length, "only the deleted photo");
                     Assert.AreEqual("P1.jpg", ((DataRow)shown[0].Tag)["ImageName"].ToString());
 
-                    SetThumbs2Load(cz, 1);
+                    SetThumbs2Load(cz, md, 1);
                     ((RadioButton)Find(cz, "rb_ShowAll")).Checked = true;
                     ComboBox pages = (ComboBox)Find(cz, "cb_ImageRange2Show");
                     Assert.AreEqual("1 - 1", pages.GetItemText(pages.Items[0]));
                     Assert.AreEqual("2 - 2", pages.GetItemText(pages.Items[1]));
                     Assert.AreEqual(1, Shown(thumbs).Length, "one thumbnail on a page");
-                    CollectionAssert.IsEmpty(boxes.Texts);
+                    CollectionAssert.IsEmpty(md.Messages);
                 }
                 finally
                 {
-                    SetThumbs2Load(cz, 100);
+                    SetThumbs2Load(cz, md, 100);
                     cz.Close();
                     Directory.Delete(src, true);
                 }

@@ -87,6 +87,17 @@ namespace Tests
             db.UpdateSalesSettings(Company, Flags, Values);
         }
 
+        private ModalDriver md;
+
+        [SetUp]
+        public void StartDriver()
+        {
+            md = new ModalDriver();
+            // The cart name dialogs get the name "anna cart" and their button.
+            md.On["SaveShoppingCart"] = f => { Find<TextBox>(f, "tb_ShoppingCartName").Text = "anna cart"; Find<Button>(f, "btn_Save").PerformClick(); };
+            md.On["LoadShoppingCart"] = f => { Find<TextBox>(f, "tb_ShoppingCartName").Text = "anna cart"; Find<Button>(f, "btn_Retreive").PerformClick(); };
+        }
+
         /// <summary>
         /// Disposes the customer screen and the carts a test left open; closing them would reach
         /// the server, which is gone by now.
@@ -94,6 +105,7 @@ namespace Tests
         [TearDown]
         public void DisposeForms()
         {
+            md.Dispose();
             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Assembly == typeof(ClientView.frm_ClientView).Assembly).ToArray())
                 f.Dispose();
         }
@@ -101,36 +113,6 @@ namespace Tests
         static T Find<T>(Control Parent, string Name) where T : Control
         {
             return (T)Parent.Controls.Find(Name, true)[0];
-        }
-
-        /// <summary>
-        /// Runs a step while a timer answers its modal dialogs: a cart name dialog gets the name
-        /// and its button, every other dialog (message boxes) is closed.
-        /// </summary>
-        static void AnswerDialogs(Action Step, string CartName)
-        {
-            HashSet<Form> Answered = new HashSet<Form>();
-            using (Timer t = new Timer { Interval = 200 })
-            {
-                t.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !Answered.Contains(f)).ToArray())
-                    {
-                        Answered.Add(f);
-                        Control[] Name = f.Controls.Find("tb_ShoppingCartName", true);
-                        if (Name.Length > 0)
-                        {
-                            Name[0].Text = CartName;
-                            Button Ok = Find<Button>(f, f is ClientView.SaveShoppingCart ? "btn_Save" : "btn_Retreive");
-                            f.BeginInvoke((Action)(() => Ok.PerformClick()));
-                        }
-                        else
-                            f.BeginInvoke((Action)(() => f.Close()));
-                    }
-                };
-                t.Start();
-                Step();
-            }
         }
 
         /// <summary>
@@ -190,7 +172,8 @@ namespace Tests
                 StringAssert.EndsWith("30.00", Find<Label>(Cart, "lbl_Total").Text);
 
                 FillCustomer(Cart, "Anna");
-                AnswerDialogs(() => Find<Button>(Cart, "btn_Checkout").PerformClick(), null);
+                Find<Button>(Cart, "btn_Checkout").PerformClick();
+                StringAssert.StartsWith("Thank you for your order.", md.Messages.Single());
 
                 DataRow[] Customer = db.Customer.Select("FirstName = 'Anna'");
                 Assert.AreEqual(1, Customer.Length);
@@ -215,7 +198,8 @@ namespace Tests
                 ClientView.ClientMainCart Cart = OpenCartWithPhoto(db, out cv);
 
                 FillCustomer(Cart, "");
-                AnswerDialogs(() => Find<Button>(Cart, "btn_Checkout").PerformClick(), null);
+                Find<Button>(Cart, "btn_Checkout").PerformClick();
+                StringAssert.StartsWith("Please fill in:", md.Messages.Single());
                 Assert.AreEqual(0, db.Customer.Rows.Count);
                 Assert.AreEqual(0, db.Orders.Rows.Count);
                 Assert.AreEqual(1, db.Cart.Rows.Count);
@@ -227,7 +211,9 @@ namespace Tests
                 Find<Button>(cv, "btn_ViewCart").PerformClick();
                 Cart = Application.OpenForms.OfType<ClientView.ClientMainCart>().Single();
                 FillCustomer(Cart, "Anna");
-                AnswerDialogs(() => Find<Button>(Cart, "btn_Checkout").PerformClick(), null);
+                Find<Button>(Cart, "btn_Checkout").PerformClick();
+                Assert.AreEqual("Please choose at least 2 photos for Pair.", md.Messages.Last());
+                Assert.AreEqual(2, md.Messages.Count);
                 Assert.AreEqual(0, db.Customer.Rows.Count);
                 Assert.AreEqual(0, db.Orders.Rows.Count);
                 Assert.AreEqual(2, db.Cart.Rows.Count);
@@ -246,14 +232,16 @@ namespace Tests
                 int ImageID = (int)Item["ImageID"], OptionID = (int)Item["ProductOptionID"];
 
                 FillCustomer(Cart, "Anna");
-                AnswerDialogs(() => Find<Button>(Cart, "btn_SaveCart").PerformClick(), "anna cart");
+                Find<Button>(Cart, "btn_SaveCart").PerformClick();
                 Find<Button>(Cart, "btn_EmptyCart").PerformClick();
                 Cart.Close();
                 Assert.AreEqual(0, db.Cart.Rows.Count);
 
                 Find<Button>(cv, "btn_ViewCart").PerformClick();
                 Cart = Application.OpenForms.OfType<ClientView.ClientMainCart>().Single();
-                AnswerDialogs(() => Find<Button>(Cart, "btn_RestoreCart").PerformClick(), "anna cart");
+                Find<Button>(Cart, "btn_RestoreCart").PerformClick();
+                StringAssert.StartsWith("Your shopping cart has been saved.", md.Messages[0]);
+                CollectionAssert.AreEqual(new[] { md.Messages[0], "Your shopping cart has been succesfully retreived." }, md.Messages);
 
                 Assert.AreEqual(1, db.Cart.Rows.Count);
                 Assert.AreEqual(ImageID, (int)db.Cart.Rows[0]["ImageID"]);

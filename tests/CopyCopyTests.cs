@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -85,29 +86,18 @@ namespace Tests
             return Parent.Controls.Find(Name, true)[0];
         }
 
-        static void RunCopy(CopyCopy.CopyCopy cc, string From, string ModeButton)
+        static void RunCopy(CopyCopy.CopyCopy cc, ModalDriver md, string From, string ModeButton)
         {
-            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
-            t.Interval = 50;
-            t.Tick += delegate
+            md.On["SelectPhotographer"] = f =>
             {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f is CopyCopy.SelectPhotographer && f.Visible)
-                    {
-                        t.Stop();
-                        Find(f, "tb_CopyFrom").Text = From;
-                        foreach (string chk in new string[] { "chk_IsMemoryCard", "chk_DeleteAfterCopy", "chk_ScanForNewFiles", "chk_Backup", "chk_RenameFiles" })
-                            ((CheckBox)Find(f, chk)).Checked = false;
-                        ((RadioButton)Find(f, ModeButton)).Checked = true;
-                        ((Button)Find(f, "btn_Done")).PerformClick();
-                        return;
-                    }
-                }
+                Find(f, "tb_CopyFrom").Text = From;
+                foreach (string chk in new string[] { "chk_IsMemoryCard", "chk_DeleteAfterCopy", "chk_ScanForNewFiles", "chk_Backup", "chk_RenameFiles" })
+                    ((CheckBox)Find(f, chk)).Checked = false;
+                ((RadioButton)Find(f, ModeButton)).Checked = true;
+                ((Button)Find(f, "btn_Done")).PerformClick();
             };
             Control status = Find(cc, "lbl_Status");
             status.Text = "";
-            t.Start();
             ((Button)Find(cc, "btn_Start")).PerformClick();
             DateTime end = DateTime.Now.AddSeconds(60);
             while (status.Text != "Stopped" && DateTime.Now < end)
@@ -115,7 +105,6 @@ namespace Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            t.Dispose();
             Assert.AreEqual("Stopped", status.Text, "the copy pass ends");
         }
 
@@ -123,19 +112,21 @@ namespace Tests
         public void CopiesPhotosWithThumbnailsAndRowsAndSkipsThemOnTheNextRun()
         {
             string src = TestPhotos.NewFolder();
-            using (MessageBoxCloser boxes = new MessageBoxCloser())
             using (TestServer ts = TestServer.Start())
+            using (ModalDriver md = new ModalDriver())
             {
                 TestPhotos.AddPhotographer(ts.Client, "anna");
                 TestPhotos.Make(src, "DSC_0001.jpg", new DateTime(2026, 6, 21, 9, 30, 0));
-                TestPhotos.Make(src, "DSC_0002.jpg", new DateTime(2026, 6, 21, 9, 31, 0));
+                string second = TestPhotos.Make(src, "DSC_0002.jpg", new DateTime(2026, 6, 21, 9, 31, 0));
+                // A file time finer than the microsecond a copy's time is kept to, as a freshly written file has
+                Process.Start("touch", "-d \"2026-06-21 09:31:00.123456789\" " + second).WaitForExit();
                 File.WriteAllText(Path.Combine(src, "notes.txt"), "not a photo");
 
                 CopyCopy.CopyCopy cc = new CopyCopy.CopyCopy(new string[] { "127.0.0.1", ts.Port.ToString() });
                 cc.Show();
                 try
                 {
-                    RunCopy(cc, src, "rb_CategoryNormal");
+                    RunCopy(cc, md, src, "rb_CategoryNormal");
                     Assert.AreEqual("2", Find(cc, "lbl_CopiedFiles").Text);
 
                     DataTable images = ts.Client.Images;
@@ -154,11 +145,11 @@ namespace Tests
                         Assert.AreEqual(src, copied[0]["OriginalFilePath"].ToString());
                     }
 
-                    RunCopy(cc, src, "rb_CategoryNormal");
+                    RunCopy(cc, md, src, "rb_CategoryNormal");
                     Assert.AreEqual(2, ts.Client.Images.Rows.Count, "nothing is copied twice");
                     Assert.AreEqual(2, ts.Client.FilesCopied.Rows.Count);
-                    Assert.IsFalse(ts.Client.RemoteFileExist(RemoteDbAccess.FILELOCATION.ORIGINAL_SIZE_DIR, "", "Copy1_DSC_0001.jpg"));
-                    CollectionAssert.IsEmpty(boxes.Texts);
+                    Assert.IsFalse(ts.Client.RemoteFileExist(RemoteDbAccess.FILELOCATION.ORIGINAL_SIZE_DIR, "", "Copy1_DSC_0002.jpg"));
+                    CollectionAssert.IsEmpty(md.Messages);
                 }
                 finally
                 {
@@ -172,8 +163,8 @@ namespace Tests
         public void TimeSlotModePutsEachPhotoIntoTheSlotOfItsShootingTime()
         {
             string src = TestPhotos.NewFolder();
-            using (MessageBoxCloser boxes = new MessageBoxCloser())
             using (TestServer ts = TestServer.Start())
+            using (ModalDriver md = new ModalDriver())
             {
                 TestPhotos.AddPhotographer(ts.Client, "anna");
                 int interval = ts.Client.InstantPreviewInterval;
@@ -188,8 +179,8 @@ namespace Tests
                 cc.Show();
                 try
                 {
-                    RunCopy(cc, src, "rb_CategoryByTime");
-                    CollectionAssert.IsEmpty(boxes.Texts);
+                    RunCopy(cc, md, src, "rb_CategoryByTime");
+                    CollectionAssert.IsEmpty(md.Messages);
 
                     DataTable images = ts.Client.Images;
                     Assert.AreEqual(2, ts.Client.Categories.Rows.Count);

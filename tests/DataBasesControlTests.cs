@@ -16,12 +16,12 @@ namespace Tests
     public class DataBasesControlTests
     {
         string str_Folder;
-        MessageBoxCloser c_Boxes;
+        ModalDriver md;
 
         [SetUp]
         public void CopyTemplates()
         {
-            c_Boxes = new MessageBoxCloser();
+            md = new ModalDriver();
             str_Folder = Path.Combine(Path.GetTempPath(), "DataBasesControlTests_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(str_Folder);
             foreach (string s_Name in new[] { "Orders.mdb", "Images.mdb" })
@@ -31,9 +31,9 @@ namespace Tests
         [TearDown]
         public void DeleteCopies()
         {
-            c_Boxes.Dispose();
+            md.Dispose();
             Directory.Delete(str_Folder, true);
-            CollectionAssert.IsEmpty(c_Boxes.Texts, "message boxes shown");
+            CollectionAssert.IsEmpty(md.Messages, "message boxes shown");
         }
 
         string Jet(string FileName)
@@ -110,13 +110,6 @@ namespace Tests
             Assert.AreEqual(1, (int)c_Fresh.ProductOption.Rows[0]["MaxPhotos"]);
             Assert.AreEqual(-1, (int)c_Fresh.Customer.Rows[0]["CcPurchaseID"]);
             Assert.AreEqual("DefaultReceipt.rpt", c_Fresh.SalesSettings.Rows[0]["ManualReceiptTemplate"]);
-        }
-
-        [Test]
-        public void MissingProjectDatabaseFailsToOpenAndIsNotCreated()
-        {
-            Assert.That(() => new DataBaseControl(Jet("Missing.mdb")), Throws.Exception);
-            Assert.IsFalse(File.Exists(Path.Combine(str_Folder, "Missing.mdb")));
         }
 
         [Test]

@@ -16,12 +16,12 @@ namespace Tests
     {
         string str_Log = Path.Combine(Application.StartupPath, "Resources", "ZALVATIA_Log.mdb");
         string str_Kept;
-        MessageBoxCloser c_Boxes;
+        ModalDriver md;
 
         [SetUp]
         public void KeepLog()
         {
-            c_Boxes = new MessageBoxCloser();
+            md = new ModalDriver();
             str_Kept = Path.GetTempFileName();
             File.Copy(str_Log, str_Kept, true);
         }
@@ -31,8 +31,8 @@ namespace Tests
         {
             File.Copy(str_Kept, str_Log, true);
             File.Delete(str_Kept);
-            c_Boxes.Dispose();
-            CollectionAssert.IsEmpty(c_Boxes.Texts, "message boxes shown");
+            md.Dispose();
+            CollectionAssert.IsEmpty(md.Messages, "message boxes shown");
         }
 
         static DataTable ShownLog(Debugging Form)

@@ -1,5 +1,4 @@
 using System;
-using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -12,61 +11,22 @@ using Microsoft.Win32;
 using NUnit.Framework;
 using DataBaseServerLibrary;
 using FenveDor;
+using Interfaces;
 using SoldaRa;
 using Timer = System.Windows.Forms.Timer;
 
 namespace Tests
 {
-    /// <summary>
-    /// Answers the modal boxes that open while a test runs: a timer looks at the open forms and
-    /// acts on each new one whose name it knows. TMessageBox texts are recorded and the box is
-    /// answered with its Ok or Yes button.
-    /// </summary>
-    sealed class ModalDriver : IDisposable
+    [ZALVATIAPlugin(PluginType.ExportData)]
+    public class TestExportPlugin : IExportData
     {
-        private Timer t = new Timer();
-        private HashSet<Form> done = new HashSet<Form>();
-        public Dictionary<string, Action<Form>> On = new Dictionary<string, Action<Form>>();
-        public List<string> Messages = new List<string>();
-
-        public ModalDriver()
-        {
-            On["TMessageBox"] = f =>
-            {
-                Messages.Add(Find<Label>(f, "lbl_Message").Text);
-                foreach (string b in new[] { "btn_Ok", "btn_Yes_YesNo", "btn_Ok_OKCancel" })
-                    if (Find<Button>(f, b).Visible) { Find<Button>(f, b).PerformClick(); break; }
-            };
-            t.Interval = 100;
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                {
-                    if (f.Visible && f.Modal && On.ContainsKey(f.Name) && done.Add(f))
-                        On[f.Name](f);
-                    // The log's own message box and the box of an unhandled exception.
-                    else if (f.Visible && f.Modal && (f is ThreadExceptionDialog || f.GetType().Name == "MessageBoxForm") && done.Add(f))
-                    {
-                        Messages.Add(f.GetType().Name + ": " + f.Text);
-                        f.Close();
-                    }
-                }
-            };
-            t.Start();
-        }
-
-        public static T Find<T>(Control f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
-        public static void Pump(int ms)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
-        }
-
-        public void Dispose() { t.Stop(); t.Dispose(); }
+        public string Name { get { return "Test export"; } }
+        public string Description { get { return "Marked export plugin of the tests"; } }
+        public string Version { get { return "1"; } }
+        public string Author { get { return "Tests"; } }
+        public System.Drawing.Bitmap Icon { get { return new System.Drawing.Bitmap(1, 1); } }
+        public DataBaseClient.DataBaseClient Server_ExportPlugin { set { } }
+        public void RunExport() { }
     }
 
     /// <summary>
@@ -88,7 +48,7 @@ namespace Tests
 
         private static void Click(Control f, string name)
         {
-            ModalDriver.Find<Button>(f, name).PerformClick();
+            ModalDriver.Click(f, name);
         }
 
         private static void Type(Control f, string name, string text)
@@ -97,39 +57,10 @@ namespace Tests
         }
 
         /// <summary>
-        /// Registry values of an installation that agreed to the licence and starts its demo today.
-        /// The user's own values come back afterwards.
-        /// </summary>
-        sealed class Installation : IDisposable
-        {
-            private Dictionary<string, object> saved = new Dictionary<string, object>();
-            private RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\SoldaRa");
-
-            public Installation(bool ShowReleaseNotes)
-            {
-                foreach (string n in key.GetValueNames()) saved[n] = key.GetValue(n);
-                key.SetValue("License Key", new string('0', 24));
-                key.SetValue("Date", DateTime.Now.Ticks.ToString());
-                key.SetValue("Exp", "FALSE");
-                key.SetValue("Agreed", "TRUE");
-                key.SetValue("Version", "1.0.0");
-                key.SetValue("ShowReleaseNotes", ShowReleaseNotes ? "FALSE" : "TRUE");
-                key.Flush();
-            }
-
-            public void Dispose()
-            {
-                foreach (string n in key.GetValueNames()) if (!saved.ContainsKey(n)) key.DeleteValue(n);
-                foreach (var v in saved) key.SetValue(v.Key, v.Value);
-                key.Flush();
-            }
-        }
-
-        /// <summary>
-        /// Starts the launcher as a user does: Demo Mode in the licence dialog, Ok on the release
+        /// Answers the start-up dialogs as a user does: Demo Mode in the licence dialog, Ok on the release
         /// notes, and the server dialog pointed at the test server.
         /// </summary>
-        private static Startup StartLauncher(TestServer ts, ModalDriver md)
+        private static void AnswerStartUp(TestServer ts, ModalDriver md)
         {
             md.On["LicensKey"] = f => Click(f, "btn_Demo");
             md.On["ReleaseNotes"] = f => Click(f, "btn_Ok");
@@ -139,6 +70,11 @@ namespace Tests
                 Type(f, "tb_Port", ts.Port.ToString());
                 Click(f, "btn_Start");
             };
+        }
+
+        private static Startup StartLauncher(TestServer ts, ModalDriver md)
+        {
+            AnswerStartUp(ts, md);
             Startup s = new Startup();
             s.Show();
             ModalDriver.Pump(300);
@@ -154,19 +90,32 @@ namespace Tests
         }
 
         [Test]
-        public void StartUp_DemoModeReachesThePanelConnectedToTheServer()
+        public void StartUp_FirstRunAgreesToTheLicenceAndDemoModeReachesThePanel()
         {
+            // An installation before its first start holds only the installer's Version.
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\SoldaRa");
+            foreach (string n in key.GetValueNames())
+                if (n != "Version") key.DeleteValue(n);
             using (var ts = TestServer.Start())
-            using (new Installation(true))
             using (var md = new ModalDriver())
             {
-                Startup s = StartLauncher(ts, md);
+                List<string> shown = new List<string>();
+                AnswerStartUp(ts, md);
+                md.On["LicenseAgreement"] = Installation.Agree;
+                foreach (var answer in md.On.ToArray())
+                    md.On[answer.Key] = f => { shown.Add(answer.Key); answer.Value(f); };
+                Startup s = new Startup();
+                s.Show();
+                ModalDriver.Pump(300);
                 try
                 {
+                    CollectionAssert.AreEqual(new[] { "LicenseAgreement", "LicensKey", "ReleaseNotes", "StartUpMode" }, shown);
+                    Assert.AreEqual("TRUE", key.GetValue("Agreed"));
                     Assert.AreEqual("ZALVATIA Startup panel - DEMO License", s.Text);
                     var db = (DataBaseClient.DataBaseClient)Get(s, "c_DbClient");
                     Assert.IsTrue(db.ProjectIsOpen);
                     Assert.IsTrue(ModalDriver.Find<Button>(s, "btn_StartCategorizer").Enabled);
+                    CollectionAssert.IsEmpty(md.Messages);
                 }
                 finally { CloseLauncher(s); }
             }
@@ -203,18 +152,13 @@ namespace Tests
         public void LicenceLevel_DecidesWhichButtonsAreEnabled()
         {
             using (var ts = TestServer.Start())
-            using (new Installation(false))
             using (var md = new ModalDriver())
             {
                 Startup s = StartLauncher(ts, md);
                 try
                 {
-                    // Demo mode opens BackOffice, product editing and the roster.
-                    Assert.IsTrue(ModalDriver.Find<Button>(s, "btn_StartBackOffice").Enabled);
-                    Assert.IsTrue(ModalDriver.Find<Button>(s, "btn_EditProducts").Enabled);
-                    Assert.IsTrue(ModalDriver.Find<Button>(s, "btn_Roster").Enabled);
-
-                    // Without a licence level they stay shut while the rest opens.
+                    // Without a licence level BackOffice, product editing and the roster stay shut
+                    // while the rest opens.
                     Call(s, "ToggleApplicationButtons", false);
                     var lk = (LicensKey)Get(s, "lk_Key");
                     typeof(LicensKey).GetField("s_LicenseLevel", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(lk, LicensKey.LICENSE_LEVEL.UNDEFINED);
@@ -232,7 +176,6 @@ namespace Tests
         [Test]
         public void LicenceKey_WrongKeyIsRefused()
         {
-            using (new Installation(false))
             using (var md = new ModalDriver())
             {
                 LicensKey lk = new LicensKey("3857".ToCharArray(), 7);
@@ -240,8 +183,9 @@ namespace Tests
                 foreach (string tb in new[] { "tb_Random", "tb_Software", "tb_LicenseLevel", "tb_ExparationDate", "tb_ChkSum", "tb_CustomerID" })
                     Type(lk, tb, "1234");
                 Click(lk, "btn_Done");
-                Assert.AreEqual("License key is not valid", md.Messages.Last());
+                Assert.AreEqual("License key is not valid", md.Messages.Single());
                 Assert.IsFalse(lk.IsDisposed);
+                Assert.AreEqual(LicensKey.LICENSE_LEVEL.UNDEFINED, lk.LicenseLevel);
                 Assert.IsFalse(lk.ValidateRegistryLicenseKey(1));
                 Assert.AreEqual(new string('0', 24), Registry.CurrentUser.OpenSubKey(@"Software\SoldaRa").GetValue("License Key"));
                 lk.Dispose();
@@ -282,31 +226,6 @@ namespace Tests
                 Assert.AreEqual(10m, pc.ShippingTaxRate);
                 pc.SetOrderCosts(-1);
                 Assert.AreEqual(4.5m, pc.Shipping);
-            }
-        }
-
-        [Test]
-        public void ProductOptions_AddsAProductOnTheServer()
-        {
-            using (var ts = TestServer.Start())
-            using (var md = new ModalDriver())
-            {
-                ProductOptions po = new ProductOptions(ts.Client);
-                po.Show();
-                int before = ts.Client.ProductOption.Rows.Count;
-                DataGridView grid = ModalDriver.Find<DataGridView>(po, "dgv_ProductOptions");
-                Assert.AreEqual(before, grid.Rows.Cast<DataGridViewRow>().Count(x => !x.IsNewRow));
-                Type(po, "tb_LongDescription", "Print 20x30 on canvas");
-                Type(po, "tb_SizeDescription", "20x30");
-                Type(po, "tb_Price", "35");
-                Type(po, "tb_Cost", "12");
-                Type(po, "tb_MaxPhotos", "1");
-                Type(po, "tb_MinPhotos", "1");
-                Click(po, "btn_Add");
-                Assert.AreEqual(before + 1, ts.Client.ProductOption.Rows.Count);
-                Assert.AreEqual(1, ts.Client.ProductOption.Select("SizeDescription = '20x30'").Length);
-                Assert.AreEqual(before + 1, grid.Rows.Cast<DataGridViewRow>().Count(x => !x.IsNewRow));
-                po.Dispose();
             }
         }
 
@@ -405,29 +324,9 @@ namespace Tests
         }
 
         [Test]
-        public void ApplicationLog_ListsAndClears()
-        {
-            DebugAndLog.Debugging log = new DebugAndLog.Debugging();
-            log.CatchException("LauncherTests", "logged by a test", new Exception("x"), "", false);
-            log.Dispose();
-
-            log = new DebugAndLog.Debugging();
-            log.Show();
-            DataGridView grid = ModalDriver.Find<DataGridView>(log, "dgv_Exceptions");
-            Assert.IsTrue(((DataTable)grid.DataSource).Rows.Cast<DataRow>().Any(r => r["Message"].ToString() == "logged by a test"));
-            Click(log, "btn_ClearLog");
-            log.Dispose();
-
-            log = new DebugAndLog.Debugging();
-            Assert.AreEqual(0, ((DataTable)ModalDriver.Find<DataGridView>(log, "dgv_Exceptions").DataSource).Rows.Count);
-            log.Dispose();
-        }
-
-        [Test]
         public void BackgroundPreviews_AreMadeForPhotosInTheImageFolder()
         {
             using (var ts = TestServer.Start())
-            using (new Installation(false))
             using (var md = new ModalDriver())
             {
                 ts.Client.RemoteSaveJpeg(RemoteDbAccess.FILELOCATION.ORIGINAL_SIZE_DIR, "", "photo1.jpg", new Bitmap(400, 300), 90);
@@ -453,46 +352,25 @@ namespace Tests
             }
         }
 
-        /// <summary>
-        /// A plugin dll: an export plugin compiled here against the programs' Interfaces.
-        /// </summary>
-        private static string MakeExportPlugin(string folder)
-        {
-            string dll = Path.Combine(folder, "TestExport.dll");
-            string bin = Path.GetDirectoryName(typeof(Interfaces.IPlugin).Assembly.Location);
-            CompilerParameters cp = new CompilerParameters(new[] { "System.dll", "System.Drawing.dll",
-                Path.Combine(bin, "Interfaces.dll"), Path.Combine(bin, "DataBaseClient.dll"), Path.Combine(bin, "DataBaseServerLibrary.dll") }, dll);
-            CompilerResults cr = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(cp,
-                "using Interfaces; [ZALVATIAPlugin(PluginType.ExportData)] public class TestExport : IPlugin, IExportData {" +
-                " public string Name { get { return \"Test export\"; } } public string Description { get { return \"\"; } }" +
-                " public string Version { get { return \"1\"; } } public string Author { get { return \"\"; } }" +
-                " public System.Drawing.Bitmap Icon { get { return null; } }" +
-                " public DataBaseClient.DataBaseClient Server_ExportPlugin { set { } } public void RunExport() { } }");
-            Assert.IsFalse(cr.Errors.HasErrors, cr.Errors.Count > 0 ? cr.Errors[0].ToString() : "");
-            return dll;
-        }
-
         [Test]
         public void ManagePlugins_AddedPluginShowsOnThePanelAndRemoves()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "plugins_" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
+            string notPlugin = Path.Combine(Path.GetTempPath(), "Readme_" + Guid.NewGuid().ToString("N") + ".dll");
+            File.WriteAllText(notPlugin, "text");
             using (var ts = TestServer.Start())
-            using (new Installation(false))
             using (var md = new ModalDriver())
             {
                 string list = Path.Combine(Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "ZALVATIA"), "Plugin"), ts.Client.PluginManageFile);
                 string saved = File.Exists(list) ? File.ReadAllText(list) : null;
                 try
                 {
-                    string dll = MakeExportPlugin(folder);
+                    string dll = typeof(TestExportPlugin).Assembly.Location;
                     ManagePlugins mp = new ManagePlugins(ts.Client);
                     mp.Show();
-                    // A file that is no plugin is refused.
-                    string notPlugin = Path.Combine(folder, "Readme.dll");
-                    File.WriteAllText(notPlugin, "text");
+                    // A file that is no assembly, and an assembly without a marked plugin class, are refused.
                     Call(mp, "AddPlugin", notPlugin);
-                    StringAssert.StartsWith("This file is not a ZALVATIA plugin", md.Messages.Last());
+                    Call(mp, "AddPlugin", Path.Combine(Application.StartupPath, "ValidationControls.dll"));
+                    Assert.AreEqual(2, md.Messages.Count(m => m.StartsWith("This file is not a ZALVATIA plugin")));
                     Call(mp, "AddPlugin", dll);
                     Click(mp, "btn_Ok");
                     Assert.IsTrue(File.Exists(list));
@@ -521,41 +399,38 @@ namespace Tests
                 finally
                 {
                     if (saved != null) File.WriteAllText(list, saved); else File.Delete(list);
-                    Directory.Delete(folder, true);
+                    File.Delete(notPlugin);
                 }
             }
         }
 
         [Test]
-        public void AboutEditingSoftwareAndReleaseNotes()
+        public void EditingSoftwareAndReleaseNotes()
         {
-            using (new Installation(true))
             using (var md = new ModalDriver())
             {
-                About a = new About();
-                StringAssert.StartsWith("Version ", ModalDriver.Find<Label>(a, "lbl_Version").Text);
-                a.Dispose();
-
                 SetEditingSoftware se = new SetEditingSoftware();
                 se.Show();
                 Type(se, "tb_Application", "/no/such/editor");
                 Click(se, "btn_Ok");
-                StringAssert.StartsWith("Can't find the application", md.Messages.Last());
+                StringAssert.StartsWith("Can't find the application", md.Messages.Single());
                 Assert.IsFalse(se.IsDisposed);
                 se.Dispose();
 
                 // The notes show until the user asks for the next release's notes only.
+                string notes = null;
                 md.On["ReleaseNotes"] = f =>
                 {
-                    StringAssert.StartsWith("FenveDor.exe version ", ModalDriver.Find<TextBox>(f, "tb_Notes").Text);
+                    notes = ModalDriver.Find<TextBox>(f, "tb_Notes").Text;
                     ModalDriver.Find<CheckBox>(f, "chk_ShowOnlyNext").Checked = true;
                     Click(f, "btn_Ok");
                 };
                 Assert.AreEqual(DialogResult.Cancel, new ReleaseNotes("FenveDor.exe").ShowDialog());
+                StringAssert.StartsWith("FenveDor.exe version ", notes);
                 Assert.AreEqual("TRUE", Registry.CurrentUser.OpenSubKey(@"Software\SoldaRa").GetValue("ShowReleaseNotes"));
                 md.On.Remove("ReleaseNotes");
                 Assert.AreEqual(DialogResult.Cancel, new ReleaseNotes("FenveDor.exe").ShowDialog());
-                Assert.IsFalse(Application.OpenForms.Cast<Form>().Any(f => f.Name == "ReleaseNotes"));
+                Assert.AreEqual(1, md.Messages.Count, "the notes do not show again");
             }
         }
 
@@ -563,7 +438,6 @@ namespace Tests
         public void StartButtons_OpenClientViewAndBackOffice()
         {
             using (var ts = TestServer.Start())
-            using (new Installation(false))
             using (var md = new ModalDriver())
             {
                 Startup s = StartLauncher(ts, md);

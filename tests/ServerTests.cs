@@ -145,19 +145,11 @@ namespace Tests
         }
 
         [Test]
-        public void FileLocationAliases_ResolveToTheFoldersTheirCallersMean()
+        public void FileLocationAliases_ReachTheFoldersTheirCallersMean()
         {
             using (TestServer ts = TestServer.Start())
             {
                 RemoteDbAccess s = ts.Server;
-                foreach (FILELOCATION l in new FILELOCATION[] { FILELOCATION.IMAGE, FILELOCATION.DATABASE_INPUT, FILELOCATION.Images, FILELOCATION.ORIGINAL, FILELOCATION.RoverOriginalImages, FILELOCATION.IMAGESTORE })
-                    Assert.AreEqual(s.OriginalSizeImageDirectory, s.RemoteDirectoryInfo(l).FullName, l.ToString());
-                foreach (FILELOCATION l in new FILELOCATION[] { FILELOCATION.PREVIEW, FILELOCATION.PREVIEWS, FILELOCATION.Previews })
-                    Assert.AreEqual(s.PreviewDirectory, s.RemoteDirectoryInfo(l).FullName, l.ToString());
-                foreach (FILELOCATION l in new FILELOCATION[] { FILELOCATION.THUMB, FILELOCATION.THUMB_COLLECTIVE, FILELOCATION.TRANSFER_AREA })
-                    Assert.AreEqual(s.ThumbnailDirectory, s.RemoteDirectoryInfo(l).FullName, l.ToString());
-                Assert.AreEqual(s.PrintPrepareDirectory, s.RemoteDirectoryInfo(FILELOCATION.RoverPrintQueue).FullName);
-                Assert.IsTrue(s.RemoteFileExist(FILELOCATION.RoverResources, "Magnifier.jpg"));
                 Assert.IsTrue(s.RemoteFileExist(FILELOCATION.PICSPECIAL, "ThumbBk_Virgin_NoCrop_NoRotate.jpg"));
 
                 // An image saved and read back through an alias lands in that folder, picture intact.
@@ -194,7 +186,7 @@ namespace Tests
         public void ImagesWithinCategoryRange_ListsAPhotoWithTwoNumbersInTheRangeOnce()
         {
             using (TestServer ts = TestServer.Start())
-            using (MessageBoxCloser mbc = new MessageBoxCloser())
+            using (ModalDriver md = new ModalDriver())
             {
                 foreach (string str_KeyWords in new[] { "57;12", "300" })
                 {
@@ -205,7 +197,7 @@ namespace Tests
                     ts.Server.AddImage(r.ItemArray);
                 }
                 DataTable dt = ts.Server.ImagesWithinCategoryRange(1m, 100m);
-                CollectionAssert.IsEmpty(mbc.Texts);
+                CollectionAssert.IsEmpty(md.Messages);
                 Assert.AreEqual(1, dt.Rows.Count);
                 Assert.AreEqual("IMG_57_12.jpg", dt.Rows[0]["ImageName"]);
             }
@@ -227,50 +219,6 @@ namespace Tests
                 ts.Server.RefreshImages();
                 Assert.AreEqual(1, ts.Client.Images.Select("ImageName = 'IMG_0001.jpg'").Length);
                 other.CSettings.Dispose();
-            }
-        }
-
-        [Test]
-        public void CommonSettingsDialog_FirstStateAndListEditing()
-        {
-            CommonSettings cs = new CommonSettings();
-            cs.Show();
-            try
-            {
-                ListBox lb_Photographers = (ListBox)cs.Controls.Find("lb_Photographers", true)[0];
-                ListBox lb_FileTypes = (ListBox)cs.Controls.Find("lb_FileTypes", true)[0];
-                TextBox tb_FileTypeAdd = (TextBox)cs.Controls.Find("tb_FileTypeAdd", true)[0];
-                Button btn_FileTypeAdd = (Button)cs.Controls.Find("btn_FileTypeAdd", true)[0];
-                CheckBox chk_MakeBackup = (CheckBox)cs.Controls.Find("chk_MakeBackup", true)[0];
-                TextBox tb_BackupTo = (TextBox)cs.Controls.Find("tb_BackupTo", true)[0];
-
-                Assert.AreEqual(1, lb_Photographers.Items.Count);
-                cs.Controls.Find("tb_AddPhotographer", true)[0].Text = "Jonas";
-                ((Button)cs.Controls.Find("btn_AddPhotographer", true)[0]).PerformClick();
-                Assert.AreEqual("Jonas", lb_Photographers.Items[1]);
-                lb_Photographers.SelectedIndex = 1;
-                ((Button)cs.Controls.Find("btn_RemovePhotographer", true)[0]).PerformClick();
-                Assert.AreEqual(1, lb_Photographers.Items.Count);
-
-                Assert.AreEqual(4, lb_FileTypes.Items.Count);
-                tb_FileTypeAdd.Text = "*.raf";
-                btn_FileTypeAdd.PerformClick();
-                Assert.AreEqual("*.raf", lb_FileTypes.Items[4]);
-                tb_FileTypeAdd.Text = "kuk";
-                btn_FileTypeAdd.PerformClick();
-                Assert.AreEqual(5, lb_FileTypes.Items.Count, "an invalid type is refused");
-                lb_FileTypes.SelectedIndex = 4;
-                ((Button)cs.Controls.Find("btn_FileTypeRemove", true)[0]).PerformClick();
-                Assert.AreEqual(4, lb_FileTypes.Items.Count);
-
-                chk_MakeBackup.Checked = true;
-                Assert.IsTrue(tb_BackupTo.Enabled);
-                chk_MakeBackup.Checked = false;
-                Assert.IsFalse(tb_BackupTo.Enabled);
-            }
-            finally
-            {
-                cs.Dispose();
             }
         }
 

@@ -16,6 +16,20 @@ namespace Tests
     [TestFixture]
     public class SoldaRaFormTests
     {
+        private ModalDriver md;
+
+        [SetUp]
+        public void StartDriver()
+        {
+            md = new ModalDriver();
+        }
+
+        [TearDown]
+        public void StopDriver()
+        {
+            md.Dispose();
+        }
+
         static DataGridView Grid(string Name)
         {
             return (DataGridView)new ControlTester(Name).Control;
@@ -35,11 +49,20 @@ namespace Tests
                 new TextBoxTester(NamesAndTexts[i]).Enter(NamesAndTexts[i + 1]);
         }
 
-        /// <summary>Clicks the button; a message box in answer is closed and fails the test.</summary>
-        static void Click(string Button)
+        /// <summary>Clicks the button; a message box in answer fails the test.</summary>
+        void Click(string Button)
         {
-            string box = ModalBox.Answer<SoldaRa.TMessageBox>("btn_Ok", () => new ButtonTester(Button).Click());
-            Assert.IsNull(box, Button);
+            new ButtonTester(Button).Click();
+            CollectionAssert.IsEmpty(md.Messages, Button);
+        }
+
+        /// <summary>Clicks the button, which the form answers with its message.</summary>
+        string ClickRefused(string Button)
+        {
+            new ButtonTester(Button).Click();
+            string str_Message = md.Messages.Single();
+            md.Messages.Clear();
+            return str_Message;
         }
 
         static string TempXml()
@@ -92,8 +115,7 @@ namespace Tests
 
                     // A range over another is refused with the form's message
                     Enter("tb_Desription", "Overlap", "tb_RangeStart", "400", "tb_RangeStop", "600");
-                    string seen = ModalBox.Answer<SoldaRa.TMessageBox>("btn_Ok", () => new ButtonTester("btn_Add").Click());
-                    StringAssert.Contains("RangeStart can not overlap another Range's range", seen);
+                    StringAssert.Contains("RangeStart can not overlap another Range's range", ClickRefused("btn_Add"));
                     Assert.AreEqual(2, db.Categories.Rows.Count);
 
                     // Edit a row's description within its own range
@@ -149,8 +171,7 @@ namespace Tests
                         Click("btn_Add");
                         Enter("tb_LongDescription", "Collage of three", "tb_SizeDescription", "Collage", "tb_Price", "30",
                               "tb_Cost", "9", "tb_MaxPhotos", "3", "tb_MinPhotos", "4");
-                        string seen = ModalBox.Answer<SoldaRa.TMessageBox>("btn_Ok", () => new ButtonTester("btn_Add").Click());
-                        StringAssert.Contains("less then Max photos", seen);
+                        StringAssert.Contains("less then Max photos", ClickRefused("btn_Add"));
                         Enter("tb_MinPhotos", "2");
                         Click("btn_Add");
                         Assert.AreEqual(2, db.ProductOption.Rows.Count);

@@ -1,10 +1,12 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Tcp;
+using System.Runtime.Remoting.Messaging;
 using System.Windows.Forms;
 using DataBaseServerLibrary;
 
@@ -12,9 +14,8 @@ namespace Tests
 {
     /// <summary>
     /// A project made by CommonSettings' own code in a temporary folder, opened by RemoteDbAccess as
-    /// QuaneRen does, served over .NET Remoting on a free loopback port as "DbServer", with a
-    /// DataBaseClient connected to it. As in QuaneRen only a server channel is registered; the client
-    /// takes the tcp client channel from machine.config, as the programs do.
+    /// QuaneRen does, served as QuaneRen serves it (TcpServerChannel on a free loopback port, "DbServer"),
+    /// with a DataBaseClient connected to it over the tcp client channel of WithoutTestContext.
     /// </summary>
     public class TestServer : IDisposable
     {
@@ -36,11 +37,8 @@ namespace Tests
                 l.Start();
                 s_Port = ((IPEndPoint)l.LocalEndpoint).Port;
                 l.Stop();
-                // NUnit carries its test context, a MarshalByRefObject, in the logical call context of
-                // every call from a test thread, so the server must accept object references.
-                BinaryServerFormatterSinkProvider c_Provider = new BinaryServerFormatterSinkProvider();
-                c_Provider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Full;
-                s_Channel = new TcpServerChannel("tcp server", s_Port, c_Provider);
+                s_Channel = new TcpServerChannel(s_Port);
+                ChannelServices.RegisterChannel(new TcpClientChannel("tcp client", new WithoutTestContext()), false);
                 ChannelServices.RegisterChannel(s_Channel, false);
             }
             TestServer ts = new TestServer();
@@ -48,27 +46,19 @@ namespace Tests
             ts.Server = new RemoteDbAccess();
 
             // As QuaneRen's "Create new or edit existing project": the dialog is filled in and OK clicked
-            // while it is shown modally; if it stays open (a refused entry), Cancel closes it.
+            // while it is shown modally; a refused entry leaves it open, and Cancel closes it.
             CommonSettings cs = ts.Server.CSettings;
-            int i_Ticks = 0;
-            Timer t = new Timer();
-            t.Interval = 50;
-            t.Tick += delegate
+            bool b_Opened;
+            using (ModalDriver md = new ModalDriver())
             {
-                if (!cs.Visible) return;
-                if (i_Ticks++ == 0)
+                md.On["CommonSettings"] = f =>
                 {
-                    cs.Controls.Find("tb_BaseDirectory", true)[0].Text = ts.ProjectFolder;
-                    ((Button)cs.Controls.Find("btn_Ok", true)[0]).PerformClick();
-                }
-                else
-                {
-                    ((Button)cs.Controls.Find("btn_Cancel", true)[0]).PerformClick();
-                }
-            };
-            t.Start();
-            bool b_Opened = ts.Server.OpenCommonSettings();
-            t.Dispose();
+                    ModalDriver.Find<TextBox>(f, "tb_BaseDirectory").Text = ts.ProjectFolder;
+                    ModalDriver.Click(f, "btn_Ok");
+                    if (f.Visible) ModalDriver.Click(f, "btn_Cancel");
+                };
+                b_Opened = ts.Server.OpenCommonSettings();
+            }
             if (!b_Opened)
             {
                 ts.Dispose();
@@ -100,5 +90,42 @@ namespace Tests
             {
             }
         }
+    }
+
+    /// <summary>
+    /// The programs' binary tcp client channel, less NUnit's test context: NUnit keeps it, a
+    /// MarshalByRefObject, in the logical call context of the test thread, and QuaneRen's channel
+    /// (TypeFilterLevel.Low) refuses the object reference it would travel as. Any other object reference
+    /// a call carries is still refused, as it is for the programs.
+    /// </summary>
+    public class WithoutTestContext : IClientChannelSinkProvider, IClientChannelSink, IMessageSink
+    {
+        private const string str_NUnitContext = "NUnit.Framework.TestExecutionContext";
+        private IMessageSink c_Formatter;
+
+        public IClientChannelSinkProvider Next { get; set; } = new BinaryClientFormatterSinkProvider();
+
+        public IClientChannelSink CreateSink(IChannelSender Channel, string Url, object RemoteChannelData)
+        {
+            return new WithoutTestContext { c_Formatter = (IMessageSink)Next.CreateSink(Channel, Url, RemoteChannelData) };
+        }
+
+        public IMessage SyncProcessMessage(IMessage Message)
+        {
+            LogicalCallContext c_Context = ((IMethodMessage)Message).LogicalCallContext;
+            object o_TestContext = c_Context.GetData(str_NUnitContext);
+            c_Context.FreeNamedDataSlot(str_NUnitContext);
+            try { return c_Formatter.SyncProcessMessage(Message); }
+            finally { if (o_TestContext != null) c_Context.SetData(str_NUnitContext, o_TestContext); }
+        }
+
+        public IMessageCtrl AsyncProcessMessage(IMessage Message, IMessageSink ReplySink) { throw new NotSupportedException(); }
+        public IMessageSink NextSink { get { return c_Formatter; } }
+        public IClientChannelSink NextChannelSink { get { return (IClientChannelSink)c_Formatter; } }
+        public IDictionary Properties { get { return null; } }
+        public void ProcessMessage(IMessage Message, ITransportHeaders RequestHeaders, Stream RequestStream, out ITransportHeaders ResponseHeaders, out Stream ResponseStream) { throw new NotSupportedException(); }
+        public void AsyncProcessRequest(IClientChannelSinkStack SinkStack, IMessage Message, ITransportHeaders Headers, Stream RequestStream) { throw new NotSupportedException(); }
+        public void AsyncProcessResponse(IClientResponseChannelSinkStack SinkStack, object State, ITransportHeaders Headers, Stream ResponseStream) { throw new NotSupportedException(); }
+        public Stream GetRequestStream(IMessage Message, ITransportHeaders Headers) { throw new NotSupportedException(); }
     }
 }

@@ -10,7 +10,7 @@ namespace Tests
         ValidationMethods vm = new ValidationMethods();
 
         [Test]
-        public void StylesAreAppliedExactly()
+        public void StylesAreAppliedExactlyAndEmptyOrTextIsNoNumber()
         {
             Assert.IsTrue(vm.isNumeric("12.50", NumberStyles.Number));
             Assert.IsFalse(vm.isNumeric("12.50", NumberStyles.Integer));
@@ -18,11 +18,6 @@ namespace Tests
             Assert.IsFalse(vm.isNumeric("-0.25", NumberStyles.AllowDecimalPoint));
             Assert.IsFalse(vm.isNumeric(" 0.25", NumberStyles.AllowDecimalPoint));
             Assert.IsTrue(vm.isNumeric(" -12 ", NumberStyles.Integer));
-        }
-
-        [Test]
-        public void EmptyAndTextAreFalseAndLargeValuesPass()
-        {
             Assert.IsFalse(vm.isNumeric("", NumberStyles.Integer));
             Assert.IsFalse(vm.isNumeric(null, NumberStyles.Number));
             Assert.IsFalse(vm.isNumeric("System.Data.DataRow", NumberStyles.Integer));
