@@ -133,13 +133,16 @@ namespace Tests
                 Type(sm, "tb_IP", "127.0.0.1");
                 Type(sm, "tb_Port", "1");
                 Click(sm, "btn_Start");
-                StringAssert.StartsWith("No server detected", md.Messages.Last());
+                // The failed connection is logged with its box, then refused with the dialog's message.
+                Assert.AreEqual("MessageBoxForm: TestServerConnection()", md.Messages[0]);
+                StringAssert.StartsWith("No server detected", md.Messages[1]);
                 Assert.IsFalse(sm.IsDisposed);
                 // The server answers on a host name, but the address must be an IP number.
                 Type(sm, "tb_IP", "localhost");
                 Type(sm, "tb_Port", ts.Port.ToString());
                 Click(sm, "btn_Start");
-                Assert.AreEqual("IP is in wrong format. Should look similar to 192.168.1.2", md.Messages.Last());
+                Assert.AreEqual("IP is in wrong format. Should look similar to 192.168.1.2", md.Messages[2]);
+                Assert.AreEqual(3, md.Messages.Count);
                 Assert.IsFalse(sm.IsDisposed);
                 // A letter is wiped from the port box.
                 Type(sm, "tb_Port", "99a");
@@ -168,6 +171,7 @@ namespace Tests
                     Assert.IsFalse(ModalDriver.Find<Button>(s, "btn_StartBackOffice").Enabled);
                     Assert.IsFalse(ModalDriver.Find<Button>(s, "btn_EditProducts").Enabled);
                     Assert.IsFalse(ModalDriver.Find<Button>(s, "btn_Roster").Enabled);
+                    CollectionAssert.IsEmpty(md.Messages);
                 }
                 finally { CloseLauncher(s); }
             }
@@ -203,7 +207,7 @@ namespace Tests
                 Type(ss, "tb_CompanyName", "Event Photo Ltd");
                 Type(ss, "tb_ProductTaxRate", "abc");
                 Click(ss, "btn_Ok");
-                StringAssert.StartsWith("Product tax rate must be a number.", md.Messages.Last());
+                StringAssert.StartsWith("Product tax rate must be a number.", md.Messages.Single());
                 Assert.AreNotEqual("Event Photo Ltd", ts.Client.CompanyInfo.Rows[0]["CompanyName"].ToString());
 
                 Type(ss, "tb_ProductTaxRate", "25");
@@ -226,6 +230,7 @@ namespace Tests
                 Assert.AreEqual(10m, pc.ShippingTaxRate);
                 pc.SetOrderCosts(-1);
                 Assert.AreEqual(4.5m, pc.Shipping);
+                Assert.AreEqual(1, md.Messages.Count);
             }
         }
 
@@ -248,7 +253,7 @@ namespace Tests
                 Type(ro, "tb_UserName", "anna");
                 Type(ro, "tb_Paswword", "other");
                 Click(ro, "btn_Add");
-                StringAssert.StartsWith("Username must be unique", md.Messages.Last());
+                StringAssert.StartsWith("Username must be unique", md.Messages.Single());
                 Assert.AreEqual(before + 1, ts.Client.TeamMembers.Rows.Count);
 
                 SaveRoster sr = new SaveRoster(ts.Client.TeamMembers);
@@ -278,6 +283,7 @@ namespace Tests
                 Click(lr, "btn_Load");
                 Assert.AreEqual(before + 1, ts.Client.TeamMembers.Rows.Count);
                 StringAssert.StartsWith("0 team members loaded.", md.Messages.Last());
+                Assert.AreEqual(2, md.Messages.Count);
                 ro.Dispose();
             }
             File.Delete(file);
@@ -347,6 +353,7 @@ namespace Tests
                     item.PerformClick();
                     Assert.AreEqual("Background preview creation - OFF", item.Text);
                     Assert.IsFalse((bool)Get(s, "b_DoMakePreview"));
+                    CollectionAssert.IsEmpty(md.Messages);
                 }
                 finally { CloseLauncher(s); }
             }
@@ -371,6 +378,7 @@ namespace Tests
                     Call(mp, "AddPlugin", notPlugin);
                     Call(mp, "AddPlugin", Path.Combine(Application.StartupPath, "ValidationControls.dll"));
                     Assert.AreEqual(2, md.Messages.Count(m => m.StartsWith("This file is not a ZALVATIA plugin")));
+                    md.Messages.Clear();
                     Call(mp, "AddPlugin", dll);
                     Click(mp, "btn_Ok");
                     Assert.IsTrue(File.Exists(list));
@@ -382,6 +390,7 @@ namespace Tests
                         Assert.AreEqual(1, panel.Controls.Count);
                         Assert.AreEqual("Test export", panel.Controls[0].Text);
                         Assert.IsTrue(panel.Controls[0].Enabled);
+                        CollectionAssert.IsEmpty(md.Messages);
                     }
                     finally { CloseLauncher(s); }
 
@@ -453,6 +462,7 @@ namespace Tests
                         opened.Dispose();
                         Assert.IsTrue(ModalDriver.Find<Button>(s, b[0]).Enabled);
                     }
+                    CollectionAssert.IsEmpty(md.Messages);
                 }
                 finally { CloseLauncher(s); }
             }
