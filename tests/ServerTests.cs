@@ -1,8 +1,15 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
 using System.Windows.Forms;
 using DataBaseServerLibrary;
 using NUnit.Framework;
@@ -219,6 +226,60 @@ namespace Tests
                 ts.Server.RefreshImages();
                 Assert.AreEqual(1, ts.Client.Images.Select("ImageName = 'IMG_0001.jpg'").Length);
                 other.CSettings.Dispose();
+            }
+        }
+
+        [Test]
+        public void QuaneRen_ListensOnTheSavedPort_SetPortSavesOnlyAGoodPortForTheNextStart()
+        {
+            ApplicationSettingsBase s = (ApplicationSettingsBase)typeof(QuaneRen.ZalvatiaDbServer).Assembly
+                .GetType("QuaneRen.Properties.Settings").GetProperty("Default").GetValue(null);
+            object o_Saved = s["ServerPort"];
+            TcpListener[] al = { new TcpListener(IPAddress.Loopback, 0), new TcpListener(IPAddress.Loopback, 0) };
+            int[] ai_Ports = al.Select(l => { l.Start(); return ((IPEndPoint)l.LocalEndpoint).Port; }).ToArray();
+            foreach (TcpListener l in al) l.Stop();
+            s["ServerPort"] = ai_Ports[0];
+            s.Save();
+            try
+            {
+                using (ModalDriver md = new ModalDriver())
+                {
+                    // Two bad ports, then a good one, each on a form started as Program.Main starts it.
+                    foreach (string str_Port in new[] { "0", "port", ai_Ports[1].ToString(), null })
+                    {
+                        s.Reload();
+                        int i_Port = str_Port == null ? ai_Ports[1] : ai_Ports[0];
+                        QuaneRen.ZalvatiaDbServer f = new QuaneRen.ZalvatiaDbServer();
+                        f.Show();
+                        try
+                        {
+                            new TcpClient("127.0.0.1", i_Port).Close();
+                            Assert.AreEqual(i_Port.ToString(), ModalDriver.Find<TextBox>(f, "tb_ServerPort").Text);
+                            CollectionAssert.Contains(Dns.GetHostAddresses(Dns.GetHostName()), IPAddress.Parse(ModalDriver.Find<Label>(f, "lbl_ServerIP").Text));
+                            if (str_Port == null) break;
+                            ModalDriver.Find<TextBox>(f, "tb_ServerPort").Text = str_Port;
+                            ModalDriver.Click(f, "btn_SetPort");
+                            Assert.IsTrue(f.IsDisposed, "the form closes");
+                            StringAssert.Contains("The server will start up using the new port next time.", md.Messages[0]);
+                            CollectionAssert.AreEqual(str_Port == ai_Ports[1].ToString() ? new string[0] : new[] { "Port must be an integer more then 0" }, md.Messages.Skip(1).ToArray());
+                            md.Messages.Clear();
+                        }
+                        finally
+                        {
+                            // As the process's exit would: the port and "DbServer" are freed for the next form and test.
+                            BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
+                            ChannelServices.UnregisterChannel((IChannel)typeof(QuaneRen.ZalvatiaDbServer).GetField("tcp_Channel", bf).GetValue(f));
+                            RemotingServices.Disconnect((MarshalByRefObject)typeof(QuaneRen.ZalvatiaDbServer).GetField("c_RemoteDbAccess", bf).GetValue(f));
+                            f.Dispose();
+                        }
+                    }
+                    CollectionAssert.IsEmpty(md.Messages, "message boxes shown");
+                }
+            }
+            finally
+            {
+                s["ServerPort"] = o_Saved;
+                s.Save();
             }
         }
 

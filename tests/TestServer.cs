@@ -37,7 +37,8 @@ namespace Tests
                 l.Start();
                 s_Port = ((IPEndPoint)l.LocalEndpoint).Port;
                 l.Stop();
-                s_Channel = new TcpServerChannel(s_Port);
+                // Named apart from QuaneRen's own channel ("tcp"), which its form registers in the same process.
+                s_Channel = new TcpServerChannel("tcp server", s_Port);
                 ChannelServices.RegisterChannel(new TcpClientChannel("tcp client", new WithoutTestContext()), false);
                 ChannelServices.RegisterChannel(s_Channel, false);
             }
