@@ -250,5 +250,107 @@ namespace Tests
                 Assert.AreEqual("anna@example.com", Find<TextBox>(Cart, "tb_Email").Text);
             }
         }
+
+        [Test]
+        public void SearchShowsPhotosWithTheNumberUnlessTheProjectTurnsItOff()
+        {
+            using (TestServer ts = TestServer.Start())
+            {
+                DataBaseClient.DataBaseClient db = ts.Client;
+                AddPhoto(db, "Race 1", 1000, "0001.jpg");
+                AddPhoto(db, "Race 1", 1000, "1457.jpg");
+                AddPhoto(db, "Race 2", 2000, "0457.jpg");
+                ClientView.frm_ClientView cv = new ClientView.frm_ClientView(null, db);
+                cv.Show();
+
+                // A new project has search on; the result spans the groups and leaves none chosen.
+                Assert.IsTrue(Find<GroupBox>(cv, "gb_Search").Visible);
+                Find<ListBox>(cv, "lb_Categories").SelectedIndex = 0;
+                Find<TextBox>(cv, "tb_Search").Text = "457";
+                Find<Button>(cv, "btn_Search").PerformClick();
+                Assert.AreEqual(new[] { "1457.jpg", "0457.jpg" },
+                    Find<FlowLayoutPanel>(cv, "flp_Thumbs").Controls.Cast<Control>().Select(p => ((DataRow)p.Tag)["ImageName"].ToString()).ToArray());
+                Assert.AreEqual("1457", Find<Control>(cv, "pb_Preview").Text);
+                Assert.AreEqual(-1, Find<ListBox>(cv, "lb_Categories").SelectedIndex);
+                CollectionAssert.IsEmpty(md.Messages);
+
+                // Turned off in the project settings, the next customer screen has no search box.
+                md.On["CommonSettings"] = f => { Find<CheckBox>(f, "chk_ClientViewSearch").Checked = false; Find<Button>(f, "btn_Ok").PerformClick(); };
+                Assert.IsTrue(ts.Server.OpenCommonSettings());
+                cv = new ClientView.frm_ClientView(null, db);
+                cv.Show();
+                Assert.IsFalse(Find<GroupBox>(cv, "gb_Search").Visible);
+            }
+        }
+
+        [Test]
+        public void BuyShowsPurchaseInstructionAndPhotoNumberThenStartsOver()
+        {
+            using (TestServer ts = TestServer.Start())
+            {
+                DataBaseClient.DataBaseClient db = ts.Client;
+                // The purchase instruction as the project dialog stores it, in its ClientView texts.
+                md.On["CustomText"] = f => { Find<TextBox>(f, "tb_PurchaseInstruction").Text = "Pay at the counter."; Find<Button>(f, "btn_Ok").PerformClick(); };
+                md.On["CommonSettings"] = f => { Find<Button>(f, "btn_CustomText").PerformClick(); Find<Button>(f, "btn_Ok").PerformClick(); };
+                Assert.IsTrue(ts.Server.OpenCommonSettings());
+                AddPhoto(db, "Race 1", 1000, "0001.jpg");
+                ClientView.frm_ClientView cv = new ClientView.frm_ClientView(null, db);
+                cv.Show();
+                Find<ListBox>(cv, "lb_Categories").SelectedIndex = 0;
+
+                string Instruction = null, Number = null;
+                md.On["BuyPhotoDialog"] = f => { Instruction = Find<TextBox>(f, "tb_Instruction").Text; Number = Find<Label>(f, "lbl_PhotoNumber").Text; Find<Button>(f, "btn_StartOver").PerformClick(); };
+                Find<Button>(cv, "btn_Buy").PerformClick();
+                Assert.AreEqual("Pay at the counter.", Instruction);
+                Assert.AreEqual("0001", Number);
+
+                // Start Over leaves the screen for the next customer: no group, no photo, nothing stored.
+                Assert.AreEqual(-1, Find<ListBox>(cv, "lb_Categories").SelectedIndex);
+                Assert.AreEqual(0, Find<FlowLayoutPanel>(cv, "flp_Thumbs").Controls.Count);
+                Assert.AreEqual("", Find<Control>(cv, "pb_Preview").Text);
+                Assert.IsFalse(Find<Button>(cv, "btn_Buy").Enabled);
+                Assert.AreEqual(0, db.Cart.Rows.Count);
+                CollectionAssert.IsEmpty(md.Messages);
+            }
+        }
+
+        [Test]
+        public void SettingsOpenOnlyWithTheProjectPasswordTypedOnTheKeyboard()
+        {
+            using (TestServer ts = TestServer.Start())
+            {
+                DataBaseClient.DataBaseClient db = ts.Client;
+                md.On["CommonSettings"] = f => { Find<TextBox>(f, "tb_ClientViewPassword").Text = "K9"; Find<Button>(f, "btn_Ok").PerformClick(); };
+                Assert.IsTrue(ts.Server.OpenCommonSettings());
+                AddPhoto(db, "Race 1", 1000, "0001.jpg");
+                ClientView.frm_ClientView cv = new ClientView.frm_ClientView(null, db);
+                cv.Show();
+
+                // The password is typed on the on-screen keyboard's keys. The settings dialog shows
+                // the stored choices and toggles them: keyboard on and size 14, then back.
+                string Typed = "K8";
+                md.On["VirtualKeyboard"] = f => { foreach (char Key in Typed) Find<Panel>(f, "pnl_MainKeyboard").Controls.OfType<Button>().Single(b => b.Text == Key.ToString()).PerformClick(); Find<Button>(f, "btn_Ok").PerformClick(); };
+                List<string> Shown = new List<string>();
+                md.On["ClientViewSettings"] = f =>
+                {
+                    CheckBox Keyboard = Find<CheckBox>(f, "chk_UseVirtualKeyboard");
+                    NumericUpDown Size = Find<NumericUpDown>(f, "nud_CategoryFontSize");
+                    Shown.Add(Keyboard.Checked + " " + Size.Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    Keyboard.Checked = !Keyboard.Checked;
+                    Size.Value = Keyboard.Checked ? 14m : 8.25m;
+                    Find<Button>(f, "btn_Ok").PerformClick();
+                };
+                Find<Button>(cv, "btn_Settings").PerformClick();
+                CollectionAssert.AreEqual(new[] { "Wrong password." }, md.Messages);
+                CollectionAssert.IsEmpty(Shown);
+
+                Typed = "K9";
+                Find<Button>(cv, "btn_Settings").PerformClick();
+                Assert.AreEqual(14f, Find<ListBox>(cv, "lb_Categories").Font.Size);
+                Find<Button>(cv, "btn_Settings").PerformClick();
+                CollectionAssert.AreEqual(new[] { "False 8.25", "True 14" }, Shown);
+                Assert.AreEqual(1, md.Messages.Count);
+            }
+        }
     }
 }
