@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using NUnit.Framework;
 using SoldaRa;
@@ -101,10 +102,29 @@ namespace Tests
         /// <summary>Clicks the BackOffice button; the dialog of type T it opens is worked by Work.</summary>
         private void ClickWithDialog<T>(string Button, Action<T> Work) where T : Form
         {
+            ClickWithDialog(() => Find<Button>(bo, Button).PerformClick(), Work);
+        }
+
+        /// <summary>Does Click; the dialog of type T it opens is worked by Work.</summary>
+        private void ClickWithDialog<T>(Action Click, Action<T> Work) where T : Form
+        {
             bool b_Done = false;
             md.On[typeof(T).Name] = f => { b_Done = true; Work((T)f); };
-            Find<Button>(bo, Button).PerformClick();
+            Click();
             Assert.IsTrue(b_Done, "the dialog was shown");
+        }
+
+        /// <summary>Clicks the customer's button in the Column of the customer grid, with the mouse messages a click sends.</summary>
+        private void ClickCustomerCell(string Column)
+        {
+            DataGridView dgv = Find<DataGridView>(bo, "dgv_Customers");
+            System.Drawing.Rectangle r = dgv.GetCellDisplayRectangle(dgv.Columns[Column].Index, 0, false);
+            IntPtr ip_Point = (IntPtr)((r.Y + r.Height / 2) << 16 | (r.X + r.Width / 2));
+            foreach (int i_Message in new[] { 0x201, 0x202 }) // WM_LBUTTONDOWN, WM_LBUTTONUP
+            {
+                Message m = Message.Create(dgv.Handle, i_Message, (IntPtr)(i_Message == 0x201 ? 1 : 0), ip_Point);
+                dgv.WindowTarget.OnMessage(ref m);
+            }
         }
 
         private DataRow[] OrdersOf(string Size)
@@ -244,6 +264,91 @@ namespace Tests
             // Each photo's line names its category, for the photo with two numbers that of the first
             foreach (string str_Image in new[] { "IMG_0001.jpg", "IMG_0002.jpg", "IMG_0003.jpg" })
                 StringAssert.Contains("\tRace 1\t" + str_Image + "\t", str_Receipt);
+        }
+
+        [Test]
+        public void EditedCustomer_IsStored_OnlyWithTheUsersPassword()
+        {
+            // Settings > "Require password on updates", switched on for this test and off again after it
+            ToolStripItem tsi_Password = ((ToolStripMenuItem)Find<MenuStrip>(bo, "mnu_Categorizer").Items["settingsToolStripMenuItem"])
+                .DropDownItems["requirePasswordOToolStripMenuItem"];
+            tsi_Password.PerformClick();
+            try
+            {
+                bool b_SaveWithWrongPassword = true;
+                ClickWithDialog<BackOffice.EditCustomer>(() => ClickCustomerCell("EditCustomer"), delegate(BackOffice.EditCustomer f)
+                {
+                    Find<TextBox>(f, "tb_City").Text = "Hillside";
+                    Find<TextBox>(f, "tb_Password").Text = "wrong";
+                    b_SaveWithWrongPassword = Find<Button>(f, "btn_Save").Enabled;
+                    Find<TextBox>(f, "tb_Password").Text = "pw";
+                    Find<Button>(f, "btn_Save").PerformClick();
+                });
+                Assert.IsFalse(b_SaveWithWrongPassword, "a wrong password does not enable Save");
+                Assert.AreEqual("Hillside", db.Customer.Select("CustomerID = " + i_Customer)[0]["City"]);
+                Assert.AreEqual("Hillside", Find<DataGridView>(bo, "dgv_Customers").Rows[0].Cells["City"].Value);
+            }
+            finally
+            {
+                tsi_Password.PerformClick();
+            }
+        }
+
+        [Test]
+        public void CardDetails_ShowTheCustomersCard_OrNoCard()
+        {
+            // Another purchase's card is stored first, so a card shown for this customer is not its first row by chance
+            db.AddCcPurchaseData("AMEX", "371449635398431", "Other Buyer", "01/28", "1234", "", "", "", "", "", "", "", 10m, true, true);
+            int i_CC = db.AddCcPurchaseData("VISA", "4111111111111111", "Mia Berg", "12/29", "123", "", "", "1 Main Street", "Lakeside", "", "12345", "", 45.13m, true, false);
+            bool b_NoCard = false;
+            string str_Number = null, str_Name = null;
+            Action<BackOffice.CCDetails> a_Read = delegate(BackOffice.CCDetails f)
+            {
+                b_NoCard = Find<Label>(f, "lbl_NoCard").Visible;
+                str_Number = Find<Label>(f, "lbl_CCNumber").Text;
+                str_Name = Find<Label>(f, "lbl_NameOnCard").Text;
+                Find<Button>(f, "btn_Close").PerformClick();
+            };
+            // The customer has CcPurchaseID -1: no card
+            ClickWithDialog(() => ClickCustomerCell("CCData"), a_Read);
+            Assert.IsTrue(b_NoCard);
+            Assert.AreEqual("", str_Number);
+
+            DataRow dr_Customer = db.Customer.Select("CustomerID = " + i_Customer)[0];
+            dr_Customer["CcPurchaseID"] = i_CC;
+            db.UpdateCustomers(i_Customer, dr_Customer.ItemArray);
+            ClickWithDialog(() => ClickCustomerCell("CCData"), a_Read);
+            Assert.IsFalse(b_NoCard);
+            Assert.AreEqual("4111111111111111", str_Number);
+            Assert.AreEqual("Mia Berg", str_Name);
+        }
+
+        [Test]
+        public void PhotoAddedToACollage_JoinsItsMultiProduct()
+        {
+            int i_Collage = (int)OrdersOf("Collage 3")[0]["MultiProductID"];
+            int i_Offered = 0;
+            md.On["SelectAddMultiProduct"] = delegate(Form f)
+            {
+                ListBox lb = Find<ListBox>(f, "lb_ExistingMultiProducts");
+                i_Offered = lb.Items.Count;
+                lb.SelectedIndex = 0;
+                Find<Button>(f, "btn_AddToSelected").PerformClick();
+            };
+            ClickWithDialog<BackOffice.EditOrder>("btn_RemoveProduct", delegate(BackOffice.EditOrder f)
+            {
+                Find<ComboBox>(f, "cb_SizeOption").SelectedValue = (int)db.ProductOption.Select("SizeDescription = 'Collage 3'")[0]["ProductOptionID"];
+                foreach (DataGridViewRow r in Find<DataGridView>(f, "dgv_Products").Rows)
+                {
+                    r.Selected = (string)r.Cells["ImageName"].Value == "IMG_0001.jpg";
+                }
+                Find<Button>(f, "btn_Add").PerformClick();
+                f.Close();
+            });
+            Assert.AreEqual(1, i_Offered, "the collage that is not full is offered");
+            // The print's photo (ImageID 1) joins the collage's two photos under its MultiProductID
+            CollectionAssert.AreEquivalent(new[] { 1, 2, 3 }, db.Orders.Select("MultiProductID = " + i_Collage).Select(r => (int)r["ImageID"]));
+            Assert.AreEqual(2, Find<DataGridView>(bo, "dgv_OrderDetails").Rows.Count, "still one row per product");
         }
     }
 }
