@@ -10,12 +10,11 @@ namespace Tests
     /// <summary>
     /// Works the modal dialogs that open while a test runs, as a user would. A timer looks at the open
     /// forms and, on the tick after a modal dialog shows (its modal loop runs by then), acts on it once
-    /// each time it shows:
-    /// with the handler in On for its type name; else a TMessageBox has its message recorded in Messages
-    /// and is answered with its Ok or Yes button, and any other dialog (a message box, the box of an
-    /// unhandled exception) has its type and title recorded and is closed, so a test fails instead of
-    /// hanging. The action runs from the message queue, so a dialog it opens in turn is worked too.
-    /// Of nested drivers the innermost acts.
+    /// each time it shows: with the handler in On for its type name; else a TMessageBox has its message
+    /// recorded in Messages and is answered with its Ok or Yes button, and any other dialog (a message
+    /// box, the box of an unhandled exception) has its type and title recorded and is closed, so a test
+    /// fails instead of hanging. The action runs from the message queue, so a dialog it opens in turn is
+    /// worked too. Of nested drivers the innermost acts.
     /// </summary>
     public sealed class ModalDriver : IDisposable
     {

@@ -56,7 +56,7 @@ namespace Tests
                 {
                     ModalDriver.Find<TextBox>(f, "tb_BaseDirectory").Text = ts.ProjectFolder;
                     ModalDriver.Click(f, "btn_Ok");
-                    if (f.Visible) ModalDriver.Click(f, "btn_Cancel");
+                    if (!cs.Done) ModalDriver.Click(f, "btn_Cancel");
                 };
                 b_Opened = ts.Server.OpenCommonSettings();
             }
