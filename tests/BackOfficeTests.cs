@@ -51,8 +51,9 @@ namespace Tests
             c["FirstName"] = "Mia"; c["LastName"] = "Berg"; c["City"] = "Lakeside"; c["EmailList"] = false;
             c["SaleDate"] = DateTime.Now.Ticks; c["CcPurchaseID"] = -1;
             i_Customer = db.AddCustomer(c);
-            AddOrders(print, 1);
+            // The collage's two photos come first, so the print is the third order row
             AddOrders(collage, 2, 3);
+            AddOrders(print, 1);
 
             lk = new LicensKey("3857".ToCharArray(), 7);
             lk.Show();
