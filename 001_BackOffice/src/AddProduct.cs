@@ -93,6 +93,10 @@ namespace BackOffice
         private void btn_Add_Click(object sender, EventArgs e)
         {
             DataGridViewSelectedRowCollection dgvRow = dgv_Produts.SelectedRows;
+            if (dgvRow.Count == 0 || dgvRow[0].IsNewRow)
+            {
+                return;
+            }
             DataGridViewRow drCurrentRow = dgvRow[0];
             int iImageID = (int)drCurrentRow.Cells["ImageID"].Value;
 
