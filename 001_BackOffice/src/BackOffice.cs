@@ -567,6 +567,10 @@ namespace BackOffice
         private void btn_RemoveProduct_Click(object sender, EventArgs e)
         {
             DataGridViewSelectedRowCollection dgvSelectedRowCollection = dgv_Customers.SelectedRows;
+            if (dgvSelectedRowCollection.Count == 0)
+            {
+                return;
+            }
             int CustomerID = Convert.ToInt32(dgvSelectedRowCollection[0].Cells["CustomerID"].Value.ToString());
             EditOrder c_EditOrder = new EditOrder(c_DbClient, CustomerID);
             c_EditOrder.ShowDialog();
@@ -758,10 +762,18 @@ namespace BackOffice
             DirectoryInfo RemoteDirInfo = c_DbClient.RemoteDirectoryInfo(DataBaseServerLibrary.RemoteDbAccess.FILELOCATION.RoverPrintQueue);
             foreach (FileInfo FI in RemoteDirInfo.GetFiles())
             {
-                FI.Delete();
+                try
+                {
+                    FI.Delete();
+                }
+                catch (Exception ex)
+                {
+                    Debugging DebugOut = new Debugging();
+                    DebugOut.CatchException("THREAD_PreparePrint", ex.Message, ex, "", true);
+                }
             }
-            // A subfolder that cannot be deleted is logged and skipped, and the copy still goes
-            // ahead.
+            // A file or subfolder that cannot be deleted is logged and skipped, and the copy still
+            // goes ahead.
             foreach (DirectoryInfo DI in RemoteDirInfo.GetDirectories())
             {
                 try
@@ -787,6 +799,7 @@ namespace BackOffice
                 // with the same name in one folder land on the same file name.
                 c_DbClient.RemoteSaveJpeg(DataBaseServerLibrary.RemoteDbAccess.FILELOCATION.RoverPrintQueue, s_FolderName,
                     Dr_Image["ImageName"].ToString(), c_ImageData, 95);
+                c_ImageData.Dispose();
                 i++;
                 i_PhotosCompleted++;
             }
