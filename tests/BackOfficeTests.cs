@@ -106,11 +106,11 @@ namespace Tests
             ClickWithDialog(() => Find<Button>(bo, Button).PerformClick(), Work);
         }
 
-        /// <summary>Does Click; the dialog of type T it opens is worked by Work.</summary>
+        /// <summary>Does Click; the dialog of type T it opens is worked by Work and then closed, also when Work fails.</summary>
         private void ClickWithDialog<T>(Action Click, Action<T> Work) where T : Form
         {
             bool b_Done = false;
-            md.On[typeof(T).Name] = f => { b_Done = true; Work((T)f); };
+            md.On[typeof(T).Name] = f => { b_Done = true; try { Work((T)f); } finally { f.Close(); } };
             Click();
             Assert.IsTrue(b_Done, "the dialog was shown");
         }
@@ -339,6 +339,12 @@ namespace Tests
             ClickWithDialog<BackOffice.EditOrder>("btn_RemoveProduct", delegate(BackOffice.EditOrder f)
             {
                 Find<ComboBox>(f, "cb_SizeOption").SelectedValue = (int)db.ProductOption.Select("SizeDescription = 'Collage 3'")[0]["ProductOptionID"];
+                // With only the grid's empty new row selected, Add adds nothing
+                foreach (DataGridViewRow r in Find<DataGridView>(f, "dgv_Products").Rows)
+                {
+                    r.Selected = r.IsNewRow;
+                }
+                Find<Button>(f, "btn_Add").PerformClick();
                 foreach (DataGridViewRow r in Find<DataGridView>(f, "dgv_Products").Rows)
                 {
                     r.Selected = (string)r.Cells["ImageName"].Value == "IMG_0001.jpg";

@@ -505,6 +505,10 @@ namespace BackOffice
         {
             // Get the selected image
             DataGridViewSelectedRowCollection drc_Selected = dgv_Products.SelectedRows;
+            if (drc_Selected.Count == 0 || drc_Selected[0].IsNewRow)
+            {
+                return;
+            }
             DataGridViewRow dgvr_Image = drc_Selected[0];
             int i_SelectedImageID = (int)dgvr_Image.Cells["ImageID"].Value;
 
@@ -570,6 +574,10 @@ namespace BackOffice
         {
             // Get the selected image
             DataGridViewSelectedRowCollection drc_Selected = dgv_Products.SelectedRows;
+            if (drc_Selected.Count == 0 || drc_Selected[0].IsNewRow)
+            {
+                return;
+            }
             DataGridViewRow dgvr_Image = drc_Selected[0];
             int i_SelectedImageID = (int)dgvr_Image.Cells["ImageID"].Value;
 
