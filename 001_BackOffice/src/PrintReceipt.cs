@@ -85,6 +85,7 @@ namespace BackOffice
         private void PrintPreview()
         {
             System.Windows.Forms.PrintPreviewDialog pd = new PrintPreviewDialog();
+            printDoc.DefaultPageSettings = pgSettings;
             pd.Document = printDoc;
             pd.ShowDialog();
         }
