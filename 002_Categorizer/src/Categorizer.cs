@@ -767,8 +767,8 @@ namespace Categorizer
             for (int i = 0; i < array.Length; i++)
             {
                 int num = array[i];
-                int num2 = (int)this.dr_CurrentFile["ImageID"];
                 this.blxml.SetCurrentFileNumber(num);
+                int num2 = (int)this.blxml.GetCurrentFile()["ImageID"];
                 if (this.c_DbClient.Orders.Select("ImageID = " + num2.ToString()).Length > 0 || this.c_DbClient.Cart.Select("ImageID = " + num2.ToString()).Length > 0)
                 {
                     this.c_TMessageBox.Show("Can't update image data, it has been ordered or added to cart and can therefore not be updated.", "Can't update image data", MessageBoxButtons.OK, TMessageBox.MessageIcon.Warning);
@@ -794,8 +794,8 @@ namespace Categorizer
             for (int i = 0; i < array.Length; i++)
             {
                 int num = array[i];
-                int num2 = (int)this.dr_CurrentFile["ImageID"];
                 this.blxml.SetCurrentFileNumber(num);
+                int num2 = (int)this.blxml.GetCurrentFile()["ImageID"];
                 if (this.c_DbClient.Orders.Select("ImageID = " + num2.ToString()).Length > 0 || this.c_DbClient.Cart.Select("ImageID = " + num2.ToString()).Length > 0)
                 {
                     this.c_TMessageBox.Show("Can't update image data, it has been ordered or added to cart and can therefore not be updated.", "Can't update image data", MessageBoxButtons.OK, TMessageBox.MessageIcon.Warning);
