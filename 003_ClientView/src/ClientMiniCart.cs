@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -20,6 +21,11 @@ namespace ClientView
         /// the bitmap they return.
         /// </summary>
         private Size si_ThumbSize = new Size(50, 50);
+
+        /// <summary>
+        /// The thumbnail last handed to the grid for each row, released when it is replaced.
+        /// </summary>
+        private Dictionary<int, Image> dic_ThumbImages = new Dictionary<int, Image>();
 
         private DataBaseClient.DataBaseClient c_DbClient;
         private SoldaRa.ImagePreviewPopup c_ImagePopup;
@@ -274,7 +280,7 @@ namespace ClientView
             // existence check and the bitmap fetch.
             Resize r = new Resize();
             int RowIndex = e.RowIndex;
-            Image img = new Bitmap(1, 1);
+            Image img = null;
 
             //RESIZE THE THUMB IMAGE INTO A THUMB
             if (dgv_Cart.Columns[e.ColumnIndex].Name == "ThumbCol")
@@ -324,11 +330,17 @@ namespace ClientView
                                     );
 
                                 ImageManipulation Man = new ImageManipulation();
+                                Image Source = img;
 
                                 //Do any image manipulations - crop cuts and rotation
                                 img = Man.CropAndRotateImage(ImageDataRows[0], img, si_ThumbSize);
+                                if (!ReferenceEquals(Source, img))
+                                    Source.Dispose();
+                                Source = img;
 
                                 img = r.ResizeImageMaximumSize(si_ThumbSize, (Bitmap)img, ResizeMode.EntireImage, InterpolationMode.Bicubic);
+                                if (!ReferenceEquals(Source, img))
+                                    Source.Dispose();
                             }
                             // The row height follows the thumbnail height, and it is only set when
                             // the image loads without error.
@@ -337,7 +349,7 @@ namespace ClientView
                         catch (Exception ex)
                         {
                             // After a failure, img keeps whatever value it held when the exception
-                            // was thrown, which starts as the 1x1 bitmap.
+                            // was thrown, or the 1x1 bitmap if nothing was assigned.
                             Debugging Deb = new Debugging();
                             Deb.CatchException("ClientMiniCart - CellFormatting - ThumbCol", ex.Message, ex);	
                         }
@@ -347,6 +359,14 @@ namespace ClientView
                 }
                 else
                     img = new Bitmap(1, 1);
+
+                if (img == null)
+                    img = new Bitmap(1, 1);
+
+                Image Previous;
+                if (dic_ThumbImages.TryGetValue(RowIndex, out Previous) && !ReferenceEquals(Previous, img))
+                    Previous.Dispose();
+                dic_ThumbImages[RowIndex] = img;
 
                 e.Value = img;
                 // Without FormattingApplied, the grid would try to convert the integer ImageID for
