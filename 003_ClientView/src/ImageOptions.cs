@@ -137,7 +137,10 @@ namespace ClientView
 
             Size FitInSize = new Size(width, height);
 
-            imgPhotoToInsert = c_Resize.ResizeImageMaximumSize(FitInSize, (Bitmap)imgPhotoToInsert, ResizeMode.ResizedWidthHeigth, InterpolationMode.Default);
+            Image imgResized = c_Resize.ResizeImageMaximumSize(FitInSize, (Bitmap)imgPhotoToInsert, ResizeMode.ResizedWidthHeigth, InterpolationMode.Default);
+            if (!ReferenceEquals(imgResized, imgPhotoToInsert))
+                imgPhotoToInsert.Dispose();
+            imgPhotoToInsert = imgResized;
 
             // Centring uses integer halves: a centre of (400,300) with a 201x150 photo gives a
             // top-left of (300,225).
@@ -146,6 +149,8 @@ namespace ClientView
             // the photo show.
             g.DrawImage(imgPaste, new Point(0, 0));
             g.Save();
+            imgPhotoToInsert.Dispose();
+            imgPaste.Dispose();
             return imgTmp;
         }
 
