@@ -274,7 +274,9 @@ namespace CopyCopy
         {
             // Blocks until the category editor closes.
             c_CategoryRanges.ShowDialog();
-            cb_CategoryAllInOne.DataSource = c_DbClient.Categories;
+            DataView dv = new DataView(c_CategoryRanges.CategoryRangeTable);
+            dv.Sort = "SortOrder";
+            cb_CategoryAllInOne.DataSource = dv;
         }
         #region upload-mode
 
