@@ -951,8 +951,11 @@ namespace DataBaseClient
 				byte[] zArray = zStream.ToArray();
 				c_RemoteAccess.RemoteCopyTo(zArray, CopyToName, FileToCopy.CreationTime.Ticks, ToLocation);
 			} 
-			catch (Exception)
+			catch (Exception Ex)
 			{
+				Debugging zDebugging = new Debugging();
+				zDebugging.CatchException("RemoteCopyTo()", Ex.Message, Ex);
+				throw;
 			}
 			finally
 			{
@@ -979,8 +982,11 @@ namespace DataBaseClient
 				byte[] zArray = zStream.ToArray();
 				c_RemoteAccess.RemoteCopyTo(zArray, CopyToName, FileToCopy.CreationTime.Ticks, ToLocation, SubCategoryFolder);
 			} 
-			catch (Exception)
+			catch (Exception Ex)
 			{
+				Debugging zDebugging = new Debugging();
+				zDebugging.CatchException("RemoteCopyTo()", Ex.Message, Ex);
+				throw;
 			}
 			finally
 			{
