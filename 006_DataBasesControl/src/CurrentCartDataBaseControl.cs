@@ -232,8 +232,11 @@ namespace DataBasesControl
 			// empty.
 			set 
 			{ 
+				// Take a copy first, as value may be the CurrentCart table itself
+				value = value.Copy(); 
+
 				//Delete the rows from the dataset 
-				foreach(DataRow dr in this.ds_LocalOrderDataBase.Tables[CurrentCartTableNames.CurrentCart].Rows) 
+				foreach(DataRow dr in this.ds_LocalOrderDataBase.Tables[CurrentCartTableNames.CurrentCart].Select()) 
 				{ 
 					dr.Delete(); 
 				} 
