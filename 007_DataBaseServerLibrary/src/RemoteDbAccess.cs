@@ -1076,7 +1076,7 @@ namespace DataBaseServerLibrary
         {
             DataTable dt_Copy = db_Cart.Cart.Copy();
             dt_Copy.Clear();
-            DataRow[] CurrentItems = db_Cart.Cart.Select("ClientID = " + ClientID);
+            DataRow[] CurrentItems = db_Cart.Cart.Select("ClientID = '" + ClientID.Replace("'", "''") + "'");
             for (int i = 0; i < CurrentItems.Length; i++)
             {
                 DataRow newRow = dt_Copy.NewRow();
@@ -1151,7 +1151,7 @@ namespace DataBaseServerLibrary
             lock (this)
             {
                 // remove all rows by marking them for delete 
-                DataRow[] Rows = db_Cart.Cart.Select("ClientID = " + ClientID);
+                DataRow[] Rows = db_Cart.Cart.Select("ClientID = '" + ClientID.Replace("'", "''") + "'");
                 foreach (DataRow Row in Rows) Row.Delete();
 
                 db_Cart.UpdateCurrentCart();
@@ -2108,6 +2108,7 @@ namespace DataBaseServerLibrary
                 ImageManipulation im = new ImageManipulation();
                 TypeConverter bConverter = TypeDescriptor.GetConverter(b.GetType());
                 byte[] Buffer = (byte[])bConverter.ConvertTo(b, typeof(byte[]));
+                b.Dispose();
                 return Buffer;
             }
         }
@@ -2182,6 +2183,7 @@ namespace DataBaseServerLibrary
             ImageManipulation im = new ImageManipulation();
             TypeConverter bConverter = TypeDescriptor.GetConverter(b.GetType());
             byte[] Buffer = (byte[])bConverter.ConvertTo(b, typeof(byte[]));
+            b.Dispose();
             return Buffer;
             }
         }
@@ -2349,7 +2351,7 @@ namespace DataBaseServerLibrary
 
                 if (CompleteFileName != null)
                 {
-                    FileStream f = File.OpenWrite(CompleteFileName);
+                    FileStream f = File.Create(CompleteFileName);
                     try
                     {
                         f.Write(data, 0, data.Length);
@@ -2540,7 +2542,7 @@ namespace DataBaseServerLibrary
 
                 if (CompleteFileName != null)
                 {
-                    FileStream f = File.OpenWrite(CompleteFileName);
+                    FileStream f = File.Create(CompleteFileName);
                     try
                     {
                         f.Write(data, 0, data.Length);
