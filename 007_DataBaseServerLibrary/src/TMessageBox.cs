@@ -175,7 +175,7 @@ namespace DataBaseServerLibrary
             lbl_Message.Text = MessageText;
 
             // Hide and disable every button first so a reused box shows only this call's set.
-            // Other MessageBoxButtons values leave no button visible.
+            // Other MessageBoxButtons values fall back to the single OK button.
             btn_Ok.Enabled = false;
             btn_Ok.Visible = false;
 
@@ -206,6 +206,10 @@ namespace DataBaseServerLibrary
                     btn_Yes_YesNo.Visible = true;
                     btn_No_YesNo.Enabled = true;
                     btn_No_YesNo.Visible = true;
+                    break;
+                default:
+                    btn_Ok.Enabled = true;
+                    btn_Ok.Visible = true;
                     break;
             }
 
@@ -239,10 +243,11 @@ namespace DataBaseServerLibrary
             Image ImageIcon = Image.FromFile(IconFile);
 
             this.pb_Icon.Image = ImageIcon;
+            c_DialogResult = DialogResult.None;
             this.ShowDialog();
 
             // Set by the clicked button's handler. It stays DialogResult.None until a button is
-            // clicked, and on reuse it keeps the previous call's value.
+            // clicked.
             return c_DialogResult;
         }
 
