@@ -615,15 +615,18 @@ namespace FenveDor
             }
             catch
             {
-                // This fallback also clears the background and thumb values that may have loaded
-                // from the file, so one bad database row resets both sources.
-                this.tb_ClientViewBackgroundFilename.Text = "";
-                this.tb_PreviewBackground.Text = "";
-                this.tb_ShoppingCartBackground.Text = "";
-                // 160 is the upper limit set on both thumb controls, so these assignments cannot
-                // throw.
-                this.nud_ClientViewThumbSizeX.Value = new decimal(160);
-                this.nud_ClientViewThumbSizeY.Value = new decimal(160);
+                // The background and thumb values are only reset when no settings file was loaded;
+                // a corrupt file has already been deleted above.
+                if (!File.Exists(SettingPath))
+                {
+                    this.tb_ClientViewBackgroundFilename.Text = "";
+                    this.tb_PreviewBackground.Text = "";
+                    this.tb_ShoppingCartBackground.Text = "";
+                    // 160 is the upper limit set on both thumb controls, so these assignments cannot
+                    // throw.
+                    this.nud_ClientViewThumbSizeX.Value = new decimal(160);
+                    this.nud_ClientViewThumbSizeY.Value = new decimal(160);
+                }
                 this.tb_Copyright.Text = "";
                 this.cb_CopyrightFont.SelectedIndex = 0;
                 // The preview panel is not updated here, so it keeps its default colour until a
