@@ -87,6 +87,7 @@ namespace FenveDor
         /// </summary>
         private bool b_DoMakePreview = true;
         private Thread th_CreatePreviews;
+        private readonly object o_PreviewLock = new object();
         private BackOffice.BackOffice bo;
         private ClientView.frm_ClientView cv;
         private Categorizer.Categorizer cz;
@@ -711,13 +712,21 @@ namespace FenveDor
             int i;
             int i_SleepTime = 0;
             Db = (DataBaseClient.DataBaseClient)Settings;
-            c_DbClient.RemoteDirectoryInfo(RemoteDbAccess.FILELOCATION.Images);
-            c_DbClient.RemoteDirectoryInfo(RemoteDbAccess.FILELOCATION.Previews);
-            s_SourceFiles = c_DbClient.RemoteGetFiles(RemoteDbAccess.FILELOCATION.Images, "*.jpg", SearchOption.AllDirectories);
-            s_PreveiwFiles = c_DbClient.RemoteGetFiles(RemoteDbAccess.FILELOCATION.Previews, "*.jpg", SearchOption.AllDirectories);
+            Monitor.Enter(o_PreviewLock);
+            try
+            {
+                c_DbClient.RemoteDirectoryInfo(RemoteDbAccess.FILELOCATION.Images);
+                c_DbClient.RemoteDirectoryInfo(RemoteDbAccess.FILELOCATION.Previews);
+                s_SourceFiles = c_DbClient.RemoteGetFiles(RemoteDbAccess.FILELOCATION.Images, "*.jpg", SearchOption.AllDirectories);
+                s_PreveiwFiles = c_DbClient.RemoteGetFiles(RemoteDbAccess.FILELOCATION.Previews, "*.jpg", SearchOption.AllDirectories);
+            }
+            catch
+            {
+                s_SourceFiles = new string[0, 2];
+            }
             // The flag is checked only here, so stopping takes effect after the current batch of
             // up to 10 files.
-            while (b_DoMakePreview)
+            while (b_DoMakePreview && th_CreatePreviews == Thread.CurrentThread)
             {
                 // Any error in a pass is swallowed; the loop waits 250 ms and starts the next
                 // pass.
@@ -762,6 +771,7 @@ namespace FenveDor
                 }
                 Thread.Sleep(250);
             }
+            Monitor.Exit(o_PreviewLock);
 
         }
 
@@ -843,10 +853,19 @@ namespace FenveDor
 
                                 // This call takes the name before the folder, unlike
                                 // RemoteFileExist and RemoteSaveJpeg, which take the folder first.
-                                Bitmap b_New = c_DbClient.RemoteBitmap(RemoteDbAccess.FILELOCATION.Images, FileToCopy, SubFolder, true);
-                                
-                                b_New = rs.ResizeImageMinimumSize(new Size(i_MaxWidth, i_MaxHeight), b_New, ResizeMode.DoNotMakeLarger, System.Drawing.Drawing2D.InterpolationMode.Default);
-                                c_DbClient.RemoteSaveJpeg(RemoteDbAccess.FILELOCATION.Previews, SubFolder, FileToCopy, b_New, (int) c_DbClient.JpegQuality);
+                                using (Bitmap b_Source = c_DbClient.RemoteBitmap(RemoteDbAccess.FILELOCATION.Images, FileToCopy, SubFolder, true))
+                                {
+                                    Bitmap b_New = rs.ResizeImageMinimumSize(new Size(i_MaxWidth, i_MaxHeight), b_Source, ResizeMode.DoNotMakeLarger, System.Drawing.Drawing2D.InterpolationMode.Default);
+                                    try
+                                    {
+                                        c_DbClient.RemoteSaveJpeg(RemoteDbAccess.FILELOCATION.Previews, SubFolder, FileToCopy, b_New, (int) c_DbClient.JpegQuality);
+                                    }
+                                    finally
+                                    {
+                                        if (b_New != null && !ReferenceEquals(b_New, b_Source))
+                                            b_New.Dispose();
+                                    }
+                                }
                                 b_IsFileCopyDone = true;
                                 i_ReTryCount++;
                             }
