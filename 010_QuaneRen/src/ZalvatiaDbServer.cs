@@ -97,6 +97,7 @@ namespace QuaneRen
             tb_ServerPort.Text = Properties.Settings.Default.ServerPort.ToString();
 
             //Stop / unregister current channel
+            RemotingServices.Disconnect(c_RemoteDbAccess);
             ChannelServices.UnregisterChannel(tcp_Channel);
 
             //Start new channel
