@@ -52,6 +52,7 @@ namespace ImageControls
             {
                 Debugging Debug = new Debugging();
                 Debug.CatchException("SaveJpeg", ex.Message, ex, "The file might already exist and be used so can not be deleted", false);
+                throw;
             }
         }
 
@@ -115,11 +116,12 @@ namespace ImageControls
             // convert the byte array into a stream so that we can load it into a Bitmap
 
             byte[] b = item.Value;
-            // The stream is left open and positioned at its end, which is where it was written to;
+            // The stream is left open and rewound to its start after being written;
             // it must stay alive while the returned Bitmap is in use, since GDI+ reads from it
             // lazily.
             MemoryStream oMem = new MemoryStream(b.Length);
             oMem.Write(b, 0, b.Length);
+            oMem.Position = 0;
             Bitmap bm = (Bitmap)Bitmap.FromStream(oMem);
 
             return bm;
@@ -159,10 +161,13 @@ namespace ImageControls
         public bool MakeThumbnailFromOriginalFile(string OrigFilenamePath, string ThumbFilenamePath, Size ThumbSize, int JpgQual)
         {
             bool status;
+            Bitmap orig = null;
+            Bitmap img = null;
             try
             {
 
-                Bitmap img = new Bitmap(OrigFilenamePath);
+                img = new Bitmap(OrigFilenamePath);
+                orig = img;
                 Resize rsz = new Resize();
                 // Resizing runs before the orientation fix, so the maximum size is applied to the
                 // stored, unrotated width and height; a portrait photo stored sideways ends up
@@ -192,6 +197,11 @@ namespace ImageControls
             {
                     status = false;
             }
+            finally
+            {
+                if (img != null) img.Dispose();
+                if (orig != null) orig.Dispose();
+            }
             return status;
         }
 
@@ -205,12 +215,15 @@ namespace ImageControls
             // silently skipped.
             if (fil.Name.ToLower().EndsWith(".jpg"))
             {
+                Bitmap img = null;
+                Bitmap orig = null;
                 try
                 {
                     // An existing preview is never regenerated; delete it to force a rebuild.
                     if (!File.Exists(PreviewFilePath))
                     {
-                        Bitmap img = new Bitmap(fil.FullName);
+                        img = new Bitmap(fil.FullName);
+                        orig = img;
                         ExifReader exifreader = new ExifReader(fil.FullName);
                         switch(exifreader.GetOrientation())
                         {
@@ -231,6 +244,11 @@ namespace ImageControls
                 {
                     Debugging Debug = new Debugging();
                     Debug.CatchException("MakePreviewFile()", ex.Message, ex, "Original image probably corrupt or missing", false);
+                }
+                finally
+                {
+                    if (img != null) img.Dispose();
+                    if (orig != null) orig.Dispose();
                 }
             }
 
