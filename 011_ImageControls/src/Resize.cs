@@ -40,22 +40,23 @@ namespace ImageControls
 				MaxSize=OrgImage.Size;   
 			}   
             
+			System.Drawing.Size fitSize=si_ImageMaxSize;
 			// The side that exceeds its limit by the larger factor sets the scale. For example,
 			// 1000x500 into 500x500 gives 2 > 1, so the width becomes 500 and the height 250.
-			if(((double)OrgImage.Width/(double)si_ImageMaxSize.Width)>((double)OrgImage.Height/(double)si_ImageMaxSize.Height))
+			if(((double)OrgImage.Width/(double)fitSize.Width)>((double)OrgImage.Height/(double)fitSize.Height))
 			{    			
-				si_ImageMaxSize.Width=(int)(((double)si_ImageMaxSize.Width/(double)OrgImage.Width)*OrgImage.Width);
+				fitSize.Width=(int)(((double)fitSize.Width/(double)OrgImage.Width)*OrgImage.Width);
 				// Reads the width just set. It equals the old limit up to truncation, so the scale
 				// stays the same.
-				si_ImageMaxSize.Height=(int)(((double)si_ImageMaxSize.Width/(double)OrgImage.Width)*OrgImage.Height);
+				fitSize.Height=(int)(((double)fitSize.Width/(double)OrgImage.Width)*OrgImage.Height);
 			}
 			else
 			{   
-				si_ImageMaxSize.Height=(int)(((double)si_ImageMaxSize.Height/(double)OrgImage.Height)* OrgImage.Height);
-				si_ImageMaxSize.Width=(int)(((double)si_ImageMaxSize.Height/(double)OrgImage.Height)* OrgImage.Width);   			
+				fitSize.Height=(int)(((double)fitSize.Height/(double)OrgImage.Height)* OrgImage.Height);
+				fitSize.Width=(int)(((double)fitSize.Height/(double)OrgImage.Height)* OrgImage.Width);   			
 			}   
             
-			return new Bitmap(OrgImage,si_ImageMaxSize);
+			return new Bitmap(OrgImage,fitSize);
 		}
 
 		public Bitmap ResizeImage(System.Drawing.Size NewSize, Bitmap OrgImage, System.Drawing.Drawing2D.InterpolationMode InterPolMode)
@@ -330,6 +331,15 @@ namespace ImageControls
 		private void btn_Done_Click(object sender, System.EventArgs e)
 		{
 			KeepOriginalSize=chk_KeepOriginalSize.Checked;
+			int i_Height, i_Width;
+			if(int.TryParse(tb_MaxHeight.Text, out i_Height))
+			{
+				si_ImageMaxSize.Height=i_Height;
+			}
+			if(int.TryParse(tb_MaxWidth.Text, out i_Width))
+			{
+				si_ImageMaxSize.Width=i_Width;
+			}
 			this.Close();
 		}
 	}
