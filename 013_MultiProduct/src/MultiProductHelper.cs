@@ -102,9 +102,10 @@ namespace MultiProduct
             System.Drawing.Image bmp;
 
             ImageControls.Resize resize = new ImageControls.Resize();
-            bmp = new System.Drawing.Bitmap(ImagePath);
-            bmp = resize.ResizeImageMaximumSize(ThumbSize, (System.Drawing.Bitmap)bmp, ImageControls.ResizeMode.RESIZE,
+            System.Drawing.Image src = new System.Drawing.Bitmap(ImagePath);
+            bmp = resize.ResizeImageMaximumSize(ThumbSize, (System.Drawing.Bitmap)src, ImageControls.ResizeMode.RESIZE,
               System.Drawing.Drawing2D.InterpolationMode.Low);
+            if (!ReferenceEquals(bmp, src)) src.Dispose();
             System.Drawing.Graphics grp = System.Drawing.Graphics.FromImage(bmp);
 
             System.Drawing.Font f = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 9F, System.Drawing.FontStyle.Bold);
@@ -120,10 +121,13 @@ namespace MultiProduct
 
             // Three fills, each drawn over the last: the darkest box is 4 pixels larger, then 3,
             // then the grey face is 2. This leaves a shadow edge on the right and bottom.
-            grp.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(34, 34, 34)), new System.Drawing.Rectangle(x - 1, y - 1, (int)(stringSize.Width + 4), (int)(stringSize.Height + 4)));
-            grp.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(64, 64, 64)), new System.Drawing.Rectangle(x - 1, y - 1, (int)(stringSize.Width + 3), (int)(stringSize.Height + 3)));
-            grp.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(180, 180, 180)), new System.Drawing.Rectangle(x, y, (int)stringSize.Width + 2, (int)stringSize.Height + 2));
+            using (var br1 = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(34, 34, 34))) grp.FillRectangle(br1, new System.Drawing.Rectangle(x - 1, y - 1, (int)(stringSize.Width + 4), (int)(stringSize.Height + 4)));
+            using (var br2 = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(64, 64, 64))) grp.FillRectangle(br2, new System.Drawing.Rectangle(x - 1, y - 1, (int)(stringSize.Width + 3), (int)(stringSize.Height + 3)));
+            using (var br3 = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(180, 180, 180))) grp.FillRectangle(br3, new System.Drawing.Rectangle(x, y, (int)stringSize.Width + 2, (int)stringSize.Height + 2));
             grp.DrawString(ImageText, f, b, x, y);
+            grp.Dispose();
+            f.Dispose();
+            b.Dispose();
 
             return bmp;
         }
@@ -147,9 +151,10 @@ namespace MultiProduct
             System.Drawing.Image bmp;
 
             ImageControls.Resize resize = new ImageControls.Resize();
-            bmp = new System.Drawing.Bitmap(ImagePath);
-            bmp = resize.ResizeImageMaximumSize(ThumbSize, (System.Drawing.Bitmap)bmp, ImageControls.ResizeMode.RESIZE,
+            System.Drawing.Image src = new System.Drawing.Bitmap(ImagePath);
+            bmp = resize.ResizeImageMaximumSize(ThumbSize, (System.Drawing.Bitmap)src, ImageControls.ResizeMode.RESIZE,
               System.Drawing.Drawing2D.InterpolationMode.Low);
+            if (!ReferenceEquals(bmp, src)) src.Dispose();
             System.Drawing.Graphics grp = System.Drawing.Graphics.FromImage(bmp);
 
             System.Drawing.Font f = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 9F, System.Drawing.FontStyle.Bold);
@@ -165,6 +170,9 @@ namespace MultiProduct
             grp.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(64, 64, 64)), new System.Drawing.Rectangle(x - 1, y - 1, (int)(stringSize.Width + 3), (int)(stringSize.Height + 3)));
             grp.FillRectangle(new System.Drawing.SolidBrush(rectColor), new System.Drawing.Rectangle(x, y, (int)stringSize.Width + 2, (int)stringSize.Height + 2));
             grp.DrawString(ImageText, f, b, x, y);
+            grp.Dispose();
+            f.Dispose();
+            b.Dispose();
 
             return bmp;
         }
