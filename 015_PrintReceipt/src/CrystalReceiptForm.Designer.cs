@@ -146,7 +146,10 @@ namespace PrintReceipt
 
         private void LoadReceiptData(ReportDocument c_Receipt)
         {
-            this.ds_Receipt.Tables.Clear();
+            if (this.ds_Receipt != this.ds_ReceiptData)
+            {
+                this.ds_Receipt.Tables.Clear();
+            }
             this.ds_Receipt = this.ds_ReceiptData;
             foreach (Table receiptTable in c_Receipt.Database.Tables)
             {
