@@ -93,7 +93,7 @@ namespace SoldaRa
             byte* p = (byte*)(void*)Scan0;
             byte* pSrc = (byte*)(void*)SrcScan0;
 
-            int nOffset = stride - b.Width * 3;
+            int nOffset = stride - (b.Width - 2) * 3;
             int nWidth = b.Width - 2;
             int nHeight = b.Height - 2;
 
