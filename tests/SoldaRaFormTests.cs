@@ -214,6 +214,25 @@ namespace Tests
                         Grid("dgv_ProductOptions").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow)
                             .Select(r => Convert.ToString(r.Cells["SizeDescription"].Value)).OrderBy(v => v))));
 
+                    // A list saved before the photo limits and the note existed loads with their defaults
+                    DataTable old = new DataTable("Products");
+                    old.Columns.Add("Description");
+                    old.Columns.Add("SizeDescription");
+                    old.Columns.Add("Price", typeof(decimal));
+                    old.Columns.Add("LayoutTemplateFile");
+                    old.Columns.Add("Cost", typeof(decimal));
+                    old.Columns.Add("SortOrder", typeof(int));
+                    old.Rows.Add("Print 13x18", "13x18", 15m, "", 4m, 0);
+                    old.WriteXml(file, XmlWriteMode.WriteSchema);
+                    OnForm(new LoadProducts(db), () =>
+                    {
+                        Enter("tb_LoadFile", file);
+                        StringAssert.Contains("old version", ClickRefused("btn_Load"));
+                    });
+                    DataRow print = db.ProductOption.Rows.Cast<DataRow>().Single();
+                    Assert.AreEqual("13x18", print["SizeDescription"]);
+                    Assert.AreEqual(1, print["MaxPhotos"]);
+
                     // The defaults were stored in the LocalOrder database beside the programs
                     using (var c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + localOrder))
                     {

@@ -215,9 +215,9 @@ namespace SoldaRa
             foreach (System.Data.DataRow dr in dt_Load.Rows)
             {
                 //create new row according to parameters
-                System.Data.DataRow dr_NewProduct = dt_Load.NewRow();
-                // The new row takes the file table's schema, so the file must supply every column
-                // copied here.
+                System.Data.DataRow dr_NewProduct = c_DbClient.ProductOption.NewRow();
+                // The new row takes the product table's schema, so a column the file lacks gets
+                // the default set in the catch below.
                 dr_NewProduct["Description"] = dr["Description"];
                 dr_NewProduct["SizeDescription"] = dr["SizeDescription"];
                 dr_NewProduct["Price"] = dr["Price"];
