@@ -91,7 +91,8 @@ namespace SoldaRa {
           DebugAndLog.Debugging eLog = new DebugAndLog.Debugging();
           eLog.CatchException("LoadingMessageDialog_Paint", ex.Message, ex);
         }
-      this.Refresh();
+      lbl_ThumbLoadingStats.Update();
+      pbar_ThumbLoading.Update();
     }
 
     private void btn_Stop_Click(object sender, EventArgs e) {
