@@ -187,7 +187,12 @@ namespace SoldaRa
 
             //you have to refresh the product options and database in order to force
             //it empty on the database side.
-            UpdateProductOptions();
+            if (UpdateProductOptions() == -1)
+            {
+                // The delete was not written, so the marked rows are restored and nothing is added.
+                ds_LocalOrderDataBase.Tables[LocalOrderTableNames.ProductOption].RejectChanges();
+                return;
+            }
             // Reloading after the delete is written replaces the marked rows with what the
             // database now holds, which is empty when the write succeeded.
             RefreshProductOptions();
