@@ -343,7 +343,7 @@ namespace SoldaRa {
                 grp_From.Save();
                 return img_Temp;
             } else {
-                return img_Image;
+                return new Bitmap(img_OrgImage);
             }
         }
         /// <summary>
