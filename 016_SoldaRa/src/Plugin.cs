@@ -71,7 +71,16 @@ namespace SoldaRa
 				return false;
 			}
 			// Use reflection to access the ZALVATIAPluginAttribute attributes defined in the plugin class
-			Assembly LoadedAssembly = Assembly.LoadFile(PluginFile);
+			Assembly LoadedAssembly = null;
+			try
+			{
+				LoadedAssembly = Assembly.LoadFile(PluginFile);
+			}
+			catch(BadImageFormatException)
+			{
+				// Not a managed assembly, so it cannot be a plugin
+				return false;
+			}
 
 			PluginType type = PluginType.unknown;
 			Type pluginType = null;
