@@ -106,6 +106,14 @@ namespace Tests
                     Assert.AreEqual("P2.jpg", Find(cz, "lbl_ImageName").Text, "'*' steps to the next photo");
                     CollectionAssert.IsEmpty(md.Messages);
 
+                    // Back on the tagged photo, its picture is found in the category's folder
+                    input.Text = "";
+                    ((Button)Find(cz, "btn_PrevImage")).PerformClick();
+                    Assert.AreEqual("P1.jpg", Find(cz, "lbl_ImageName").Text);
+                    Assert.Greater(((PictureBoxExtra)Find(cz, "pb_LargeImagePreviewExtra")).Image.Width, 1);
+                    Type(input, "*");
+                    CollectionAssert.IsEmpty(md.Messages);
+
                     input.Text = "";
                     Type(input, "777*");
                     // The number is refused; '*' still steps on, past the last photo

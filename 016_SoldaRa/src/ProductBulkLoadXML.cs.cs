@@ -46,8 +46,8 @@ namespace SoldaRa
         private LoadingMessageDialog ld_Thumbs;
         
         /// <summary>
-        /// Rows are read from a copy taken here, so later changes to the client's Images table are
-        /// not seen through this table.
+        /// Rows are read from a copy taken here. Later changes to the client's Images table are seen
+        /// through this table only where UpdateCurrentRecord and AddRecord make them.
         /// </summary>
         public ProductBulkLoadXML(CataLookProperties CataLookProps, CategoryRanges CatRanges, DataBaseClient.DataBaseClient DbClient)
         {
@@ -55,7 +55,7 @@ namespace SoldaRa
             c_CatRanges = CatRanges;
             c_DbClient = DbClient;
             // Updates, deletion flags and new images are passed to the database client by row
-            // index. This copy is never changed here.
+            // index, and the changed row is then brought into this copy.
             dt_LocalImagesDataTable = c_DbClient.Images.Copy();
         }
 
@@ -208,8 +208,8 @@ namespace SoldaRa
 
         /// <summary>
         /// Values are copied by position, so FileRecord must have the local table's column order
-        /// and no more columns than it. The row goes only to the database client, not to the local
-        /// copy.
+        /// and no more columns than it. The row goes to the database client and to the local copy,
+        /// where it becomes the current record.
         /// </summary>
         public void AddRecord(DataRow FileRecord)
         {
@@ -221,8 +221,9 @@ namespace SoldaRa
             }
 
             c_DbClient.AddImage(dr_MyRow);
+            dt_LocalImagesDataTable.Rows.Add(dr_MyRow);
 
-            SetCurrentFileNumber(dt_LocalImagesDataTable.Rows.Count);
+            SetCurrentFileNumber(dt_LocalImagesDataTable.Rows.Count - 1);
         }
 
         /// <summary>
@@ -279,6 +280,8 @@ namespace SoldaRa
                     CropDimension.CS_Percent.Width,
                     CropDimension.CS_Percent.Height,
                     ImgRotation.ToString());
+            // The server may also have moved and renamed the photo, so the whole row is read back.
+            dt_LocalImagesDataTable.Rows[i_NextRowNumber2Edit].ItemArray = c_DbClient.Images.Rows[i_NextRowNumber2Edit].ItemArray;
         }
 
         /// <summary>
