@@ -265,7 +265,7 @@ namespace SoldaRa
         {
             DataGridViewSelectedRowCollection SelRows = dgv_ProductOptions.SelectedRows;
             // is there any Rows?
-            if (SelRows.Count != 0)
+            if (SelRows.Count != 0 && !SelRows[0].IsNewRow)
             {
                 // get ID of product to be deleted
                 int proID = (int)SelRows[0].Cells["ProductOptionID"].Value;
