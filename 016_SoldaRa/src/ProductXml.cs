@@ -767,9 +767,13 @@ namespace SoldaRa
                                 graph.DrawImage(imgCopyrightLandscape, 0, 0, _image.Width, _image.Height);
                             }
                             graph.Save();
+                            graph.Dispose();
+                            Image _original = _image;
                             //WATERMARK-SHOP  image
                             _image = resize.ResizeImage(_image as Bitmap);
-                            _image.Save(FileName.Replace(".jpg", "_CR.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
+                            _image.Save(Path.ChangeExtension(FileName, null) + "_CR.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                            _image.Dispose();
+                            _original.Dispose();
                         }
                     }
                 }
