@@ -266,7 +266,7 @@ namespace SoldaRa
 				{
 					// The file must exist here, since FileMode.Open throws when it is missing.
 					// That failure counts as a try like a lock does.
-					FileStream Fs = new FileStream(FileName, FileMode.Open, FileAccess.Write, FileShare.None);
+					FileStream Fs = new FileStream(FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
 					Fs.Close();
 					FileOpen = false;
 				}
