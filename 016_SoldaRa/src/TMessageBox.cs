@@ -28,8 +28,7 @@ namespace SoldaRa
 
         /// <summary>
         /// Kept apart from Form.DialogResult, which Close on a modal form sets to Cancel; Show
-        /// returns this field. Closing without a button returns the previous call's result, or None
-        /// on the first.
+        /// returns this field. Closing without a button returns None.
         /// </summary>
         DialogResult c_DialogResult;
 
@@ -89,6 +88,14 @@ namespace SoldaRa
 
                         break;
                     }
+
+                default:
+                    {
+                        btn_Ok.Enabled = true;
+                        btn_Ok.Visible = true;
+
+                        break;
+                    }
             }
 
             // Load icon
@@ -142,6 +149,8 @@ namespace SoldaRa
             // disposed.
             Image img = Image.FromFile(IconFile);
             pb_Icon.Image = img;
+
+            c_DialogResult = DialogResult.None;
 
             // Blocks until a button handler sets the result and closes the form.
             this.ShowDialog();
