@@ -1,5 +1,5 @@
 // Stand-in for the Crystal Reports runtime (CrystalDecisions.Shared, CrystalDecisions.ReportSource):
-// only the members the receipt code (015_PrintReceipt) calls. No report engine is rebuilt here.
+// only the members the receipt code (PrintReceipt) calls. No report engine is rebuilt here.
 using System;
 
 namespace CrystalDecisions.Shared
