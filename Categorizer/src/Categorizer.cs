@@ -543,69 +543,69 @@ namespace Categorizer
         /// </summary>
         private string GetCSVLine()
         {
-            string text = this.clp_CataLookData.Category1ImportID + ",";
-            text = text + this.clp_CataLookData.Category1Name + ",";
-            text = text + this.clp_CataLookData.Category1Description + ",";
-            text = text + this.clp_CataLookData.Category1Image + ",";
-            text = text + this.clp_CataLookData.Category2ImportID + ",";
-            text = text + this.clp_CataLookData.Category2Name + ",";
-            text = text + this.clp_CataLookData.Category2Description + ",";
-            text = text + this.clp_CataLookData.Category2Image + ",";
-            text = text + this.clp_CataLookData.Category3 + ",";
-            text = text + this.clp_CataLookData.ProdName + ",";
-            text = text + this.clp_CataLookData.ProductNumber + ",";
-            text = text + this.clp_CataLookData.EAN + ",";
-            text = text + this.clp_CataLookData.ISBN + ",";
-            text = text + this.clp_CataLookData.Free1 + ",";
-            text = text + this.clp_CataLookData.Free2 + ",";
-            text = text + this.clp_CataLookData.Free3 + ",";
-            text = text + this.clp_CataLookData.KeyWords + ",";
-            text = text + this.clp_CataLookData.ProductImage + ",";
-            text = text + this.clp_CataLookData.UnitCost + ",";
-            text = text + this.clp_CataLookData.UnitCost2 + ",";
-            text = text + this.clp_CataLookData.UnitCost3 + ",";
-            text = text + this.clp_CataLookData.UnitCost4 + ",";
-            text = text + this.clp_CataLookData.UnitCost5 + ",";
-            text = text + this.clp_CataLookData.UnitCost6 + ",";
-            text = text + this.clp_CataLookData.Description + ",";
-            text = text + this.clp_CataLookData.DescriptionHTML + ",";
-            text = text + this.clp_CataLookData.URL + ",";
-            text = text + this.clp_CataLookData.Stock + ",";
-            text = text + this.clp_CataLookData.Weight + ",";
-            text = text + this.clp_CataLookData.Volume + ",";
-            text = text + this.clp_CataLookData.Length + ",";
-            text = text + this.clp_CataLookData.JpgWidth + ",";
-            text = text + this.clp_CataLookData.JpgHeight + ",";
-            text = text + this.clp_CataLookData.FreightCosts1 + ",";
-            text = text + this.clp_CataLookData.FreightCosts2 + ",";
-            text = text + this.clp_CataLookData.Featured + ",";
-            text = text + this.clp_CataLookData.SalePrice + ",";
-            text = text + this.clp_CataLookData.SaleStart + ",";
-            text = text + this.clp_CataLookData.SaleEnd + ",";
-            text = text + this.clp_CataLookData.Download + ",";
-            text = text + this.clp_CataLookData.ZIPPassWord + ",";
-            text = text + this.clp_CataLookData.DownLoadFile + ",";
-            text = text + this.clp_CataLookData.Archive + ",";
-            text = text + this.clp_CataLookData.CreatedByUser + ",";
-            text = text + this.clp_CataLookData.BulkPriceLimit1 + ",";
-            text = text + this.clp_CataLookData.BulkPriceLimit2 + ",";
-            text = text + this.clp_CataLookData.BulkPriceLimit3 + ",";
-            text = text + this.clp_CataLookData.BulkPriceLimit4 + ",";
-            text = text + this.clp_CataLookData.BulkPriceLimit5 + ",";
-            text = text + this.clp_CataLookData.DateCreated + ",";
-            text = text + this.clp_CataLookData.RoleID + ",";
-            text = text + this.clp_CataLookData.SubscriptionPeriod + ",";
-            text = text + this.clp_CataLookData.RecurringBilling + ",";
-            text = text + this.clp_CataLookData.TaxExempt + ",";
-            text = text + this.clp_CataLookData.ShipExempt + ",";
-            text = text + this.clp_CataLookData.InsuredValue + ",";
-            text = text + this.clp_CataLookData.PublicationStart + ",";
-            text = text + this.clp_CataLookData.PublicationEnd + ",";
-            text = text + this.clp_CataLookData.Status + ",";
-            text = text + this.clp_CataLookData.DonationItem + ",";
-            text = text + this.clp_CataLookData.PayPalSubsrciption + ",";
-            text = text + this.clp_CataLookData.UserRoleFees + ",";
-            return text + this.clp_CataLookData.AdvCatsImportIDs + ",";
+            string str_CSVLine = this.clp_CataLookData.Category1ImportID + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Category1Name + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Category1Description + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Category1Image + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Category2ImportID + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Category2Name + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Category2Description + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Category2Image + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Category3 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.ProdName + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.ProductNumber + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.EAN + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.ISBN + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Free1 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Free2 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Free3 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.KeyWords + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.ProductImage + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.UnitCost + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.UnitCost2 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.UnitCost3 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.UnitCost4 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.UnitCost5 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.UnitCost6 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Description + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.DescriptionHTML + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.URL + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Stock + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Weight + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Volume + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Length + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.JpgWidth + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.JpgHeight + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.FreightCosts1 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.FreightCosts2 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Featured + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.SalePrice + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.SaleStart + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.SaleEnd + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Download + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.ZIPPassWord + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.DownLoadFile + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Archive + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.CreatedByUser + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.BulkPriceLimit1 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.BulkPriceLimit2 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.BulkPriceLimit3 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.BulkPriceLimit4 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.BulkPriceLimit5 + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.DateCreated + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.RoleID + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.SubscriptionPeriod + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.RecurringBilling + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.TaxExempt + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.ShipExempt + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.InsuredValue + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.PublicationStart + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.PublicationEnd + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.Status + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.DonationItem + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.PayPalSubsrciption + ",";
+            str_CSVLine = str_CSVLine + this.clp_CataLookData.UserRoleFees + ",";
+            return str_CSVLine + this.clp_CataLookData.AdvCatsImportIDs + ",";
         }
         private void FillInXmlData(DataRow dr_File)
         {
@@ -628,22 +628,22 @@ namespace Categorizer
         private void ShowMainPicture(DataRow dr_File)
         {
             ImageControls.ImageManipulation imageManipulation = new ImageControls.ImageManipulation();
-            string text = dr_File["ImageName"].ToString();
-            string text2 = dr_File["RelativeLocation"].ToString();
+            string str_ImageName = dr_File["ImageName"].ToString();
+            string str_RelativeLocation = dr_File["RelativeLocation"].ToString();
 
-            if (!this.c_DbClient.RemoteFileExist(DataBaseServerLibrary.RemoteDbAccess.FILELOCATION.PREVIEW, text))
+            if (!this.c_DbClient.RemoteFileExist(DataBaseServerLibrary.RemoteDbAccess.FILELOCATION.PREVIEW, str_ImageName))
             {
                 this.c_DbClient.RemoteMakePreviewFile(dr_File["ImageName"].ToString(), dr_File["RelativeLocation"].ToString());
             }
-            this.pb_LargeImagePreviewExtra.Image = this.c_DbClient.RemoteBitmap(DataBaseServerLibrary.RemoteDbAccess.FILELOCATION.PREVIEW, text, text2, false);
+            this.pb_LargeImagePreviewExtra.Image = this.c_DbClient.RemoteBitmap(DataBaseServerLibrary.RemoteDbAccess.FILELOCATION.PREVIEW, str_ImageName, str_RelativeLocation, false);
             this.pb_LargeImagePreviewExtra.Text = dr_File["ImageName"].ToString().ToUpper().Replace(".JPG", "");
             // Each crop field falls back on its own when its stored value is not numeric: position
             // to 0, size to 1. One bad field does not reset the others.
-            float num = (!this.c_ValidationMethods.isNumeric(this.dr_CurrentFile["ImgCropPosX"].ToString(), NumberStyles.AllowDecimalPoint)) ? 0f : ((float)System.Convert.ToDouble(this.dr_CurrentFile["ImgCropPosX"].ToString()));
-            float num2 = (!this.c_ValidationMethods.isNumeric(this.dr_CurrentFile["ImgCropPosY"].ToString(), NumberStyles.AllowDecimalPoint)) ? 0f : ((float)System.Convert.ToDouble(this.dr_CurrentFile["ImgCropPosY"].ToString()));
-            float width2 = (!this.c_ValidationMethods.isNumeric(this.dr_CurrentFile["ImgCropWidth"].ToString(), NumberStyles.AllowDecimalPoint)) ? 1f : ((float)System.Convert.ToDouble(this.dr_CurrentFile["ImgCropWidth"].ToString()));
-            float height2 = (!this.c_ValidationMethods.isNumeric(this.dr_CurrentFile["ImgCropHeight"].ToString(), NumberStyles.AllowDecimalPoint)) ? 1f : ((float)System.Convert.ToDouble(this.dr_CurrentFile["ImgCropHeight"].ToString()));
-            this.pb_LargeImagePreviewExtra.CropDimension = new PictureBoxExtra.CropDimensions(new PointF(num, num2), new SizeF(width2, height2));
+            float f_CropPosX = (!this.c_ValidationMethods.isNumeric(this.dr_CurrentFile["ImgCropPosX"].ToString(), NumberStyles.AllowDecimalPoint)) ? 0f : ((float)System.Convert.ToDouble(this.dr_CurrentFile["ImgCropPosX"].ToString()));
+            float f_CropPosY = (!this.c_ValidationMethods.isNumeric(this.dr_CurrentFile["ImgCropPosY"].ToString(), NumberStyles.AllowDecimalPoint)) ? 0f : ((float)System.Convert.ToDouble(this.dr_CurrentFile["ImgCropPosY"].ToString()));
+            float f_CropWidth = (!this.c_ValidationMethods.isNumeric(this.dr_CurrentFile["ImgCropWidth"].ToString(), NumberStyles.AllowDecimalPoint)) ? 1f : ((float)System.Convert.ToDouble(this.dr_CurrentFile["ImgCropWidth"].ToString()));
+            float f_CropHeight = (!this.c_ValidationMethods.isNumeric(this.dr_CurrentFile["ImgCropHeight"].ToString(), NumberStyles.AllowDecimalPoint)) ? 1f : ((float)System.Convert.ToDouble(this.dr_CurrentFile["ImgCropHeight"].ToString()));
+            this.pb_LargeImagePreviewExtra.CropDimension = new PictureBoxExtra.CropDimensions(new PointF(f_CropPosX, f_CropPosY), new SizeF(f_CropWidth, f_CropHeight));
             ImageRotateControl.RotationDirection imageRotation;
             // Any value other than CW90, CW180 or CW270, including an empty one, means no
             // rotation.
@@ -672,11 +672,11 @@ namespace Categorizer
             // bitmap now on display. The cast assumes the preview is a Bitmap.
             if (this.ap_ImagePlugin != null)
             {
-                Plugin[] array = this.ap_ImagePlugin;
-                for (int i = 0; i < array.Length; i++)
+                Plugin[] ap_Plugins = this.ap_ImagePlugin;
+                for (int i = 0; i < ap_Plugins.Length; i++)
                 {
-                    Plugin plugin = array[i];
-                    plugin.BmpImage = (Bitmap)this.pb_LargeImagePreviewExtra.Image;
+                    Plugin p_Plugin = ap_Plugins[i];
+                    p_Plugin.BmpImage = (Bitmap)this.pb_LargeImagePreviewExtra.Image;
                 }
             }
         }
@@ -698,21 +698,21 @@ namespace Categorizer
         /// </summary>
         private void PopulateImageRangeComboBox(int NumberOfFiles)
         {
-            int num = 0;
-            int num2 = (int)((double)NumberOfFiles / (double)global::Categorizer.Properties.Settings.Default.Thumbs2Load) + 1;
-            ThumbVolumeControl[] array = new ThumbVolumeControl[num2];
-            for (num = 0; num < num2; num++)
+            int i_Range = 0;
+            int i_NumberOfRanges = (int)((double)NumberOfFiles / (double)global::Categorizer.Properties.Settings.Default.Thumbs2Load) + 1;
+            ThumbVolumeControl[] a_ImageRanges = new ThumbVolumeControl[i_NumberOfRanges];
+            for (i_Range = 0; i_Range < i_NumberOfRanges; i_Range++)
             {
-                array[num] = default(ThumbVolumeControl);
-                array[num].StartNumber = num * global::Categorizer.Properties.Settings.Default.Thumbs2Load;
-                array[num].StopNumber = (num + 1) * global::Categorizer.Properties.Settings.Default.Thumbs2Load - 1;
-                array[num].Text = (array[num].StartNumber + 1).ToString() + " - " + (array[num].StopNumber + 1).ToString();
+                a_ImageRanges[i_Range] = default(ThumbVolumeControl);
+                a_ImageRanges[i_Range].StartNumber = i_Range * global::Categorizer.Properties.Settings.Default.Thumbs2Load;
+                a_ImageRanges[i_Range].StopNumber = (i_Range + 1) * global::Categorizer.Properties.Settings.Default.Thumbs2Load - 1;
+                a_ImageRanges[i_Range].Text = (a_ImageRanges[i_Range].StartNumber + 1).ToString() + " - " + (a_ImageRanges[i_Range].StopNumber + 1).ToString();
             }
-            // After the loop, num equals the number of ranges, so num - 1 is the last range. Its
-            // end is clamped to the file count.
-            array[num - 1].StopNumber = NumberOfFiles - 1;
-            array[num - 1].Text = (array[num - 1].StartNumber + 1).ToString() + " - " + NumberOfFiles.ToString();
-            this.cb_ImageRange2Show.DataSource = array;
+            // After the loop, i_Range equals the number of ranges, so i_Range - 1 is the last
+            // range. Its end is clamped to the file count.
+            a_ImageRanges[i_Range - 1].StopNumber = NumberOfFiles - 1;
+            a_ImageRanges[i_Range - 1].Text = (a_ImageRanges[i_Range - 1].StartNumber + 1).ToString() + " - " + NumberOfFiles.ToString();
+            this.cb_ImageRange2Show.DataSource = a_ImageRanges;
             this.cb_ImageRange2Show.DisplayMember = "Text";
         }
         /// <summary>
@@ -763,20 +763,19 @@ namespace Categorizer
         private void GotoNextImage()
         {
             int[] selectedThumbIndexes = this.tl_ThumbList.SelectedThumbIndexes;
-            int[] array = selectedThumbIndexes;
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < selectedThumbIndexes.Length; i++)
             {
-                int num = array[i];
-                this.blxml.SetCurrentFileNumber(num);
-                int num2 = (int)this.blxml.GetCurrentFile()["ImageID"];
-                if (this.c_DbClient.Orders.Select("ImageID = " + num2.ToString()).Length > 0 || this.c_DbClient.Cart.Select("ImageID = " + num2.ToString()).Length > 0)
+                int i_ThumbIndex = selectedThumbIndexes[i];
+                this.blxml.SetCurrentFileNumber(i_ThumbIndex);
+                int i_ImageID = (int)this.blxml.GetCurrentFile()["ImageID"];
+                if (this.c_DbClient.Orders.Select("ImageID = " + i_ImageID.ToString()).Length > 0 || this.c_DbClient.Cart.Select("ImageID = " + i_ImageID.ToString()).Length > 0)
                 {
                     this.c_TMessageBox.Show("Can't update image data, it has been ordered or added to cart and can therefore not be updated.", "Can't update image data", MessageBoxButtons.OK, TMessageBox.MessageIcon.Warning);
                 }
                 else
                 {
                     this.blxml.UpdateCurrentRecord(this.tb_InputNumber.Text, this.chk_ImageDeleted.Checked, this.pb_LargeImagePreviewExtra.CropDimension, this.irc_RotateControl.ImageRotation);
-                    this.tl_ThumbList.UpdateThumbTag(num, this.tb_InputNumber.Text, this.chk_ImageDeleted.Checked, this.pb_LargeImagePreviewExtra.CropDimension, this.irc_RotateControl.ImageRotation);
+                    this.tl_ThumbList.UpdateThumbTag(i_ThumbIndex, this.tb_InputNumber.Text, this.chk_ImageDeleted.Checked, this.pb_LargeImagePreviewExtra.CropDimension, this.irc_RotateControl.ImageRotation);
                 }
             }
             // This must run after the save loop. UpdateImagesAndData overwrites the input box and
@@ -790,20 +789,19 @@ namespace Categorizer
         private void GotoPrevImage()
         {
             int[] selectedThumbIndexes = this.tl_ThumbList.SelectedThumbIndexes;
-            int[] array = selectedThumbIndexes;
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < selectedThumbIndexes.Length; i++)
             {
-                int num = array[i];
-                this.blxml.SetCurrentFileNumber(num);
-                int num2 = (int)this.blxml.GetCurrentFile()["ImageID"];
-                if (this.c_DbClient.Orders.Select("ImageID = " + num2.ToString()).Length > 0 || this.c_DbClient.Cart.Select("ImageID = " + num2.ToString()).Length > 0)
+                int i_ThumbIndex = selectedThumbIndexes[i];
+                this.blxml.SetCurrentFileNumber(i_ThumbIndex);
+                int i_ImageID = (int)this.blxml.GetCurrentFile()["ImageID"];
+                if (this.c_DbClient.Orders.Select("ImageID = " + i_ImageID.ToString()).Length > 0 || this.c_DbClient.Cart.Select("ImageID = " + i_ImageID.ToString()).Length > 0)
                 {
                     this.c_TMessageBox.Show("Can't update image data, it has been ordered or added to cart and can therefore not be updated.", "Can't update image data", MessageBoxButtons.OK, TMessageBox.MessageIcon.Warning);
                 }
                 else
                 {
                     this.blxml.UpdateCurrentRecord(this.tb_InputNumber.Text, this.chk_ImageDeleted.Checked, this.pb_LargeImagePreviewExtra.CropDimension, this.irc_RotateControl.ImageRotation);
-                    this.tl_ThumbList.UpdateThumbTag(num, this.tb_InputNumber.Text, this.chk_ImageDeleted.Checked, this.pb_LargeImagePreviewExtra.CropDimension, this.irc_RotateControl.ImageRotation);
+                    this.tl_ThumbList.UpdateThumbTag(i_ThumbIndex, this.tb_InputNumber.Text, this.chk_ImageDeleted.Checked, this.pb_LargeImagePreviewExtra.CropDimension, this.irc_RotateControl.ImageRotation);
                 }
             }
             // Same ordering rule as in GotoNextImage: save first, then load the previous record
@@ -829,82 +827,80 @@ namespace Categorizer
         /// </summary>
         private void LoadPlugins()
         {
-            string text = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\ZALVATIA\\Plugin";
-            int num = 0;
+            string str_PluginFolder = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\ZALVATIA\\Plugin";
+            int i_PluginIndex = 0;
             int i_NumberOfPlugins = 0;
-            if (!Directory.Exists(text))
+            if (!Directory.Exists(str_PluginFolder))
             {
                 return;
             }
-            DataTable dataTable = new DataTable("Plugins");
-            if (File.Exists(text + "\\" + this.c_DbClient.PluginManageFile))
+            DataTable dt_Plugins = new DataTable("Plugins");
+            if (File.Exists(str_PluginFolder + "\\" + this.c_DbClient.PluginManageFile))
             {
-                dataTable.ReadXml(text + "\\" + this.c_DbClient.PluginManageFile);
+                dt_Plugins.ReadXml(str_PluginFolder + "\\" + this.c_DbClient.PluginManageFile);
             }
-            i_NumberOfPlugins = dataTable.Rows.Count;
-            Plugin[] array = new Plugin[i_NumberOfPlugins];
-            DataRow dataRow;
-            for (num = 0; num < dataTable.Rows.Count; num++)
+            i_NumberOfPlugins = dt_Plugins.Rows.Count;
+            Plugin[] ap_Plugins = new Plugin[i_NumberOfPlugins];
+            DataRow dr_Plugin;
+            for (i_PluginIndex = 0; i_PluginIndex < dt_Plugins.Rows.Count; i_PluginIndex++)
             {
-                dataRow = dataTable.Rows[num];
-                string text2 = dataRow["PluginFileName"].ToString();
-                FileInfo fileInfo = new FileInfo(text2);
+                dr_Plugin = dt_Plugins.Rows[i_PluginIndex];
+                string str_PluginFileName = dr_Plugin["PluginFileName"].ToString();
+                FileInfo fi_PluginFile = new FileInfo(str_PluginFileName);
                 // The extension check is case-sensitive, so ".DLL" is skipped. Rows that are
                 // skipped leave a null slot, which the later loops pass over.
-                if (fileInfo.Extension.Equals(".dll"))
+                if (fi_PluginFile.Extension.Equals(".dll"))
                 {
-                    array[num] = new Plugin(text2);
+                    ap_Plugins[i_PluginIndex] = new Plugin(str_PluginFileName);
                 }
                 // Counts every row read, whether or not a plugin was created for it.
-                this.i_NumberOfLoadedPlugins = num + 1;
+                this.i_NumberOfLoadedPlugins = i_PluginIndex + 1;
             }
-            num = 0;
-            Plugin[] array2 = array;
-            Plugin plugin;
+            i_PluginIndex = 0;
+            Plugin p_Plugin;
             // A first pass counts image plugins so both arrays can be given that exact size. With
             // none, both arrays stay null.
-            for (int i = 0; i < array2.Length; i++)
+            for (int i = 0; i < ap_Plugins.Length; i++)
             {
-                plugin = array2[i];
-                if (plugin != null && plugin.Type == PluginType.Image)
+                p_Plugin = ap_Plugins[i];
+                if (p_Plugin != null && p_Plugin.Type == PluginType.Image)
                 {
-                    num++;
+                    i_PluginIndex++;
                 }
             }
-            if (num > 0)
+            if (i_PluginIndex > 0)
             {
-                this.ap_ImagePlugin = new Plugin[num];
-                this.abtn_Plugin = new Button[num];
+                this.ap_ImagePlugin = new Plugin[i_PluginIndex];
+                this.abtn_Plugin = new Button[i_PluginIndex];
             }
-            num = 0;
-            array2 = array;
-            PluginType type;
-            for (int i = 0; i < array2.Length; i++)
+            i_PluginIndex = 0;
+            PluginType pt_PluginType;
+            for (int i = 0; i < ap_Plugins.Length; i++)
             {
-                plugin = array2[i];
-                if (plugin == null)
+                p_Plugin = ap_Plugins[i];
+                if (p_Plugin == null)
                 {
                     continue;
                 }
-                type = plugin.Type;
-                if (type == PluginType.Image)
+                pt_PluginType = p_Plugin.Type;
+                if (pt_PluginType == PluginType.Image)
                 {
-                    this.ap_ImagePlugin[num] = plugin;
-                    this.abtn_Plugin[num] = new Button();
+                    this.ap_ImagePlugin[i_PluginIndex] = p_Plugin;
+                    this.abtn_Plugin[i_PluginIndex] = new Button();
                     // The button's Tag holds the plugin, so the click and closing handlers can get
                     // it back from the button.
-                    this.abtn_Plugin[num].Tag = plugin;
-                    this.abtn_Plugin[num].Size = new Size(110, 30);
-                    this.abtn_Plugin[num].FlatStyle = FlatStyle.Flat;
-                    this.abtn_Plugin[num].ForeColor = Color.Silver;
-                    this.abtn_Plugin[num].Image = plugin.Icon;
-                    this.abtn_Plugin[num].ImageAlign = ContentAlignment.MiddleCenter;
-                    this.abtn_Plugin[num].Text = plugin.Name;
-                    this.abtn_Plugin[num].Enabled = true;
-                    this.abtn_Plugin[num].Click += new EventHandler(this.ToolPlugin_Click);
-                    this.flp_Tools.Controls.Add(this.abtn_Plugin[num]);
-                    this.ap_ImagePlugin[num] = plugin;
-                    num++;
+                    this.abtn_Plugin[i_PluginIndex].Tag = p_Plugin;
+                    this.abtn_Plugin[i_PluginIndex].Size = new Size(110, 30);
+                    this.abtn_Plugin[i_PluginIndex].FlatStyle = FlatStyle.Flat;
+                    this.abtn_Plugin[i_PluginIndex].ForeColor = Color.Silver;
+                    this.abtn_Plugin[i_PluginIndex].Image = p_Plugin.Icon;
+                    this.abtn_Plugin[i_PluginIndex].ImageAlign = ContentAlignment.MiddleCenter;
+                    this.abtn_Plugin[i_PluginIndex].Text = p_Plugin.Name;
+                    this.abtn_Plugin[i_PluginIndex].Enabled = true;
+                    this.abtn_Plugin[i_PluginIndex].Click += new EventHandler(this.ToolPlugin_Click);
+                    this.flp_Tools.Controls.Add(this.abtn_Plugin[i_PluginIndex]);
+                    this.ap_ImagePlugin[i_PluginIndex] = p_Plugin;
+                    i_PluginIndex++;
                 }
             }
         }
@@ -912,8 +908,8 @@ namespace Categorizer
         {
             Button theBtn = (Button)sender;
             Plugin thePlugin = (Plugin)theBtn.Tag;
-            PluginType type = thePlugin.Type;
-            if (type != PluginType.Image)
+            PluginType pt_PluginType = thePlugin.Type;
+            if (pt_PluginType != PluginType.Image)
             {
                 return;
             }
@@ -949,15 +945,14 @@ namespace Categorizer
         /// </summary>
         private InputCommand CheckAndCleanInputString()
         {
-            string text = this.tb_InputNumber.Text;
-            string text2 = "";
+            string str_Input = this.tb_InputNumber.Text;
+            string str_CharsToRemove = "";
             Categorizer.InputCommand result = Categorizer.InputCommand.NONE;
-            text = text.Replace('+', ';');
+            str_Input = str_Input.Replace('+', ';');
             CultureInfo invariantCulture = CultureInfo.InvariantCulture;
-            string text3 = text;
-            for (int i = 0; i < text3.Length; i++)
+            for (int i = 0; i < str_Input.Length; i++)
             {
-                char c = text3[i];
+                char c = str_Input[i];
                 if (!this.re_Digit.IsMatch(c.ToString()))
                 {
                     switch (char.ToUpper(c, invariantCulture))
@@ -967,35 +962,34 @@ namespace Categorizer
                             continue;
                         case 'Z':
                             result = Categorizer.InputCommand.ZOOM;
-                            text2 += c.ToString();
+                            str_CharsToRemove += c.ToString();
                             continue;
                         case 'R':
                             result = Categorizer.InputCommand.ROTATE;
-                            text2 += c.ToString();
+                            str_CharsToRemove += c.ToString();
                             continue;
                         case '*':
                             result = Categorizer.InputCommand.STEPFORWARD;
-                            text2 += c.ToString();
+                            str_CharsToRemove += c.ToString();
                             continue;
                         case '-':
                             result = Categorizer.InputCommand.DELETE;
-                            text2 += c.ToString();
+                            str_CharsToRemove += c.ToString();
                             continue;
                     }
-                    text2 += c.ToString();
+                    str_CharsToRemove += c.ToString();
                 }
             }
             // Each stripped character is removed everywhere in the text, not just once. For
             // example, "1*2*" becomes "12".
-            string text4 = text2;
-            for (int j = 0; j < text4.Length; j++)
+            for (int j = 0; j < str_CharsToRemove.Length; j++)
             {
-                char c = text4[j];
-                text = text.Replace(c.ToString(), "");
+                char c = str_CharsToRemove[j];
+                str_Input = str_Input.Replace(c.ToString(), "");
             }
             // If this assignment raises TextChanged again, the nested pass finds only digits and
             // ';', so it returns NONE and leaves the text as it is.
-            this.tb_InputNumber.Text = text;
+            this.tb_InputNumber.Text = str_Input;
             return result;
         }
         private void tb_InputNumber_TextChanged(object sender, System.EventArgs e)
@@ -1055,11 +1049,11 @@ namespace Categorizer
         /// </summary>
         private void pb_File_Click(object sender, System.EventArgs e)
         {
-            PictureBox pictureBox = (PictureBox)sender;
-            int num = (int)pictureBox.Tag;
-            this.blxml.SetCurrentFileNumber(num);
+            PictureBox pb_File = (PictureBox)sender;
+            int i_FileIndex = (int)pb_File.Tag;
+            this.blxml.SetCurrentFileNumber(i_FileIndex);
             this.dr_CurrentFile = this.blxml.GetCurrentFile();
-            this.blxml.SetCurrentFileNumber(num);
+            this.blxml.SetCurrentFileNumber(i_FileIndex);
             this.UpdateImagesAndData(this.dr_CurrentFile);
         }
         private void btn_ReloadImages_Click(object sender, System.EventArgs e)
@@ -1080,8 +1074,8 @@ namespace Categorizer
         }
         private void chk_ImageDeleted_CheckedChanged(object sender, EventArgs e)
         {
-            CheckBox checkBox = (CheckBox)sender;
-            if (checkBox.Checked)
+            CheckBox chk_Sender = (CheckBox)sender;
+            if (chk_Sender.Checked)
             {
                 this.blxml.DeleteUnDeleteFile(true);
                 return;
@@ -1197,20 +1191,19 @@ namespace Categorizer
         {
             if (this.abtn_Plugin != null)
             {
-                Button[] array = this.abtn_Plugin;
-                for (int i = 0; i < array.Length; i++)
+                Button[] abtn_PluginButtons = this.abtn_Plugin;
+                for (int i = 0; i < abtn_PluginButtons.Length; i++)
                 {
-                    Button button = array[i];
-                    Plugin plugin = (Plugin)button.Tag;
-                    PluginType type = plugin.Type;
-                    PluginType pluginType = type;
-                    if (pluginType == PluginType.Image)
+                    Button btn_Plugin = abtn_PluginButtons[i];
+                    Plugin p_Plugin = (Plugin)btn_Plugin.Tag;
+                    PluginType pt_PluginType = p_Plugin.Type;
+                    if (pt_PluginType == PluginType.Image)
                     {
                         // Errors from one plugin are swallowed, so they cannot stop the form from
                         // closing or the other plugins from closing.
                         try
                         {
-                            plugin.CloseMainForm();
+                            p_Plugin.CloseMainForm();
                         }
                         catch
                         {
