@@ -70,14 +70,8 @@ namespace FenveDor
             }
             // LoadPlugins shows only names ending in a lower-case .dll.
             PluginType pt_Type = PluginType.Unknown;
-            try
-            {
-                if (s_FullName.EndsWith(".dll"))
-                    pt_Type = new Plugin(s_FullName).Type;
-            }
-            catch (BadImageFormatException)
-            {
-            }
+            if (s_FullName.EndsWith(".dll"))
+                pt_Type = new Plugin(s_FullName).Type;
             if (pt_Type == PluginType.Unknown)
             {
                 tmb_Main.Show("This file is not a ZALVATIA plugin: " + s_FullName, "Add plugin", MessageBoxButtons.OK, TMessageBox.MessageIcon.EXCLAMATION);
