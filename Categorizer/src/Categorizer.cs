@@ -672,10 +672,9 @@ namespace Categorizer
             // bitmap now on display. The cast assumes the preview is a Bitmap.
             if (this.ap_ImagePlugin != null)
             {
-                Plugin[] ap_Plugins = this.ap_ImagePlugin;
-                for (int i = 0; i < ap_Plugins.Length; i++)
+                for (int i = 0; i < this.ap_ImagePlugin.Length; i++)
                 {
-                    Plugin p_Plugin = ap_Plugins[i];
+                    Plugin p_Plugin = this.ap_ImagePlugin[i];
                     p_Plugin.BmpImage = (Bitmap)this.pb_LargeImagePreviewExtra.Image;
                 }
             }
@@ -1191,10 +1190,9 @@ namespace Categorizer
         {
             if (this.abtn_Plugin != null)
             {
-                Button[] abtn_PluginButtons = this.abtn_Plugin;
-                for (int i = 0; i < abtn_PluginButtons.Length; i++)
+                for (int i = 0; i < this.abtn_Plugin.Length; i++)
                 {
-                    Button btn_Plugin = abtn_PluginButtons[i];
+                    Button btn_Plugin = this.abtn_Plugin[i];
                     Plugin p_Plugin = (Plugin)btn_Plugin.Tag;
                     PluginType pt_PluginType = p_Plugin.Type;
                     if (pt_PluginType == PluginType.Image)
