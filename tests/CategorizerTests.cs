@@ -120,6 +120,13 @@ namespace Tests
                     CollectionAssert.AreEqual(new[] { "MessageBoxForm: No category range for input", "MessageBoxForm: Error showing next picture" }, md.Messages);
                     Assert.AreEqual("", Row(ts, "P2.jpg")["KeyWords"].ToString());
                     Assert.AreEqual("", Row(ts, "P2.jpg")["RelativeLocation"].ToString());
+
+                    // A trailing separator adds no number of its own
+                    md.Messages.Clear();
+                    input.Text = "";
+                    Type(input, "15+*");
+                    Assert.AreEqual("15;", Row(ts, "P2.jpg")["KeyWords"].ToString());
+                    Assert.AreEqual("Runners 1-499", Row(ts, "P2.jpg")["RelativeLocation"].ToString());
                 }
                 finally
                 {

@@ -224,8 +224,9 @@ namespace SoldaRa
         /// <summary>
         /// Returns true only when every ';'-separated number lies inside at least one category
         /// range, with both bounds inclusive. An empty string returns true without querying.
-        /// Example: "5;12" with only a 1–10 range gives false, because 12 matches nothing. Each
-        /// item is pasted into a DataTable.Select filter, so it must be a non-empty number literal.
+        /// Example: "5;12" with only a 1–10 range gives false, because 12 matches nothing. Empty
+        /// items, as after a trailing ';', are skipped. Each other item is pasted into a
+        /// DataTable.Select filter, so it must be a number literal.
         /// </summary>
         public bool KeywordWithinRanges(string NumberCollection)
         {
@@ -233,7 +234,7 @@ namespace SoldaRa
             bool b_WithinRange = true;
             if (NumberCollection != string.Empty)
             {
-                string[] strarrray_Tamepltes = str_Collection.Split(';');
+                string[] strarrray_Tamepltes = str_Collection.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 
                 foreach (string item in strarrray_Tamepltes)
                 {
@@ -255,13 +256,13 @@ namespace SoldaRa
         /// <summary>
         /// Joins with ';' the Description of every range that contains each number, in input order.
         /// A number in no range adds nothing, and a number in several ranges adds each of them.
-        /// Example: "5;12" with Low 1–10 and Mid 11–20 gives "Low;Mid".
+        /// Empty items are skipped. Example: "5;12" with Low 1–10 and Mid 11–20 gives "Low;Mid".
         /// </summary>
         public string GetAdvImportDescription(string NumberCollection)
         {
             string ret = "";
             string str_Collection = NumberCollection;
-            string[] strarrray_Tamepltes = str_Collection.Split(';');
+            string[] strarrray_Tamepltes = str_Collection.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string item in strarrray_Tamepltes)
             {
                 string str_Find = "RangeStart <= " + item + " AND RangeStop >= " + item;
