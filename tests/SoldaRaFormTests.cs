@@ -116,6 +116,8 @@ namespace Tests
                     // A range over another is refused with the form's message
                     Enter("tb_Desription", "Overlap", "tb_RangeStart", "400", "tb_RangeStop", "600");
                     StringAssert.Contains("RangeStart can not overlap another Range's range", ClickRefused("btn_Add"));
+                    Enter("tb_Desription", "Around", "tb_RangeStart", "0", "tb_RangeStop", "1000");
+                    StringAssert.Contains("RangeStop can not overlap another Range's range", ClickRefused("btn_Add"));
                     Assert.AreEqual(2, db.Categories.Rows.Count);
 
                     // Edit a row's description within its own range

@@ -103,8 +103,8 @@ namespace SoldaRa
                             Int64 i_RangeStop = Convert.ToInt64(dg_CategoryRanges.Rows[row].Cells["RangeStop"].Value.ToString());
                             Int64 i_RangeStartNew = Convert.ToInt64(tb_RangeStart.Text);
 
-                            // Only the new start point is tested here. The stop point gets the
-                            // same test in ValidateRangeStop.
+                            // Only the new start point is tested here. The stop point, and a new
+                            // range around this one, are tested in ValidateRangeStop.
                             if (i_RangeStartNew >= i_RangeStart &&
                                 i_RangeStartNew <= i_RangeStop)
                             {
@@ -164,9 +164,11 @@ namespace SoldaRa
                             Int64 i_RangeStopNew = Convert.ToInt64(tb_RangeStop.Text);
 
                             // Same inclusive test applied to the new stop. Example: a row of 10–20
-                            // rejects a stop of 10.
-                            if (i_RangeStopNew >= i_RangeStart &&
-                                i_RangeStopNew <= i_RangeStop)
+                            // rejects a stop of 10, and a new range such as 5–30 around it.
+                            if ((i_RangeStopNew >= i_RangeStart &&
+                                i_RangeStopNew <= i_RangeStop) ||
+                                (Convert.ToInt64(tb_RangeStart.Text) <= i_RangeStart &&
+                                i_RangeStopNew >= i_RangeStop))
                             {
                                 b_Ret = false;
                                 str_RangeStopValidationTxt = "RangeStop can not overlap another Range's range";
