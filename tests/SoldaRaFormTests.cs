@@ -149,6 +149,31 @@ namespace Tests
                     DataTable back = db.Categories;
                     Assert.AreEqual(2, back.Rows.Count);
                     Assert.AreEqual(1, back.Select("Description = 'Adults' AND RangeStart = 500 AND RangeStop = 999").Length);
+
+                    // A file with a range around another, a range without its stop and a range
+                    // without a description: each of those is refused with its message
+                    DataTable dt_File = db.Categories.Clone();
+                    foreach (object[] Values in new[] { new object[] { "Kids", 10m, 20m }, new object[] { "All", 5m, 30m },
+                                                        new object[] { "Open", 40m, DBNull.Value }, new object[] { DBNull.Value, 50m, 60m } })
+                    {
+                        DataRow r = dt_File.NewRow();
+                        r["Description"] = Values[0];
+                        r["RangeStart"] = Values[1];
+                        r["RangeStop"] = Values[2];
+                        dt_File.Rows.Add(r);
+                    }
+                    dt_File.WriteXml(file, XmlWriteMode.WriteSchema);
+                    OnForm(new LoadCategories(db), () =>
+                    {
+                        Enter("tb_LoadFile", file);
+                        new ButtonTester("btn_Load").Click();
+                    });
+                    Assert.AreEqual(3, md.Messages.Count);
+                    StringAssert.Contains("RangeStop can not overlap another Range's range", md.Messages[0]);
+                    StringAssert.Contains("RangeStop can't be null", md.Messages[1]);
+                    StringAssert.Contains("Description can not be empty", md.Messages[2]);
+                    md.Messages.Clear();
+                    Assert.AreEqual("Kids", db.Categories.Rows.Cast<DataRow>().Single()["Description"]);
                 });
                 File.Delete(file);
             }

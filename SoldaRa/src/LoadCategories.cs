@@ -232,8 +232,8 @@ namespace SoldaRa
             bool b_ReturnValue = ValidateRangeStart(dr_Category, dt_Categories);
             b_ReturnValue &= ValidateRangeStop(dr_Category, dt_Categories);
             b_ReturnValue &= ValidateCategoryID(dr_Category, dt_Categories);
-            // The cast requires Description to hold a string; a DBNull value throws here.
-            b_ReturnValue &= ValidateDescription((string)dr_Category["Description"]);
+            // A missing Description (DBNull) reads as an empty string.
+            b_ReturnValue &= ValidateDescription(dr_Category["Description"].ToString());
 
             return b_ReturnValue;
         }
@@ -245,20 +245,23 @@ namespace SoldaRa
         /// <returns>validation result</returns>
         private bool ValidateRangeStart(System.Data.DataRow dr_Category, System.Data.DataTable dt_Category)
         {
-            // Both columns must be present and convertible to long. Only a strictly larger start
-            // is rejected, so a single-number range such as 500–500 passes.
-            long l_RangeStart = Convert.ToInt64(dr_Category["RangeStart"]);
-            long l_RangeStop = Convert.ToInt64(dr_Category["RangeStop"]);
+            // Both columns must be present. An empty or missing value is refused as null, and a
+            // given one must be convertible to long. Only a strictly larger start is rejected, so
+            // a single-number range such as 500–500 passes.
+            bool b_StartGiven = dr_Category["RangeStart"].ToString() != String.Empty;
+            bool b_StopGiven = dr_Category["RangeStop"].ToString() != String.Empty;
+            long l_RangeStart = b_StartGiven ? Convert.ToInt64(dr_Category["RangeStart"]) : 0;
+            long l_RangeStop = b_StopGiven ? Convert.ToInt64(dr_Category["RangeStop"]) : 0;
             bool b_ReturnValue = true;
 
             //rangestart = null
-            if (l_RangeStart.ToString() == String.Empty)
+            if (!b_StartGiven)
             {
                 b_ReturnValue = false;
                 str_RangeStartValidationTxt = "RangeStart can't be null";
             }
             //rangestart bigger than ragestop
-            if (b_ReturnValue && (l_RangeStart > l_RangeStop))
+            if (b_ReturnValue && b_StopGiven && (l_RangeStart > l_RangeStop))
             {
                 b_ReturnValue = false;
                 str_RangeStartValidationTxt = "RangeStart must be smaller then RangeStop";
@@ -290,17 +293,19 @@ namespace SoldaRa
         /// <returns>validation result</returns>
         private bool ValidateRangeStop(System.Data.DataRow dr_Category, System.Data.DataTable dt_Category)
         {
-            long l_RangeStart = Convert.ToInt64(dr_Category["RangeStart"]);
-            long l_RangeStop = Convert.ToInt64(dr_Category["RangeStop"]);
+            bool b_StartGiven = dr_Category["RangeStart"].ToString() != String.Empty;
+            bool b_StopGiven = dr_Category["RangeStop"].ToString() != String.Empty;
+            long l_RangeStart = b_StartGiven ? Convert.ToInt64(dr_Category["RangeStart"]) : 0;
+            long l_RangeStop = b_StopGiven ? Convert.ToInt64(dr_Category["RangeStop"]) : 0;
             bool b_ReturnValue = true;
             //rangestop = null
-            if (l_RangeStop.ToString() == null)
+            if (!b_StopGiven)
             {
                 b_ReturnValue = false;
                 str_RangeStopValidationTxt = "RangeStop can't be null";
             }
             //rangestop smaller than rangestart
-            if (b_ReturnValue && (l_RangeStop < l_RangeStart))
+            if (b_ReturnValue && b_StartGiven && (l_RangeStop < l_RangeStart))
             {
                 b_ReturnValue = false;
                 str_RangeStopValidationTxt = "RangeStop must be larger then RangeStart";
@@ -313,8 +318,10 @@ namespace SoldaRa
                     long l_DbRangeStart = Convert.ToInt64(dt_Category.Rows[i]["RangeStart"]);
                     long l_DbRangeStop = Convert.ToInt64(dt_Category.Rows[i]["RangeStop"]);
                     // Bounds are inclusive, as in the start check. Against 100–199, a stop of 100
-                    // is rejected and 99 is accepted.
-                    if ((l_RangeStop >= l_DbRangeStart) && (l_RangeStop <= l_DbRangeStop))
+                    // is rejected and 99 is accepted. A range around it, such as 50–250, is
+                    // rejected too.
+                    if (((l_RangeStop >= l_DbRangeStart) && (l_RangeStop <= l_DbRangeStop)) ||
+                        (b_StartGiven && (l_RangeStart <= l_DbRangeStart) && (l_RangeStop >= l_DbRangeStop)))
                     {
                         b_ReturnValue = false;
                         str_RangeStopValidationTxt = "RangeStop can not overlap another Range's range";
