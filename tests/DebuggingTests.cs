@@ -68,6 +68,8 @@ namespace Tests
                 StringAssert.Contains("disk full", a_Rows[0]["FullException"].ToString());
                 Assert.IsInstanceOf<DateTime>(a_Rows[0]["DTime"]);
 
+                // An entry logged through the open form itself is cleared with the rest
+                f_Log.CatchException("Tests.Logged", "It failed again", Thrown("disk still full"), "", false);
                 f_Log.Show();
                 ((Button)f_Log.Controls.Find("btn_ClearLog", true)[0]).PerformClick();
                 f_Log.Close();

@@ -106,8 +106,10 @@ namespace DebugAndLog
 
         private void btn_ClearLog_Click(object sender, EventArgs e)
         {
-            // Delete only marks stored rows, so Rows.Count stays fixed while the loop runs.
+            // Reloaded first, so rows this form logged itself carry the IDs they were stored
+            // under. Delete only marks stored rows, so Rows.Count stays fixed while the loop runs.
             // UpdateLog then removes them from the database.
+            LogControl.RefreshLog();
             for (int i = 0; i < dt_ExceptionLog.Rows.Count; i++)
                 dt_ExceptionLog.Rows[i].Delete();
 
