@@ -203,12 +203,12 @@ namespace SoldaRa {
             Int32 Start = ThumbRange.StartNumber;
             Int32 Stop;
             
-            // The loop below runs from StartNumber to StopNumber inclusive, so StopNumber must be
-            // a valid index into pb_File.
+            // The loop below runs from StartNumber to Stop inclusive, so a StopNumber past the
+            // last box is cut back to the last valid index into pb_File.
             if (pb_File.Length > ThumbRange.StopNumber) {
-                Stop = pb_File.Length;
-            } else {
                 Stop = ThumbRange.StopNumber;
+            } else {
+                Stop = pb_File.Length - 1;
             }
             
 
@@ -216,7 +216,7 @@ namespace SoldaRa {
             flp_Thumbs.Controls.Clear();
 
             // Add Thumbs of current page to ImagePanel
-            for (Int32 i = ThumbRange.StartNumber; i <= ThumbRange.StopNumber; i++) {
+            for (Int32 i = ThumbRange.StartNumber; i <= Stop; i++) {
                 // The panel holds only the current range, because it was cleared first. Boxes
                 // outside the range keep their Image once it has been fetched.
                 flp_Thumbs.Controls.Add(pb_File[i]);
