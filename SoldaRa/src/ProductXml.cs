@@ -688,7 +688,7 @@ namespace SoldaRa
                 {
                     DataSet ds_DownLoadableXmlInfo = new DataSet();
                     // The download list is read again for every row. A row whose file has no entry
-                    // makes the [0] below throw, which ends the export before any XML is written.
+                    // there is exported without a download.
                     ds_DownLoadableXmlInfo = fwr_WriteRead.ReadDataSetXmlFile(str_XmlFileDir + @"\zipxml.xml");
 
                     dt_FilesToExport = ds_DownLoadableXmlInfo.Tables[0];
@@ -699,10 +699,13 @@ namespace SoldaRa
                     // form a valid filter expression.
                     str_SqlFilter = "sOrgFileFullName = '" + drow_Row[xdf_Field.HddFullFileName].ToString().Replace("'", "''") + "'"; ;
                     DataRow[] dr_Filterd_Downloadables = dt_FilesToExport.Select(str_SqlFilter);
-                    DataRow dr_Temp = dr_Filterd_Downloadables[0];
-                    drow_Row[xdf_Field.Download] = "true";
-                    drow_Row[xdf_Field.DownLoadFile] = DownLoadablePathWithName + dr_Temp["sZipFileName"].ToString();
-                    drow_Row[xdf_Field.ZIPPassWord] = dr_Temp["sPassword"].ToString();
+                    if (dr_Filterd_Downloadables.Length > 0)
+                    {
+                        DataRow dr_Temp = dr_Filterd_Downloadables[0];
+                        drow_Row[xdf_Field.Download] = "true";
+                        drow_Row[xdf_Field.DownLoadFile] = DownLoadablePathWithName + dr_Temp["sZipFileName"].ToString();
+                        drow_Row[xdf_Field.ZIPPassWord] = dr_Temp["sPassword"].ToString();
+                    }
                     // A non-empty category ID entered for the whole export replaces each row's own
                     // category IDs.
                     if (clp_CataLookData.tb_CategoryIdAllExport.Text != "")
